@@ -1,0 +1,7 @@
+namespace dorbenor.timetracking.pracazdalna.Interfaces
+{
+    interface IDniPageWalidacja
+    {
+        void WalidacjaDniPage();
+    }
+}

@@ -1,0 +1,9 @@
+namespace dorbenor.timetracking.pracazdalna.Interfaces
+{
+    public interface ILokalizacjePageWalidacja
+    {
+        void WalidacjaLokalizacjePage();
+    }
+
+   
+}

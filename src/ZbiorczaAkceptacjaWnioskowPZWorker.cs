@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using dorbenor.timetracking.Core;
+using dorbenor.timetracking.Enums;
+using dorbenor.timetracking.Interface;
+using dorbenor.timetracking.pracazdalna.Model;
+using dorbenor.timetracking.pracazdalna.Workers;
+using Soneta.Business;
+using Soneta.Business.Db;
+using Soneta.Business.UI;
+using Soneta.Kadry;
+using Soneta.KadryPlace;
+using Soneta.Tools;
+using Soneta.Types;
+
+namespace dorbenor.timetracking.Workers.ZbiorczaAkceptacja
+{
+    public class ZbiorczaAkceptacjaWnioskowPZWorker
+    {
+        [Context(Required = true)] public Task[] Tasks
+        {
+            get;
+            set;
+        }
+
+        [Context] public Session Session
+        {
+            get;
+            set;
+        }
+        [Context] public Context Context
+        {
+            get;
+            set;
+        }
+
+        [Action("Zaakceptuj prace zdalną",
+            Mode =ActionMode.Progress | ActionMode.Silent,
+            Priority = 10001,
+            Target = ActionTarget.Row)]
+        public MessageBoxInformation Zaakceptuj()
+        {
+            var yesHandler = YesHandler;
+            var noHandler = NoHandler;
+
+            string Komunikat = IsEnglish ? Tasks.Length + " task(s) will be accepted. Continue?" : "Zostanie zaakceptowanych " + Tasks.Length + " zadań. Kontynuować?";
+
+            return new MessageBoxInformation() { Text = Komunikat, YesHandler = yesHandler, NoHandler = noHandler };
+        }
+        private object NoHandler()
+        {
+            return null;
+        }
+
+        private object YesHandler()
+        {
+            foreach(var task in Tasks)
+            {
+                using (ITransaction t = Session.Logout(true))
+                {
+                    var rejPZR = ((Soneta.Workflow.WFWorkflow)task.WFWorkflow).WgWFWorkflowPZ();
+                    if (rejPZR == null) continue;
+
+                    try
+                    {
+                        switch (rejPZR.StatusWniosku)
+                        {
+                            case StatusWniosku.Zaakceptowany when rejPZR is IWniosekAkceptacjaWalidacja rejWRWalidacja:
+                                rejWRWalidacja.WalidacjaZaakceptuj();
+                                break;
+                            case StatusWniosku.AnulowanyDecyzja when rejPZR is IWniosekAnulowanieAkceptacjaWalidacja rejWRAnulowanieWalidacja:
+                                rejWRAnulowanieWalidacja.WalidacjaAnulowanieAkceptacja();
+                                break;
+                            case StatusWniosku.Zaakceptowany:
+                            case StatusWniosku.AnulowanyDecyzja:
+                                throw new ArgumentOutOfRangeException();
+                            default:
+                                if (!Enum.IsDefined(typeof(StatusWniosku), rejPZR.StatusWniosku))
+                                    throw new ArgumentOutOfRangeException();
+                                break;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        foreach (var verifier in rejPZR.Session.Verifiers)
+                            rejPZR.Session.Verifiers.Remove(verifier);
+                        continue;
+
+                    }
+
+                    task.SetUserDecision("Zaakceptuj", Context);
+                    t.CommitUI();
+                }
+            }
+
+            return null;
+
+        }
+
+        private bool IsEnglish
+        {
+            get
+            {
+                if (this.Session.Login.WebUserInstance.Host is Pracownik pracownikLog)
+                {
+                    Pracownik pracownik = Soneta.Kadry.KadryModule.GetInstance(this.Session).Pracownicy[pracownikLog.ID];
+                    Soneta.Web.Business.Workers.WebUserInfoWorker cultureWorker = new Soneta.Web.Business.Workers.PracownikWebUserInfoWorker() { Pracownik = pracownik };
+                    var plCulture = Soneta.Tools.CoreTools.CulturePL;
+
+                    return !Object.Equals(cultureWorker.UICulture, plCulture);
+                }
+                else return true;
+
+            }
+        }
+    }
+}

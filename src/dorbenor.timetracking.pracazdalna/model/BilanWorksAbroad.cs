@@ -1,0 +1,6 @@
+namespace dorbenor.timetracking.pracazdalna.Model;
+
+public class BilanWorksAbroad : TimeTrackingPracaZdalnaModule.BilanWorkAbroadTable
+{
+
+}

@@ -1,0 +1,8 @@
+namespace dorbenor.timetracking.pracazdalna.Model;
+
+public class TypyWorkFromHome : TimeTrackingPracaZdalnaModule.TypWorkFromHomeTable
+{
+	public TypyWorkFromHome()
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace dorbenor.timetracking.pracazdalna.Model;
+
+public class WorksFromAbroad : TimeTrackingPracaZdalnaModule.WorkFromAbroadTable
+{
+    public WorksFromAbroad() { }
+}

@@ -1,0 +1,581 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using dorbenor.kalendext.Model;
+using dorbenor.timetracking.Core;
+using dorbenor.timetracking.Enums;
+using dorbenor.timetracking.Interface;
+using dorbenor.timetracking.Model;
+using dorbenor.timetracking.pracazdalna.Interfaces;
+using dorbenor.timetracking.pracazdalna.Weryfikatory;
+using Soneta.Business;
+using Soneta.Core;
+using Soneta.Kadry;
+using Soneta.Kalend;
+using Soneta.Types;
+using Soneta.Workflow;
+using Soneta.Workflow.Config;
+
+namespace dorbenor.timetracking.pracazdalna.Model
+{
+    public class RejestracjaPracyZdalnej : TimeTrackingPracaZdalnaModule.RejestracjaPracyZdalnejRow, IRejestracjaPracaZdalna, dorbenor.timetracking.pracazdalna.Interfaces.IDniPageWalidacja, dorbenor.timetracking.pracazdalna.Interfaces.ILokalizacjePageWalidacja
+    {
+        #region Constructors
+
+        public RejestracjaPracyZdalnej(Soneta.Business.RowCreator creator) : base(creator)
+        {
+        }
+
+        public RejestracjaPracyZdalnej(DefWniosku defwniosku, Pracownik pracownik, bool wniosekStandard = false) : base(defwniosku, pracownik)
+        {
+            Kierownik = this.GetKierownik();
+            WniosekReczny = wniosekStandard;
+        }
+
+        #endregion
+
+        protected override void OnAdded()
+        {
+            Data = Date.Now;
+            StatusWniosku = StatusWniosku.Edycja;
+            Okres = Date.Today.ToYearMonth();
+            this.RecalcNumber();
+            base.OnAdded();
+        }
+
+        public bool WniosekReczny { get; set; }
+        public string IDokumentNumerPelny => Numer.NumerPelny;
+        IDefinicjaDokumentu IDokument.Definicja => Definicja;
+        public override string ToString()
+        {
+            return "Rejestracja pracy zdalnej.";
+        }
+        
+        public object GetListKierownik()
+        {
+            return this.GetListKierownikEx();
+        }    
+        public object GetListAnulowanieKierownik()
+        {
+            return this.GetListAnulowanieKierownikEx();
+        }
+
+        public List<Soneta.Business.ITaskUser> GetTaskKierownik()
+        {
+            return this.GetTaskKierownikExList();
+        }
+
+        public static Soneta.Business.IRow Generuj(WFWorkflow workflow, Pracownik pracownik)
+        {
+            var module = TimeTrackingPracaZdalnaModule.GetInstance(workflow.Session);
+            var definicjawniosku = StaticsTimeTrackingCoreModule.GetTimeTrackingCore(workflow.Session).DefWnioski.WgDefWfWorkflow[workflow.WorkflowDefinition];
+            if (definicjawniosku == null)
+            {
+                throw new Exception("Brak definicji wniosku");
+            }        
+            RejestracjaPracyZdalnej row = new RejestracjaPracyZdalnej(definicjawniosku, pracownik);
+            module.RejPracyZdalnej.AddRow(row);
+            row.WFWorkflow = workflow;
+            return row;
+        }
+        public void GenerujDni()
+        {
+            TimeTrackingPracaZdalnaModule m = TimeTrackingPracaZdalnaModule.GetInstance(
+                                                            this.Session);
+            var kalkulator = new KalkulatorPlanu(this.Pracownik);
+            kalkulator.LoadOkres(Okres);
+            using (ITransaction tran = Session.Logout(true))
+            {
+                foreach (Date d in this.Okres)
+                {
+                    if (this.DefPracaZdalna.CzyWDniWolne || kalkulator[d].Definicja.Typ == TypDnia.Pracy)
+                    {
+                        if (m.DniPracyZdalnej.WgRejestracjaPracyZdalnejData[this, d].Cast<DzienPracyZdalnej>().Any())
+                            continue;
+                        var dzienOst = m.DniPracyZdalnej.WgPracownikDataAnulowany[this.Pracownik, d, false].LastOrDefault();
+                        if (dzienOst != null &&
+                            (dzienOst.RejestracjaPracyZdalnej.StatusWniosku == StatusWniosku.Zaakceptowano ||
+                             dzienOst.RejestracjaPracyZdalnej.StatusWniosku == StatusWniosku.DoAkceptacji_Akceptacja ||
+                             dzienOst.RejestracjaPracyZdalnej.StatusWniosku == StatusWniosku.UtworzonyDoAkceptacji ||
+                             dzienOst.RejestracjaPracyZdalnej.StatusWniosku == StatusWniosku.DoAkceptacji_Rachunkowosc ||
+                             dzienOst.RejestracjaPracyZdalnej.StatusWniosku == StatusWniosku.Edycja))
+                            continue;
+
+                        var dzienNow = new DzienPracyZdalnej(this);
+                        m.DniPracyZdalnej.AddRow(dzienNow);
+                        dzienNow.Data = d;
+                        dzienNow.DefPracaZdalna = this.DefPracaZdalna;
+                        var rejLokalNow = m.RejLokalPrZdalne.WgRejestracjaPracyZdalnej[this].FirstOrDefault(x => x.Domyslny);
+                        dzienNow.RejLokalPrZdalna = rejLokalNow;
+                    }
+                }
+                tran.CommitUI();
+            }
+        }
+        public object GetListDefPracaZdalna()
+        {
+            var defPracaZdalna = TimeTrackingCoreModule.GetInstance(Session).DefPracyZdalnej.WgDefWniosku[this.Definicja].Where(x => !x.Zablokowana).ToList();
+
+            var eItem = new LookupInfo.EnumerableItem("T", defPracaZdalna, "Nazwa");
+            eItem.ComboBox = true;
+            return eItem;
+        }
+        public void Aktualizuj()
+        {
+            TimeTrackingPracaZdalnaModule m = TimeTrackingPracaZdalnaModule.GetInstance(
+                                                            this.Session);
+            foreach (RejLokalPrZdalna item in m.RejLokalPrZdalne.WgRejestracjaPracyZdalnej[this])
+            {
+                if(item.LokalPrZdalna != null)
+                {
+                    item.LokalPrZdalna.Domyslny = item.Domyslny;
+                    item.LokalPrZdalna.Zablokowany = item.Zablokowany;
+                }
+                else
+                {
+                    var lokalCre = new LokalPrZdalna(Pracownik);
+                    m.LokalePrZdalna.AddRow(lokalCre);
+                    lokalCre.Adres.Copy(item.Adres);
+                    if (item.Domyslny)
+                    {
+                        foreach (LokalPrZdalna lokalDomyslny in m.LokalePrZdalna.WgPracownikDomyslny[this.Pracownik, true].Cast<LokalPrZdalna>())
+                        {
+                            lokalDomyslny.Domyslny = false;
+                        }
+                        lokalCre.Domyslny = item.Domyslny;
+                    }
+                    lokalCre.Zablokowany = item.Zablokowany;
+                }
+                
+            }
+            KalendExtModule m1 = KalendExtModule.GetInstance(
+                                                this.Session);
+            KalendModule m2 = KalendModule.GetInstance(
+                                                this.Session);
+            if (this.DefPracaZdalna.NiewidoczneDniPracyZdalnej)
+                return;
+            var dznipracz = m.DniPracyZdalnej.WgRejestracjaPracyZdalnej[this];
+            var kalkulatorWnios = new KalkulatorPracy(this.Pracownik);
+            kalkulatorWnios.LoadOkres(new FromTo(dznipracz.Min(x => x.Data), dznipracz.Max(x => x.Data)));
+            foreach (var dzPracy in dznipracz)
+            {
+                RowCondition condition = new FieldCondition.Equal("Data", dzPracy.Data);
+                var dzienpraky = m2.DniPracy.WgPracownik[this.Pracownik][condition].FirstOrDefault();
+                if (dzienpraky == null)
+                {
+                    var dzienKal = kalkulatorWnios[dzPracy.Data];
+                    dzienpraky = new DzienPracy(this.Pracownik, dzPracy.Data);
+                    m2.DniPracy.AddRow(dzienpraky);
+                    dzienpraky.Copy(dzienKal);
+                }
+                var dzienpner = m1.DniPracyExt.WgHost[dzienpraky];
+                if (dzienpner == null)
+                {
+                    dzienpner = new DzienPracyExt(dzienpraky);
+                    m1.DniPracyExt.AddRow(dzienpner);
+                }
+                dzienpner.PracaZdalna = dzPracy.PracaZdalna;
+            }
+        }
+        public void Anuluj()
+        {
+            TimeTrackingPracaZdalnaModule m = TimeTrackingPracaZdalnaModule.GetInstance(
+                                                            this.Session);
+            KalendExtModule m1 = KalendExtModule.GetInstance(
+                                                this.Session);
+            KalendModule m2 = KalendModule.GetInstance(
+                                                this.Session);
+            foreach (DzienPracyZdalnej dni in
+                                                m.DniPracyZdalnej.WgRejestracjaPracyZdalnej[this])
+            {
+                dni.Anulowany = true;
+                dni.PracaZdalna = false;
+                RowCondition condition = new FieldCondition.Equal("Data", dni.Data);
+                var dzienpraky = m2.DniPracy.WgPracownik[this.Pracownik][condition].FirstOrDefault();
+                if (dzienpraky != null)
+                {
+                    DzienPracyExt dzienpner = m1.DniPracyExt.WgHost[dzienpraky];
+                    if (dzienpner != null)
+                    {
+                        dzienpner.PracaZdalna = false;
+                    }
+                }
+
+            }
+
+        }
+        public void OswiadczenieSave()
+        {
+            BrakOswiadczenia = DefPracaZdalna.BrakOswiadczenia;
+            TrescOswiadczeniaPracyZdalnej.Clear();
+            TrescOswiadczeniaPracyZdalnej.Add(DefPracaZdalna.TrescOswiadczenia);
+        }
+        public void UstawOkresRzeczywisty()
+        {
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                var dzienpraony = TimeTrackingPracaZdalnaModule.GetInstance(this.Session).DniPracyZdalnej.WgRejestracjaPracyZdalnej[this];
+                if (dzienpraony.Count <= 0) return;
+                OkresRzeczywisty = new FromTo(dzienpraony.Min(x => x.Data), dzienpraony.Max(x => x.Data));
+                t1.Commit();
+            }
+        }
+        public string MailStatus => WniosekBaseExtensions.MailStatus(this);
+        public string AdresUrl => WniosekBaseExtensions.AdresUrl(this);
+        public bool IsKierownik => DefPracaZdalna.RodzajAkceptacji == RodzajAkceptacji.PracownikAkceptacja || DefPracaZdalna.RodzajAkceptacji == RodzajAkceptacji.PracownikAkceptacjaMailLogin;
+        public bool WidocznoscOswiadczenia => !BrakOswiadczenia;
+        public bool ReadOnlyWniosek => StatusWniosku != StatusWniosku.Edycja;
+        public bool VisibilityLogDni => StatusWniosku == StatusWniosku.Edycja;
+        private ViewInfo _dni;
+        private ViewInfo _lokalPrZdalna;
+        public ViewInfo DniView()
+        {
+            var widok = new ViewInfo();
+            widok.CreateView += (_, args) =>
+            {
+                var view = TimeTrackingPracaZdalnaModule.GetInstance(this)
+                    .DniPracyZdalnej.WgRejestracjaPracyZdalnej[this].CreateView();
+                args.View = view;
+            };
+            return widok;
+        }
+        public ViewInfo Dni => _dni ?? (_dni = this.DniView());
+
+        public ViewInfo LokalPrZdalnaView()
+        {
+            var widok = new ViewInfo();
+            widok.CreateView += (_, args) =>
+            {
+                var view = TimeTrackingPracaZdalnaModule.GetInstance(this)
+                    .RejLokalPrZdalne.WgRejestracjaPracyZdalnej[this].CreateView();
+                args.View = view;
+            };
+            return widok;
+        }
+        public ViewInfo LokalPrZdalna => _lokalPrZdalna ?? (_lokalPrZdalna = this.LokalPrZdalnaView());
+        public void AkcjaPotwierdz()
+        {
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                StatusWniosku = StatusWniosku.DoAkceptacji_Akceptacja;
+                this.KomentarzSave();
+                this.OswiadczenieSave();
+                this.UstawOkresRzeczywisty();
+                this.Aktualizuj();
+                t1.Commit();
+            }
+        }
+        public void AkcjaDoAkceptacji()
+        {
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                StatusWniosku = StatusWniosku.UtworzonyDoAkceptacji;
+                this.KomentarzSave();
+                this.OswiadczenieSave();
+                this.UstawOkresRzeczywisty();
+                t1.Commit();
+            }
+        }
+        public void WalidacjaDoAkceptacji()
+        {
+            Session.Verifiers.Add(new DzienZamknietyOkres(this));
+            Session.Verifiers.VerifyAllErrors();
+        }
+        public void AkcjaZaakceptuj()
+        {
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                StatusWniosku = StatusWniosku.Zaakceptowano;
+                this.KomentarzSave();
+                this.OswiadczenieSave();
+                this.Aktualizuj();
+                t1.Commit();
+            }
+        }
+        public void WalidacjaZaakceptuj()
+        {
+            Session.Verifiers.Add(new DzienZamknietyOkres(this));
+            Session.Verifiers.VerifyAllErrors();
+        }
+        public void AkcjaOdrzuc()
+        {
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                StatusWniosku = StatusWniosku.Niezaakceptowane;
+                this.KomentarzSave();
+                this.OswiadczenieSave();
+                t1.Commit();
+            }
+        }
+        public void WalidacjaOdrzuc()
+        {
+
+        }
+        public void AkcjaDoAkceptacjiHR()
+        {
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                if (StatusWniosku == StatusWniosku.Edycja)
+                {
+                    this.UstawOkresRzeczywisty();
+                    this.OswiadczenieSave();
+                }
+                StatusWniosku = StatusWniosku.DoAkceptacji_Rachunkowosc;
+                this.KomentarzSave();
+                t1.Commit();
+            }
+        }
+        public void WalidacjaDoAkceptacjiHR()
+        {
+            Session.Verifiers.Add(new DzienZamknietyOkres(this));
+            Session.Verifiers.VerifyAllErrors();
+        }
+        public void AkcjaZaakceptujHR()
+        {
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                StatusWniosku = StatusWniosku.Zaakceptowano;
+                this.KomentarzSave();
+                this.OswiadczenieSave();
+                this.Aktualizuj();
+                t1.Commit();
+            }
+        }
+        public void WalidacjaZaakceptujHR()
+        {
+            Session.Verifiers.Add(new DzienZamknietyOkres(this));
+            Session.Verifiers.VerifyAllErrors();
+        }
+        public void AkcjaOdrzucHR()
+        {
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                StatusWniosku = StatusWniosku.Niezaakceptowane;
+                this.KomentarzSave();
+                this.OswiadczenieSave();
+                t1.Commit();
+            }
+        }
+        public void WalidacjaOdrzucHR()
+        {
+
+        }
+        public void AkcjaUsuńOdrzuć()
+        {
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                var module = TimeTrackingPracaZdalnaModule.GetInstance(Session);
+                foreach (DzienPracyZdalnej item in module.DniPracyZdalnej.WgRejestracjaPracyZdalnej[this])
+                {
+                    item.Delete();
+                }
+                foreach (RejLokalPrZdalna item in module.RejLokalPrZdalne.WgRejestracjaPracyZdalnej[this])
+                {
+                    item.Delete();
+
+                }
+                Delete();
+                t1.Commit();
+            }
+        }
+        public void AkcjaAnulujPotwierdz()
+        {
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                StatusWniosku = StatusWniosku.ZaakceptowaneAnulowanie;
+                this.KomentarzSave();
+                this.Anuluj();
+                t1.Commit();
+            }
+        }
+        public void AkcjaAnulowanieDoAkceptacji()
+        {
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                StatusWniosku = StatusWniosku.UtworzonyDoAkceptacjiAnulowanie;
+                this.KomentarzSave();
+                t1.Commit();
+            }
+        }
+        public void WalidacjaAnulowanieDoAkceptacji()
+        {
+            Session.Verifiers.Add(new DzienZamknietyAnulowanieOkres(this));
+            Session.Verifiers.VerifyAllErrors();
+        }
+
+        public void AkcjaAnulujAkceptacja()
+        {
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                StatusWniosku = StatusWniosku.ZaakceptowaneAnulowanie;
+                this.Anuluj();
+                this.KomentarzSave();
+                t1.Commit();
+            }
+        }
+        public void WalidacjaAnulowanieAkceptacja()
+        {
+            Session.Verifiers.Add(new DzienZamknietyAnulowanieOkres(this));
+            Session.Verifiers.VerifyAllErrors();
+        }
+
+        public void AkcjaAnulujOdrzuć()
+        {
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                StatusWniosku = StatusWniosku.Zaakceptowany;
+                this.KomentarzSave();
+                t1.Commit();
+            }
+        }
+        public void WalidacjaAnulowanieOdrzuc()
+        {
+
+        }
+        public void AkcjaAnulowanieDoAkceptacjiHR()
+        {
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                StatusWniosku = StatusWniosku.DoAkceptacjiAnulowanie_Rachunkowosc;
+                t1.Commit();
+            }
+        }
+        public void WalidacjaAnulowanieDoAkceptacjiHR()
+        {
+            Session.Verifiers.Add(new DzienZamknietyAnulowanieOkres(this));
+            Session.Verifiers.VerifyAllErrors();
+        }
+
+        public void AkcjaAnulujAkceptacjaHR()
+        {
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                StatusWniosku = StatusWniosku.ZaakceptowaneAnulowanie;
+                this.KomentarzSave();
+                this.Anuluj();
+                t1.Commit();
+            }
+        }
+        public void WalidacjaAnulowanieAkceptacjaHR()
+        {
+            Session.Verifiers.Add(new DzienZamknietyAnulowanieOkres(this));
+            Session.Verifiers.VerifyAllErrors();
+        }
+
+        public void AkcjaAnulujOdrzućHR()
+        {
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                StatusWniosku = StatusWniosku.Zaakceptowany;
+                this.KomentarzSave();
+                t1.Commit();
+            }
+        }
+        public void WalidacjaAnulowanieOdrzucHR()
+        {
+
+        }
+
+        #region IDniPageWalidacja Members
+
+        public void WalidacjaOswiadczeniePage()
+        {
+
+            Session.Verifiers.Add(new BrakOswiadczeniaVerifier(this));
+            Session.Verifiers.VerifyAllErrors();
+        }
+
+        public void WalidacjaDniPage()
+        {
+            this.UstawOkresRzeczywisty();
+            Session.Verifiers.Add(new BrakDniVerifier(this));
+            Session.Verifiers.Add(new LimitDniTydzienVerifier(this));
+            Session.Verifiers.Add(new LimitDniRokVerifier(this));
+            Session.Verifiers.VerifyAllErrors();
+        }
+
+
+        #endregion
+
+        #region ILokalizacjePageWalidacja Members
+
+        public void WalidacjaLokalizacjePage()
+        {
+
+            Session.Verifiers.Add(new BrakLokalizacjiVerifier(this));
+            Session.Verifiers.Add(new BrakLokalizacjiDomyslnejVerifier(this));
+            Session.Verifiers.Add(new AdresuLokalizacjiVerifier(this));
+            Session.Verifiers.VerifyAllErrors();
+        }
+
+        #endregion
+
+        #region ICommittable Members
+
+        public object OnCommitting(Soneta.Business.Context cx)
+        {
+
+            if (WniosekReczny == false)
+                return null;
+            using (ITransaction t1 = Session.Logout(true))
+            {
+                WorkflowModule wfmodule = WorkflowModule.GetInstance(Session);
+                WFDefinition wFDefinition = wfmodule.WFDefs.WgSymbolu["RW"];
+                if (wFDefinition == null) return null;
+                WFWorkflow wFWorkflow = new WFWorkflow(wFDefinition);
+                wfmodule.WFWorkflows.AddRow(wFWorkflow);
+                wFWorkflow.Name = "Ręczny wniosek operatora enova365";
+                wFWorkflow.IsClosed = true;
+                WFWorkflow = wFWorkflow;
+                if (DefPracaZdalna.BrakPotwierdzeniaOswiadczenia == false)
+                    Oswiadczenie = true;
+                OswiadczenieSave();
+                UstawOkresRzeczywisty();
+                Session.Verifiers.Add(new BrakLokalizacjiVerifier(this));
+                Session.Verifiers.Add(new BrakLokalizacjiDomyslnejVerifier(this));
+                Session.Verifiers.VerifyAllErrors();
+                Session.Verifiers.Add(new BrakDniVerifier(this));
+                Session.Verifiers.Add(new LimitDniTydzienVerifier(this));
+                Session.Verifiers.Add(new LimitDniRokVerifier(this));
+                Session.Verifiers.VerifyAllErrors();
+                DataAkceptacji = Date.Today;
+                StatusWniosku = StatusWniosku.Zaakceptowano;
+                var module = KalendExtModule.GetInstance(Session);
+                var kalendModule = KalendModule.GetInstance(Session);
+                var dnizdalna = TimeTrackingPracaZdalnaModule.GetInstance(Session).DniPracyZdalnej.WgRejestracjaPracyZdalnej[this];
+                var kalkulatorWnios = new KalkulatorPracy(this.Pracownik);
+                kalkulatorWnios.LoadOkres(this.OkresRzeczywisty);
+                foreach (var dzPracy in dnizdalna)
+                {
+                    RowCondition condition = new FieldCondition.Equal("Data", dzPracy.Data);
+                    var dzienpraky = kalendModule.DniPracy.WgPracownik[this.Pracownik][condition].FirstOrDefault();
+                    if (dzienpraky == null)
+                    {
+                        var dzienKal = kalkulatorWnios[dzPracy.Data];
+                        dzienpraky = new DzienPracy(this.Pracownik, dzPracy.Data);
+                        kalendModule.DniPracy.AddRow(dzienpraky);
+                        dzienpraky.Copy(dzienKal);
+                    }
+                    var dzienpner = module.DniPracyExt.WgHost[dzienpraky];
+                    if (dzienpner == null)
+                    {
+                        dzienpner = new DzienPracyExt(dzienpraky);
+                        module.DniPracyExt.AddRow(dzienpner);
+                    }
+                    dzienpner.PracaZdalna = dzPracy.PracaZdalna;
+                }
+                t1.CommitUI();
+            }
+            return null;          
+           
+        }
+
+
+        public object OnCommitted(Soneta.Business.Context cx)
+        {
+            return null;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,83 @@
+using dorbenor.timetracking.Core;
+using dorbenor.timetracking.core.Helper;
+using dorbenor.timetracking.pracazdalna.Model;
+using Soneta.Business;
+using Soneta.Kadry.Config;
+using Soneta.Kalend;
+using Soneta.Types;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace dorbenor.timetracking.pracazdalna.Weryfikatory
+{
+    public class DzienZamknietyAnulowanieOkres : RowVerifier<IRejestracjaPracaZdalna>
+    {
+        public DzienZamknietyAnulowanieOkres(IRejestracjaPracaZdalna row) : base(row)
+        {
+        }
+
+        public override string Description
+        {
+            get { return Komunikat(); }
+        }
+
+        private string Komunikat()
+        {
+            return KomunikatBledu;
+        }
+
+        public string KomunikatBledu { get; set; }
+
+        protected override bool IsValid()
+        {
+            var module = TimeTrackingPracaZdalnaModule.GetInstance(Row.Session);
+            int? dzienBlokady = GlobalHelper.DzienBlokady(Row.Session);
+            Interpretacja? inter = GlobalHelper.RodzajBlokady(Row.Session);
+
+            List<Date> dniRoz = new List<Date>();
+            RejestracjaPracyZdalnej wniosek = module.RejPracyZdalnej.WgWFWorkflow[Row.AnulowanieWFWorkflow];
+            dniRoz = module.DniPracyZdalnej.WgRejestracjaPracyZdalnej[wniosek].Cast<DzienPracyZdalnej>().Select(x => x.Data).ToList().Where(dzien => !ZamknietyOkres(inter.Value, dzien, dzienBlokady.Value)).ToList();
+            switch (dniRoz.Count)
+            {
+                case 0:
+                    return true;
+                case 1:
+                    KomunikatBledu = string.Format(Strings.Ver_DzienZamknietyOkres, dniRoz.FirstOrDefault());
+                    break;
+                default:
+                    var datyStr = String.Join(", ", dniRoz.Select(x => x));
+                    KomunikatBledu = string.Format(Strings.Ver_DniZamknietyOkres, datyStr);
+                    break;
+            }
+            return dniRoz.Count == 0;
+        }
+
+        public override VerifierType Type => VerifierType.Breaking;
+
+        private bool ZamknietyOkres(Interpretacja inter, Date date, int dzienBlokady)
+        {
+            if (dorbenor.timetracking.Core.SessionTimeTrackingConfigExtension.TimeTrackingCoreConfig(Row.Session).BlokadaWnioskuWedługBiezacegoMiesiaca == false)
+            {
+                Date tod = Date.SysToday;
+
+                switch (inter)
+                {
+                    case Interpretacja.Od_początku_miesiąca:
+                        return ((date.FirstDayMonth() + dzienBlokady) > tod);
+                    case Interpretacja.Do_końca_miesiąca:
+                        return ((date.LastDayMonth() - dzienBlokady) > tod);
+                    case Interpretacja.Do_końca_następnego_miesiąca:
+                        return (date.AddMonths(1).FirstDayMonth() + dzienBlokady) > tod;
+                }
+                return true;
+            }
+            else
+            {
+
+                FromTo tydzien = new FromTo(Date.Today.FirstDayMonth(), Date.Today.LastDayMonth());
+                return tydzien.Contains(date);
+            }
+        }
+    }
+}

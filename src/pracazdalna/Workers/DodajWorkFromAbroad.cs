@@ -1,0 +1,35 @@
+using System;
+using Soneta.Business;
+using Soneta.Kadry;
+using dorbenor.timetracking.Core;
+using dorbenor.timetracking.pracazdalna.Model;
+using Soneta.Types;
+
+namespace dorbenor.timetracking.pracazdalna.Workers
+{
+    public class DodajWorkFromAbroad
+    {
+        [Context]
+        public Session Session { get; set; }
+
+        [Context]
+        public Soneta.Kadry.PracHistoria PracHistoria { get; set; }
+
+        [Action("Dodaj wniosek praca zdalna z zagranicy", Mode = ActionMode.Progress)]
+        public object DodajWniosek()
+        {
+            using (ITransaction tran = Session.Logout(true))
+            {
+                var module1 = TimeTrackingPracaZdalnaModule.GetInstance(Session);
+                var module2 = TimeTrackingCoreModule.GetInstance(Session);
+
+                var pracownik = KadryModule.GetInstance(Session).Pracownicy[PracHistoria.Pracownik.ID];
+
+                var wniosek = new WorkFromAbroad(module2.DefWnioski.WgSymbol["WFA"], pracownik, true);
+                module1.WorksFromAbroad.AddRow(wniosek);
+                tran.Commit();
+                return wniosek;
+            }
+        }
+    }
+}
