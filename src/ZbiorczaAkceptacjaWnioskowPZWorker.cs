@@ -13,6 +13,7 @@ using Soneta.Kadry;
 using Soneta.KadryPlace;
 using Soneta.Tools;
 using Soneta.Types;
+[assembly: Worker(typeof(dorbenor.timetracking.Workers.ZbiorczaAkceptacja.ZbiorczaAkceptacjaWnioskowPZWorker), typeof(Soneta.Business.Db.Task))]
 
 namespace dorbenor.timetracking.Workers.ZbiorczaAkceptacja
 {

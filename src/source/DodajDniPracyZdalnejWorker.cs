@@ -9,6 +9,7 @@ using dorbenor.timetracking.Core;
 using dorbenor.timetracking.pracazdalna.Model;
 using Soneta.Kadry;
 using Soneta.Kalend;
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.Workers.DodajDniPracyZdalnejWorker), typeof(dorbenor.timetracking.pracazdalna.Model.RejestracjaPracyZdalnej))]
 
 namespace dorbenor.timetracking.pracazdalna.Workers
 {

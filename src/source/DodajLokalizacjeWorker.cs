@@ -6,6 +6,7 @@ using dorbenor.timetracking.Enums;
 using Soneta.Business;
 using Soneta.Business.LookupInfo;
 using Soneta.Types;
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.Workers.DodajLokalizacjeWorker), typeof(dorbenor.timetracking.pracazdalna.Model.RejestracjaPracyZdalnej))]
 
 namespace dorbenor.timetracking.pracazdalna.Workers
 {

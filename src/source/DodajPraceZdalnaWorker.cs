@@ -6,6 +6,7 @@ using dorbenor.timetracking.Enums;
 using Soneta.Business;
 using Soneta.Business.LookupInfo;
 using Soneta.Kadry;
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.Workers.DodajPraceZdalnaWorker), typeof(Soneta.Kadry.PracHistoria))]
 
 namespace dorbenor.timetracking.pracazdalna.Workers
 {

@@ -2,6 +2,7 @@ using dorbenor.timetracking.pracazdalna.Model;
 using Soneta.Business;
 using Soneta.Kadry;
 using Soneta.Business.App;
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.UI.WorkFromAbroadViewExtender), typeof(Soneta.Kadry.PracHistoria))]
 
 namespace dorbenor.timetracking.pracazdalna.UI
 {

@@ -11,6 +11,7 @@ using Soneta.Workflow;
 using Soneta.Kadry;
 using Soneta.Business.Db;
 using dorbenor.timetracking.Helper;
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.UI.WorkflowWorkFromAbroadExtender), typeof(Soneta.Workflow.WFWorkflow))]
 
 namespace dorbenor.timetracking.pracazdalna.UI;
 

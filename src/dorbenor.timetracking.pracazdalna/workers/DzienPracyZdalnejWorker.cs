@@ -3,6 +3,7 @@ using Soneta.Business;
 using Soneta.Kalend;
 using Soneta.Tools;
 using Soneta.Types;
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.UI.Workers.DzienPracyZdalnejWorker), typeof(dorbenor.timetracking.pracazdalna.Model.DzienPracyZdalnej))]
 
 namespace dorbenor.timetracking.pracazdalna.UI.Workers;
 

@@ -5,6 +5,7 @@ using Soneta.Business.App;
 using Soneta.Kadry;
 using dorbenor.timetracking.pracazdalna.Model;
 using System.ComponentModel;
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.UI.Workers.WorkFromHomeWorkers), typeof(Soneta.Kadry.Pracownik))]
 
 namespace dorbenor.timetracking.pracazdalna.UI.Workers;
 

@@ -4,6 +4,7 @@ using Soneta.Kadry;
 using dorbenor.timetracking.Core;
 using dorbenor.timetracking.pracazdalna.Model;
 using Soneta.Types;
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.Workers.DodajWorkFromAbroad), typeof(Soneta.Kadry.PracHistoria))]
 
 namespace dorbenor.timetracking.pracazdalna.Workers
 {

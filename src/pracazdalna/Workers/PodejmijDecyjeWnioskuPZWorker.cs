@@ -7,6 +7,8 @@ using Soneta.Business;
 using Soneta.Kadry;
 using Soneta.Tools;
 using System;
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.Workers.PodejmijDecyjeWnioskuPZWorker), typeof(dorbenor.timetracking.pracazdalna.Model.RejestracjaPracyZdalnej))]
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.Workers.PodejmijDecyjeWnioskuPZWorker), typeof(dorbenor.timetracking.pracazdalna.Model.WorkFromAbroad))]
 
 namespace dorbenor.timetracking.pracazdalna.Workers
 {

@@ -3,6 +3,7 @@ using Soneta.Business;
 using Soneta.Kalend;
 using System;
 using System.Linq;
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.Workers.UsunDniPracyZdalnejWorker), typeof(dorbenor.timetracking.pracazdalna.Model.RejestracjaPracyZdalnej))]
 
 namespace dorbenor.timetracking.pracazdalna.Workers
 {

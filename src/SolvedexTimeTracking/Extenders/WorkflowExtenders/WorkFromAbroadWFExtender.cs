@@ -11,6 +11,12 @@ using Soneta.Business.Db;
 using dorbenor.timetracking.core.Helper;
 using dorbenor.timetracking.Helper;
 using dorbenor.timetracking.Model;
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.UI.BilanWorkAbroadViewExtender), typeof(Soneta.Kadry.PracHistoria))]
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.UI.LokalPrZdalnaViewExtender), typeof(Soneta.Kadry.PracHistoria))]
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.UI.RejestracjaPracyZdalnejViewExtender), typeof(Soneta.Kadry.PracHistoria))]
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.UI.RejestracjaPracyZdalnejExtender), typeof(dorbenor.timetracking.pracazdalna.Model.RejestracjaPracyZdalnej))]
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.UI.TypWorkFromHomeExtender), typeof(dorbenor.timetracking.pracazdalna.Model.TypyWorkFromHome))]
+[assembly: Worker(typeof(dorbenor.timetracking.pracazdalna.UI.WorkflowRejestracjaPracyZdalnejExtender), typeof(Soneta.Workflow.WFWorkflow))]
 
 namespace dorbenor.timetracking.pracazdalna.UI
 {
