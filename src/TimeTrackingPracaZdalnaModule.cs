@@ -5,7 +5,6 @@ using Soneta.Business.App;
 using Soneta.Kadry;
 using Soneta.Types;
 using Soneta.Core;
-using Soneta.Handel;
 using dorbenor.timetracking.Core;
 
 namespace dorbenor.timetracking.pracazdalna.Model

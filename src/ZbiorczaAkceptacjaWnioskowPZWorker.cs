@@ -4,13 +4,13 @@ using System.Linq.Expressions;
 using dorbenor.timetracking.Core;
 using dorbenor.timetracking.Enums;
 using dorbenor.timetracking.Interface;
+using dorbenor.timetracking.pracazdalna;
 using dorbenor.timetracking.pracazdalna.Model;
 using dorbenor.timetracking.pracazdalna.Workers;
 using Soneta.Business;
 using Soneta.Business.Db;
 using Soneta.Business.UI;
 using Soneta.Kadry;
-using Soneta.KadryPlace;
 using Soneta.Tools;
 using Soneta.Types;
 [assembly: Worker(typeof(dorbenor.timetracking.Workers.ZbiorczaAkceptacja.ZbiorczaAkceptacjaWnioskowPZWorker), typeof(Soneta.Business.Db.Task))]
@@ -60,7 +60,7 @@ namespace dorbenor.timetracking.Workers.ZbiorczaAkceptacja
             {
                 using (ITransaction t = Session.Logout(true))
                 {
-                    var rejPZR = ((Soneta.Workflow.WFWorkflow)task.WFWorkflow).WgWFWorkflowPZ();
+                    var rejPZR = ((Soneta.Workflow.WFWorkflow)task.WFWorkflow).WgWFWorkflowPZ() as IRejestracjaPracaZdalna;
                     if (rejPZR == null) continue;
 
                     try

@@ -1,5 +1,4 @@
 using Soneta.Business;
-using Soneta.Business.TQL;
 using Soneta.Business.Db;
 using Soneta.Business.UI;
 using Soneta.Types;

@@ -10,7 +10,6 @@ using Soneta.Types;
 using Soneta.Business;
 using Soneta.Kadry;
 using Soneta.Business.Db;
-using Soneta.Handel;
 using dorbenor.timetracking.Core;
 using Soneta.Core;
 using Soneta.Workflow;

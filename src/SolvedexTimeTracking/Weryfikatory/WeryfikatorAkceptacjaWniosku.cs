@@ -14,6 +14,7 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
         private dorbenor.timetracking.pracazdalna.Model.WorkFromAbroad workFromAbroad;
 
         private const string PropName = "Dzien";
+        public WFAZamknietyOkresVerifier(dorbenor.timetracking.pracazdalna.Model.WorkFromAbroad row) : base(row) => workFromAbroad = row;
 
         public override string Description
         {
@@ -78,6 +79,7 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
             private dorbenor.timetracking.pracazdalna.Model.WorkFromAbroad workFromAbroad;
 
         private const string PropName = "Dzien";
+        public WFAAkceptacjaZamknietyOkresVerifier(dorbenor.timetracking.pracazdalna.Model.WorkFromAbroad row) : base(row) => workFromAbroad = row;
 
             public string GetHREmail
             {

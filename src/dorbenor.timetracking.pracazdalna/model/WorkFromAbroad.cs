@@ -5,7 +5,6 @@ using dorbenor.timetracking.pracazdalna.Interfaces;
 using dorbenor.timetracking.pracazdalna.Weryfikatory;
 using dorbenor.timetracking.Enums;
 using Soneta.Business;
-using Soneta.Handel;
 using Soneta.Kadry;
 using Soneta.Kalend;
 using Soneta.Types;
@@ -16,7 +15,6 @@ using System.Linq;
 using Soneta.Business.UI;
 using Soneta.Business.LookupInfo;
 using Soneta.Workflow;
-using Soneta.Workflow.Config;
 using Soneta.Core;
 
 namespace dorbenor.timetracking.pracazdalna.Model;

@@ -14,11 +14,12 @@ using Soneta.Kadry;
 using Soneta.Kalend;
 using Soneta.Types;
 using Soneta.Workflow;
-using Soneta.Workflow.Config;
 
 namespace dorbenor.timetracking.pracazdalna.Model
 {
-    public class RejestracjaPracyZdalnej : TimeTrackingPracaZdalnaModule.RejestracjaPracyZdalnejRow, IRejestracjaPracaZdalna, dorbenor.timetracking.pracazdalna.Interfaces.IDniPageWalidacja, dorbenor.timetracking.pracazdalna.Interfaces.ILokalizacjePageWalidacja
+    public class RejestracjaPracyZdalnej : TimeTrackingPracaZdalnaModule.RejestracjaPracyZdalnejRow, IRejestracjaPracaZdalna, dorbenor.timetracking.pracazdalna.Interfaces.IDniPageWalidacja, dorbenor.timetracking.pracazdalna.Interfaces.ILokalizacjePageWalidacja,
+        IWniosekPotwierdzenie, IWniosekAnulowaniePotwierdzenie, IWniosekAnulowanieDoAkceptacjiHr, IWniosekAnulowanieDoAkceptacjiWalidacjaHr,
+        IWniosekAnulowanieAkceptacjaHr, IWniosekAnulowanieAkceptacjaWalidacjaHr, IWniosekAnulowanieOdrzucHr, IWniosekAnulowanieOdrzucWalidacjaHr
     {
         #region Constructors
 
@@ -116,7 +117,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
         {
             var defPracaZdalna = TimeTrackingCoreModule.GetInstance(Session).DefPracyZdalnej.WgDefWniosku[this.Definicja].Where(x => !x.Zablokowana).ToList();
 
-            var eItem = new LookupInfo.EnumerableItem("T", defPracaZdalna, "Nazwa");
+            var eItem = new Soneta.Business.LookupInfo.EnumerableItem("T", defPracaZdalna, "Nazwa");
             eItem.ComboBox = true;
             return eItem;
         }

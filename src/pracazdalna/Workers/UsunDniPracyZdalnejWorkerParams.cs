@@ -22,7 +22,7 @@ namespace dorbenor.timetracking.pracazdalna.Workers
         public object GetListDniPracyZdalnej()
         {
             var dniPracyZdalnejSrc = TimeTrackingPracaZdalnaModule.GetInstance(Context.Session).DniPracyZdalnej.WgRejestracjaPracyZdalnej[RejestracjaPracyZdalnej];
-            var item = new LookupInfo.EnumerableItem("T", dniPracyZdalnejSrc, new string[] { "Adres.Ulica" });
+            var item = new Soneta.Business.LookupInfo.EnumerableItem("T", dniPracyZdalnejSrc, new string[] { "Adres.Ulica" });
             item.ComboBox = false;
             return item;
         }

@@ -3,29 +3,14 @@ namespace dorbenor.timetracking.pracazdalna.Model {
   using Soneta.Business;
 
   using Soneta.Business.Db;
-  using Soneta.Business.Licence;
   using Soneta.Business.UI;
-  using Soneta.Business.UI.Pivot;
 
   using Soneta.Core;
-  using Soneta.Handel;
   using Soneta.Kalend;
-  using Soneta.Kasa;
-  using Soneta.KnowledgeBase;
   using Soneta.Types;
-  using Soneta.Types.BulkData2;
-  using Soneta.Types.BulkData2.Ex;
-  using Soneta.Types.BulkData2.ExXml;
-  using Soneta.Types.BulkData2.Xml;
-  using Soneta.UI;
 
-  using Soneta.Web.Business.App;
-  using Soneta.Web.Business.Model;
-  using Soneta.Web.Business.UI;
-  using Soneta.Web.DevExpress.Reporting;
   using Soneta.Workflow;
 
-  using dorbenor.timetracking.core.UI;
   using dorbenor.timetracking.core;
 
 

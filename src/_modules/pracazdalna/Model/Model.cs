@@ -4,25 +4,16 @@ using System.Linq;
 using Soneta.Business;
 using Soneta.Types;
 using Soneta.Kadry;
-using Soneta.Worktime;
 using Soneta.Core;
-using Soneta.Handel;
 using Soneta.Business.UI;
-using Soneta.KadryPlace;
-using Soneta.Reports;
 using Soneta.Tools;
 using Soneta.Workflow;
-using dorbenor.timetracking.Worktime;
 using dorbenor.timetracking.Enums;
-using dorbenor.timetracking.ZUS;
 using dorbenor.kalendext;
 using dorbenor.timetracking.Core;
-using System.Security.AccessControl;
-using Soneta.Crm;
 
 namespace dorbenor.timetracking.pracazdalna.Model
 {
-    using global::dorbenor.timetracking.EWUS.Dicts;
 
     public partial class TimeTrackingPracaZdalnaModule : Module
     {

@@ -8,7 +8,6 @@ using Soneta.Types;
 using Soneta.Core;
 using Soneta.Kadry;
 
-using dorbenor.timetracking.core.Model;
 namespace dorbenor.timetracking.pracazdalna.Model
 {
     public partial class TimeTrackingPracaZdalnaModule : Module

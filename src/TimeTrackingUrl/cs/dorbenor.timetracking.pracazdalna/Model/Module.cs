@@ -8,9 +8,7 @@ using Soneta.Business;
 using Soneta.Types;
 using Soneta.Business.App;
 using Soneta.Business.Db;
-using Soneta.Business.Licence;
 using Soneta.Tools;
-using Soneta.Handel;
 using Soneta.Kadry;
 using Soneta.Business.UI;
 using Soneta.Core;
@@ -258,8 +256,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
       [Caption("Lokalizacje pracy zdalnej na pracowniku")]
       public abstract partial class LokalPrZdalnaRow : Row, IRowInvoker
       {
-        private LokalPrZdalnaRecord record;
-        protected override void AssignRecord(Record rec) { record = (LokalPrZdalnaRecord)rec; Adres.AssignRecord(record?.Adres); }
+        protected override void AssignRecord(Record rec) { _record = (LokalPrZdalnaRecord)rec; Adres.AssignRecord(_record?.Adres); }
 
         private void initializer() {
           Adres.AssignParent(this, "Adres");
@@ -273,7 +270,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
           if (pracownik == null) throw new RequiredException(this, "Pracownik");
           initializer();
           this.GetRecord();
-          record.Pracownik = pracownik;
+          _record.Pracownik = pracownik;
         }
 
       }

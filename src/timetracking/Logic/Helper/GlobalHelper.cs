@@ -1,0 +1,14 @@
+using dorbenor.timetracking.Core;
+using Soneta.Business;
+using Soneta.Kadry.Config;
+
+namespace dorbenor.timetracking.core.Helper
+{
+    // The request lock settings of the core's configuration row.
+    public static class GlobalHelper
+    {
+        public static int DzienBlokady(Session session) => session.TimeTrackingCoreConfig().DzienBlokady;
+
+        public static Interpretacja RodzajBlokady(Session session) => session.TimeTrackingCoreConfig().RodzajBlokady;
+    }
+}
