@@ -49,7 +49,7 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
                 condition &= new FieldCondition.NotEqual("RejestracjaPracyZdalnej.StatusWniosku", StatusWniosku.Anulowany);
                 condition &= new FieldCondition.NotEqual("RejestracjaPracyZdalnej.StatusWniosku", StatusWniosku.Odrzucony);
 
-                IEnumerable<DzienPracyZdalnej> wnioski = module.DniPracyZdalnej.WgPracownik[Row.Pracownik][condition].Cast<DzienPracyZdalnej>();
+                IEnumerable<DzienPracyZdalnej> wnioski = module.DniPracyZdalnej.WgPracownik[Row.Pracownik][condition].Cast<DzienPracyZdalnej>().Where(x => x.RejestracjaPracyZdalnej != Row);
 
                 IEnumerable<DzienPracyZdalnej> rozpatrzone = module.DniPracyZdalnej.WgRejestracjaPracyZdalnej[Row].Where(x => tydzien.Contains(x.Data));
 

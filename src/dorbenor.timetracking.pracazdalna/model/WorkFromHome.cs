@@ -74,7 +74,7 @@ public class WorkFromHome : TimeTrackingPracaZdalnaModule.WorkFromHomeRow
 
             if (Okres.From == Date.Empty)
             {
-                WorkFromHome rekord = l.FirstOrDefault(x => x.Okres.To < value);
+                WorkFromHome rekord = l.FirstOrDefault(x => x.ID != ID && x.Okres.To < value);
                 if (rekord != null)
                 {
                     Okres = new FromTo(rekord.Okres.To.AddDays(1), value);

@@ -36,7 +36,7 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
             Interpretacja? inter = GlobalHelper.RodzajBlokady(Row.Session);
 
             List<Date> dniRoz = new List<Date>();
-            RejestracjaPracyZdalnej wniosek = module.RejPracyZdalnej.WgWFWorkflow[Row.AnulowanieWFWorkflow];
+            RejestracjaPracyZdalnej wniosek = module.RejPracyZdalnej.WgWFWorkflow[Row.WFWorkflow];
             dniRoz = module.DniPracyZdalnej.WgRejestracjaPracyZdalnej[wniosek].Cast<DzienPracyZdalnej>().Select(x => x.Data).ToList().Where(dzien => !ZamknietyOkres(inter.Value, dzien, dzienBlokady.Value)).ToList();
             switch (dniRoz.Count)
             {

@@ -1,0 +1,294 @@
+using System;
+using System.Linq;
+using dorbenor.kalendext.Model;
+using dorbenor.timetracking.Core;
+using dorbenor.timetracking.Enums;
+using dorbenor.timetracking.pracazdalna.Model;
+using dorbenor.timetracking.pracazdalna.UI;
+using Soneta.Business;
+using Soneta.Kalend;
+using Soneta.Types;
+using Soneta.Workflow;
+using Xunit;
+using A = dorbenor.timetracking.Core.AkcjeWniosku;
+using Db = Soneta.Business.Db;
+
+namespace dorbenor.timetracking.pracazdalna.Tests
+{
+    // J6-J7: remote-work requests through a workflow (the WFWorkflowExtensions steps and the extender on WFWorkflow).
+    public class WorkflowPZTests
+    {
+        private static void W(Firma f, Action a)
+        {
+            using (var t = f.Session.Logout(true))
+            {
+                a();
+                t.Commit();
+            }
+        }
+
+        private static void Akcje(WFWorkflow wf, params A[] akcje)
+        {
+            foreach (var a in akcje)
+                a.WykonajAkcjePZ(wf);
+        }
+
+        // A workflow of the definition started by the employee logged in as a web user.
+        private static WFWorkflow Obieg(Firma f, WFDefinition def = null)
+        {
+            f.Session.Login.WebUserInstance = new WebUser(f.Pracownik);
+            f.Session.Login.IsWebUser = true;
+            var wf = new WFWorkflow(def ?? f.DefWfPZ);
+            W(f, () => WorkflowModule.GetInstance(f.Session).WFWorkflows.AddRow(wf));
+            return wf;
+        }
+
+        private static WorkflowRejestracjaPracyZdalnejExtender Extender(Firma f, WFWorkflow wf) =>
+            (WorkflowRejestracjaPracyZdalnejExtender)Host.CreateWorker(Host.FindWorkers(typeof(RejestracjaPracyZdalnej).Assembly, typeof(WFWorkflow))
+                .Single(t => t == typeof(WorkflowRejestracjaPracyZdalnejExtender)), f.Kontekst(wf));
+
+        // The request the workflow makes, its form filled for the week from od, then its locations and days.
+        private static RejestracjaPracyZdalnej Wniosek(Firma f, WFWorkflow wf, Date od = default)
+        {
+            od = od == default ? Firma.Poniedzialek : od;
+            W(f, () => Assert.Same(wf, wf.GenerujWniosekPZ<RejestracjaPracyZdalnej>(f.Kontekst())));
+            var ext = Extender(f, wf);
+            var w = ext.RejestracjaPracyZdalnej;
+            W(f, () => { w.DefPracaZdalna = f.DefPZ; w.Okres = new FromTo(od, od.AddDays(6)); w.Oswiadczenie = true; });
+            ext.InicjujLokalizacje();
+            w.GenerujDni();
+            return w;
+        }
+
+        private static RejestracjaPracyZdalnej Zaakceptowany(Firma f, Date od = default)
+        {
+            var w = Wniosek(f, Obieg(f), od);
+            Akcje(w.WFWorkflow, A.DoAkceptacji, A.Zaakceptuj);
+            return w;
+        }
+
+        // A Monday of the previous month: a closed period under the default lock settings.
+        private static Date Zamkniety()
+        {
+            var d = Date.Today.AddMonths(-1).FirstDayMonth();
+            while (d.DayOfWeek != DayOfWeek.Monday)
+                d = d.AddDays(1);
+            return d;
+        }
+
+        private static bool Zdalny(Firma f, Date d)
+        {
+            var dzien = KalendModule.GetInstance(f.Session).DniPracy.WgPracownik[f.Pracownik].FirstOrDefault(x => x.Data == d);
+            return dzien != null && KalendExtModule.GetInstance(f.Session).DniPracyExt.WgHost[dzien]?.PracaZdalna == true;
+        }
+
+        private static string Zamkniete(Firma f, RejestracjaPracyZdalnej w) =>
+            string.Format(Strings.Ver_DniZamknietyOkres, string.Join(", ", f.PZ.DniPracyZdalnej.WgRejestracjaPracyZdalnej[w].Select(d => d.Data)));
+
+        [Fact]
+        public void J6_WniosekZObiegu_DoAkceptacjiIZaakceptuj_DniOznaczoneWKalendarzu()
+        {
+            var f = new Firma();
+            var w = Wniosek(f, Obieg(f));
+            Assert.Same(f.Pracownik, w.Pracownik);
+            Assert.Equal(5, f.PZ.DniPracyZdalnej.WgRejestracjaPracyZdalnej[w].Count());
+
+            Akcje(w.WFWorkflow, A.WalidacjaLokalizacjePage, A.WalidacjaDniPage, A.WalidacjaOswiadczeniePage, A.WalidacjaDoAkceptacji, A.DoAkceptacji);
+            Assert.Equal(StatusWniosku.DoAkceptacji, w.StatusWniosku);
+            Akcje(w.WFWorkflow, A.WalidacjaZaakceptuj, A.Zaakceptuj);
+
+            Assert.Equal(StatusWniosku.Zaakceptowany, w.StatusWniosku);
+            Assert.True(Zdalny(f, Firma.Poniedzialek) && Zdalny(f, Firma.Poniedzialek.AddDays(4)));
+            Assert.False(Zdalny(f, Firma.Poniedzialek.AddDays(5)));
+            Assert.True(Assert.Single(f.PZ.LokalePrZdalna.WgPracownik[f.Pracownik]).Domyslny);
+        }
+
+        [Fact]
+        public void J7_AnulowanieZaakceptowanego_DniAnulowane()
+        {
+            var f = new Firma();
+            var w = Zaakceptowany(f);
+            var anul = Obieg(f, new WFDefinition("APZ"));
+            var ext = Extender(f, anul);
+
+            Assert.Equal(new object[] { w }, ext.GetListAnulowanieRejestracjaPracyZdalnej().Cast<object>());
+            W(f, () => ext.AnulowanieRejestracjaPracyZdalnej = w);
+            Assert.Equal((StatusWniosku.Anulowany, anul, f.Kierownik), (w.StatusWniosku, w.AnulowanieWFWorkflow, w.AnulowanieKierownik));
+            Akcje(anul, A.WalidacjaAnulowanieDoAkceptacji, A.AnulowanieDoAkceptacji, A.WalidacjaAnulowanieAkceptacja, A.AnulowanieAkceptacja);
+
+            Assert.Equal(StatusWniosku.AnulowanieZaakceptowany, w.StatusWniosku);
+            Assert.All(f.PZ.DniPracyZdalnej.WgRejestracjaPracyZdalnej[w], d => Assert.True(d.Anulowany && !d.PracaZdalna));
+            Assert.False(Zdalny(f, Firma.Poniedzialek));
+        }
+
+        [Fact]
+        public void J6_GenerujWniosekPZ_JedenNaObieg_OperatorZKontekstu_NieznanaDefinicjaOdrzucona()
+        {
+            var f = new Firma();
+            var wf = Obieg(f);
+            W(f, () => wf.GenerujWniosekPZ<RejestracjaPracyZdalnej>(f.Kontekst()));
+            W(f, () => Assert.Same(wf, wf.GenerujWniosekPZ<RejestracjaPracyZdalnej>(f.Kontekst())));
+            Assert.Single(f.PZ.RejPracyZdalnej);
+
+            var rw = Obieg(f, f.DefRW);
+            Assert.Equal("Brak definicji wniosku", Assert.Throws<Exception>(() => rw.GenerujWniosekPZ<RejestracjaPracyZdalnej>(f.Kontekst())).Message);
+
+            var op = Obieg(f);
+            f.Session.Login.WebUserInstance = null;
+            f.Session.Login.IsWebUser = false;
+            W(f, () => op.GenerujWniosekPZ<RejestracjaPracyZdalnej>(f.Kontekst(f.PracownikHR)));
+            Assert.Same(f.PracownikHR, f.PZ.RejPracyZdalnej.WgWFWorkflow[op].Pracownik);
+        }
+
+        [Fact]
+        public void J6_InicjujLokalizacje_ZeSlownikaBezZablokowanych_AlboZAdresuKorespondencji()
+        {
+            var f = new Firma();
+            LokalPrZdalna wolny = null;
+            W(f, () =>
+            {
+                foreach (var zablokowany in new[] { false, true })
+                {
+                    var l = new LokalPrZdalna(f.Pracownik);
+                    f.PZ.LokalePrZdalna.AddRow(l);
+                    l.Adres.Copy(f.Pracownik.Last.AdresZamieszkania);
+                    l.Zablokowany = zablokowany;
+                    l.Domyslny = !zablokowany;
+                    wolny ??= l;
+                }
+            });
+            var w = Wniosek(f, Obieg(f));
+            Assert.Same(wolny, Assert.Single(f.PZ.RejLokalPrZdalne.WgRejestracjaPracyZdalnej[w]).LokalPrZdalna);
+
+            var g = new Firma();
+            var h = g.Pracownik.Last;
+            W(g, () => { h.AdresDoKorespondencji.Copy(h.AdresZamieszkania); h.AdresZamieszkania.Copy(h.AdresZameldowania); });
+            var v = Wniosek(g, Obieg(g));
+            var lok = Assert.Single(g.PZ.RejLokalPrZdalne.WgRejestracjaPracyZdalnej[v]);
+            Assert.True(lok.Domyslny && lok.Adres.Ulica == "Długa");
+            Assert.All(g.PZ.DniPracyZdalnej.WgRejestracjaPracyZdalnej[v], d => Assert.Same(lok, d.RejLokalPrZdalna));
+        }
+
+        [Fact]
+        public void J6_Walidacje_OdrzucajaBrakiIZamknietyOkres()
+        {
+            var f = new Firma();
+            var wf = Obieg(f);
+            W(f, () => ((RejestracjaPracyZdalnej)wf.GenerujWniosekPZ<RejestracjaPracyZdalnej>(f.Kontekst()).WgWFWorkflowPZ()).DefPracaZdalna = f.DefPZ);
+            Assert.Contains(Strings.Ver_BrakLokalizacji, Assert.Throws<VerifierException>(() => Akcje(wf, A.WalidacjaLokalizacjePage)).Message);
+            Assert.Contains(Strings.Ver_BrakDniPracyZdalnej, Assert.Throws<VerifierException>(() => Akcje(wf, A.WalidacjaDniPage)).Message);
+            Assert.Contains(Strings.Ver_BrakOswiadczenia, Assert.Throws<VerifierException>(() => Akcje(wf, A.WalidacjaOswiadczeniePage)).Message);
+
+            var g = new Firma();
+            var w = Wniosek(g, Obieg(g), Zamkniety());
+            Assert.Equal(Zamkniete(g, w), Assert.Throws<VerifierException>(() => Akcje(w.WFWorkflow, A.WalidacjaZaakceptuj)).Message);
+            var cfg = g.Session.TimeTrackingCoreConfig();
+            W(g, () => { cfg.RodzajBlokady = Soneta.Kadry.Config.Interpretacja.Następny_miesiąc; cfg.DzienBlokady = 40; });
+            Akcje(w.WFWorkflow, A.WalidacjaZaakceptuj);
+        }
+
+        [Fact]
+        public void J6_OdrzucIUsun_UsuwaWniosekZDniamiILokalizacjami_PotemBrakWniosku()
+        {
+            var f = new Firma();
+            var w = Wniosek(f, Obieg(f));
+            var wf = w.WFWorkflow;
+            Akcje(wf, A.DoAkceptacji, A.Odrzuc);
+            Assert.Equal(StatusWniosku.Odrzucony, w.StatusWniosku);
+            Akcje(wf, A.UsunOdrzuc);
+
+            Assert.Empty(f.PZ.RejPracyZdalnej);
+            Assert.Empty(f.PZ.DniPracyZdalnej);
+            Assert.Empty(f.PZ.RejLokalPrZdalne);
+            Assert.StartsWith("Brak wyboru wniosku.", Assert.Throws<Exception>(() => Akcje(wf, A.Zaakceptuj)).Message);
+        }
+
+        [Fact]
+        public void J6_HRIPotwierdz_NowaLokalizacjaDomyslnaWSlowniku()
+        {
+            var f = new Firma();
+            var w = Wniosek(f, Obieg(f));
+            Akcje(w.WFWorkflow, A.AkcjaDoAkceptacjiHR);
+            Assert.Equal(StatusWniosku.DoDodatkowejAkceptacji, w.StatusWniosku);
+            Akcje(w.WFWorkflow, A.AkcjaZaakceptujHR);
+            Assert.Equal(StatusWniosku.Zaakceptowany, w.StatusWniosku);
+            var stary = Assert.Single(f.PZ.LokalePrZdalna.WgPracownik[f.Pracownik]);
+
+            var v = Wniosek(f, Obieg(f), Firma.Poniedzialek.AddDays(7));
+            W(f, () =>
+            {
+                var nowy = new RejLokalPrZdalna(v);
+                f.PZ.RejLokalPrZdalne.AddRow(nowy);
+                nowy.Adres.Copy(stary.Adres);
+                nowy.Adres.Ulica = "Krótka";
+                nowy.Domyslny = true;
+            });
+            Akcje(v.WFWorkflow, A.Potwierdz);
+
+            Assert.Equal(StatusWniosku.DoAkceptacji, v.StatusWniosku);
+            var lokale = f.PZ.LokalePrZdalna.WgPracownik[f.Pracownik];
+            Assert.Equal((2, "Krótka"), (lokale.Count(), lokale.Single(l => l.Domyslny).Adres.Ulica));
+            Assert.True(Zdalny(f, Firma.Poniedzialek.AddDays(7)));
+        }
+
+        [Fact]
+        public void J6_IsEnablePZ_ZadaniaWgOperatora_TaskUsersPZ_NiewidoczneDni()
+        {
+            var f = new Firma();
+            var w = Wniosek(f, Obieg(f));
+            var task = new Db.Task(w.WFWorkflow);
+            W(f, () =>
+            {
+                Db.BusinessModule.GetInstance(f.Session).Tasks.AddRow(task);
+                OperatorWorkflow.Pracownik.IsEnablePZ(task);
+                Assert.Same(f.Pracownik, task.TaskUser);
+                OperatorWorkflow.Kierownik.IsEnablePZ(task);
+                Assert.Same(f.Kierownik, task.TaskUser);
+                f.DefPZ.Rola = Guid.NewGuid().ToString();
+                OperatorWorkflow.Kwestionariusz.IsEnablePZ(task);
+                Assert.Equal((Db.OperatorRoleType.Role, new Guid(f.DefPZ.Rola)), (task.OperatorRoleType, task.RoleGuid));
+            });
+            Assert.Equal(new ITaskUser[] { f.Kierownik }, w.WFWorkflow.GetTaskUsersPZ());
+            Assert.True(w.WFWorkflow.NiewidoczneDni());
+            W(f, () => f.DefPZ.NiewidoczneDniPracyZdalnej = true);
+            Assert.False(w.WFWorkflow.NiewidoczneDni());
+
+            var wfa = Obieg(f, f.DefWfWFA);
+            var hr = new Db.Task(wfa);
+            W(f, () =>
+            {
+                ((WorkFromAbroad)wfa.GenerujWniosekPZ<WorkFromAbroad>(f.Kontekst()).WgWFWorkflowPZ()).DzialWydzialu = f.DzialWydzialu;
+                Db.BusinessModule.GetInstance(f.Session).Tasks.AddRow(hr);
+                OperatorWorkflow.PracownikHR.IsEnablePZ(hr);
+            });
+            Assert.Same(f.PracownikHR, hr.TaskUser);
+        }
+
+        [Fact]
+        public void J7_Lista_Wybor_ZamknietyOkres_Odrzucenie_HR()
+        {
+            var f = new Firma();
+            var w = Zaakceptowany(f);
+            var stary = Zaakceptowany(f, Zamkniety());
+            Akcje(Wniosek(f, Obieg(f), Firma.Poniedzialek.AddDays(14)).WFWorkflow, A.DoAkceptacji);
+            var anul = Obieg(f, new WFDefinition("APZ"));
+            var ext = Extender(f, anul);
+            Assert.Equal(new object[] { w }, ext.GetListAnulowanieRejestracjaPracyZdalnej().Cast<object>());
+
+            W(f, () => ext.AnulowanieRejestracjaPracyZdalnej = w);
+            W(f, () => ext.AnulowanieRejestracjaPracyZdalnej = stary);
+            Assert.Equal((StatusWniosku.Zaakceptowany, (WFWorkflow)null, StatusWniosku.Anulowany), (w.StatusWniosku, w.AnulowanieWFWorkflow, stary.StatusWniosku));
+            Assert.Equal(Zamkniete(f, stary), Assert.Throws<VerifierException>(() => Akcje(anul, A.WalidacjaAnulowanieDoAkceptacji)).Message);
+
+            W(f, () => ext.AnulowanieRejestracjaPracyZdalnej = w);
+            Akcje(anul, A.AnulowanieDoAkceptacji, A.AnulujOdrzuc);
+            Assert.Equal(StatusWniosku.Zaakceptowany, w.StatusWniosku);
+            Assert.True(Zdalny(f, Firma.Poniedzialek));
+            Akcje(anul, A.AkcjaAnulowanieDoAkceptacjiHR);
+            Assert.Equal(StatusWniosku.DoDodatkowejAkceptacjiAnulowanie, w.StatusWniosku);
+            Akcje(anul, A.AkcjaAnulujAkceptacjaHR);
+            Assert.Equal(StatusWniosku.AnulowanieZaakceptowany, w.StatusWniosku);
+            Assert.False(Zdalny(f, Firma.Poniedzialek));
+        }
+    }
+}
