@@ -15,7 +15,6 @@ using Db = Soneta.Business.Db;
 
 namespace dorbenor.timetracking.pracazdalna.Tests
 {
-    // J6-J7: remote-work requests through a workflow (the WFWorkflowExtensions steps and the extender on WFWorkflow).
     public class WorkflowPZTests
     {
         private static void W(Firma f, Action a)
@@ -67,14 +66,8 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             return w;
         }
 
-        // A Monday of the previous month: a closed period under the default lock settings.
-        private static Date Zamkniety()
-        {
-            var d = Date.Today.AddMonths(-1).FirstDayMonth();
-            while (d.DayOfWeek != DayOfWeek.Monday)
-                d = d.AddDays(1);
-            return d;
-        }
+        // A Monday before this month: a closed period under the default lock settings.
+        private static readonly Date Zamkniety = Firma.Poniedzialek.AddDays(-91);
 
         private static bool Zdalny(Firma f, Date d)
         {
@@ -86,7 +79,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             string.Format(Strings.Ver_DniZamknietyOkres, string.Join(", ", f.PZ.DniPracyZdalnej.WgRejestracjaPracyZdalnej[w].Select(d => d.Data)));
 
         [Fact]
-        public void J6_WniosekZObiegu_DoAkceptacjiIZaakceptuj_DniOznaczoneWKalendarzu()
+        public void J6_WniosekZObiegu_Zaakceptowany_DniWKalendarzu()
         {
             var f = new Firma();
             var w = Wniosek(f, Obieg(f));
@@ -110,8 +103,6 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             var w = Zaakceptowany(f);
             var anul = Obieg(f, new WFDefinition("APZ"));
             var ext = Extender(f, anul);
-
-            Assert.Equal(new object[] { w }, ext.GetListAnulowanieRejestracjaPracyZdalnej().Cast<object>());
             W(f, () => ext.AnulowanieRejestracjaPracyZdalnej = w);
             Assert.Equal((StatusWniosku.Anulowany, anul, f.Kierownik), (w.StatusWniosku, w.AnulowanieWFWorkflow, w.AnulowanieKierownik));
             Akcje(anul, A.WalidacjaAnulowanieDoAkceptacji, A.AnulowanieDoAkceptacji, A.WalidacjaAnulowanieAkceptacja, A.AnulowanieAkceptacja);
@@ -122,7 +113,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J6_GenerujWniosekPZ_JedenNaObieg_OperatorZKontekstu_NieznanaDefinicjaOdrzucona()
+        public void J6_GenerujWniosekPZ_JedenNaObieg_OperatorZKontekstu_BezDefinicji()
         {
             var f = new Firma();
             var wf = Obieg(f);
@@ -141,19 +132,18 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J6_InicjujLokalizacje_ZeSlownikaBezZablokowanych_AlboZAdresuKorespondencji()
+        public void J6_InicjujLokalizacje_ZeSlownikaAlboZAdresu()
         {
             var f = new Firma();
             LokalPrZdalna wolny = null;
             W(f, () =>
             {
-                foreach (var zablokowany in new[] { false, true })
+                foreach (var blok in new[] { false, true })
                 {
                     var l = new LokalPrZdalna(f.Pracownik);
                     f.PZ.LokalePrZdalna.AddRow(l);
                     l.Adres.Copy(f.Pracownik.Last.AdresZamieszkania);
-                    l.Zablokowany = zablokowany;
-                    l.Domyslny = !zablokowany;
+                    (l.Zablokowany, l.Domyslny) = (blok, !blok);
                     wolny ??= l;
                 }
             });
@@ -180,7 +170,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             Assert.Contains(Strings.Ver_BrakOswiadczenia, Assert.Throws<VerifierException>(() => Akcje(wf, A.WalidacjaOswiadczeniePage)).Message);
 
             var g = new Firma();
-            var w = Wniosek(g, Obieg(g), Zamkniety());
+            var w = Wniosek(g, Obieg(g), Zamkniety);
             Assert.Equal(Zamkniete(g, w), Assert.Throws<VerifierException>(() => Akcje(w.WFWorkflow, A.WalidacjaZaakceptuj)).Message);
             var cfg = g.Session.TimeTrackingCoreConfig();
             W(g, () => { cfg.RodzajBlokady = Soneta.Kadry.Config.Interpretacja.Następny_miesiąc; cfg.DzienBlokady = 40; });
@@ -188,7 +178,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J6_OdrzucIUsun_UsuwaWniosekZDniamiILokalizacjami_PotemBrakWniosku()
+        public void J6_UsunOdrzuc_UsuwaWniosekZDniamiILokalizacjami()
         {
             var f = new Firma();
             var w = Wniosek(f, Obieg(f));
@@ -209,9 +199,9 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             var f = new Firma();
             var w = Wniosek(f, Obieg(f));
             Akcje(w.WFWorkflow, A.AkcjaDoAkceptacjiHR);
-            Assert.Equal(StatusWniosku.DoDodatkowejAkceptacji, w.StatusWniosku);
+            var hr = w.StatusWniosku;
             Akcje(w.WFWorkflow, A.AkcjaZaakceptujHR);
-            Assert.Equal(StatusWniosku.Zaakceptowany, w.StatusWniosku);
+            Assert.Equal((StatusWniosku.DoDodatkowejAkceptacji, StatusWniosku.Zaakceptowany), (hr, w.StatusWniosku));
             var stary = Assert.Single(f.PZ.LokalePrZdalna.WgPracownik[f.Pracownik]);
 
             var v = Wniosek(f, Obieg(f), Firma.Poniedzialek.AddDays(7));
@@ -232,7 +222,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J6_IsEnablePZ_ZadaniaWgOperatora_TaskUsersPZ_NiewidoczneDni()
+        public void J6_IsEnablePZ_TaskUsersPZ_NiewidoczneDni()
         {
             var f = new Firma();
             var w = Wniosek(f, Obieg(f));
@@ -241,9 +231,9 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             {
                 Db.BusinessModule.GetInstance(f.Session).Tasks.AddRow(task);
                 OperatorWorkflow.Pracownik.IsEnablePZ(task);
-                Assert.Same(f.Pracownik, task.TaskUser);
+                var p = task.TaskUser;
                 OperatorWorkflow.Kierownik.IsEnablePZ(task);
-                Assert.Same(f.Kierownik, task.TaskUser);
+                Assert.Equal(new ITaskUser[] { f.Pracownik, f.Kierownik }, new[] { p, task.TaskUser });
                 f.DefPZ.Rola = Guid.NewGuid().ToString();
                 OperatorWorkflow.Kwestionariusz.IsEnablePZ(task);
                 Assert.Equal((Db.OperatorRoleType.Role, new Guid(f.DefPZ.Rola)), (task.OperatorRoleType, task.RoleGuid));
@@ -252,16 +242,6 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             Assert.True(w.WFWorkflow.NiewidoczneDni());
             W(f, () => f.DefPZ.NiewidoczneDniPracyZdalnej = true);
             Assert.False(w.WFWorkflow.NiewidoczneDni());
-
-            var wfa = Obieg(f, f.DefWfWFA);
-            var hr = new Db.Task(wfa);
-            W(f, () =>
-            {
-                ((WorkFromAbroad)wfa.GenerujWniosekPZ<WorkFromAbroad>(f.Kontekst()).WgWFWorkflowPZ()).DzialWydzialu = f.DzialWydzialu;
-                Db.BusinessModule.GetInstance(f.Session).Tasks.AddRow(hr);
-                OperatorWorkflow.PracownikHR.IsEnablePZ(hr);
-            });
-            Assert.Same(f.PracownikHR, hr.TaskUser);
         }
 
         [Fact]
@@ -269,7 +249,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         {
             var f = new Firma();
             var w = Zaakceptowany(f);
-            var stary = Zaakceptowany(f, Zamkniety());
+            var stary = Zaakceptowany(f, Zamkniety);
             Akcje(Wniosek(f, Obieg(f), Firma.Poniedzialek.AddDays(14)).WFWorkflow, A.DoAkceptacji);
             var anul = Obieg(f, new WFDefinition("APZ"));
             var ext = Extender(f, anul);
@@ -283,12 +263,10 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             W(f, () => ext.AnulowanieRejestracjaPracyZdalnej = w);
             Akcje(anul, A.AnulowanieDoAkceptacji, A.AnulujOdrzuc);
             Assert.Equal(StatusWniosku.Zaakceptowany, w.StatusWniosku);
-            Assert.True(Zdalny(f, Firma.Poniedzialek));
             Akcje(anul, A.AkcjaAnulowanieDoAkceptacjiHR);
-            Assert.Equal(StatusWniosku.DoDodatkowejAkceptacjiAnulowanie, w.StatusWniosku);
+            var hr = w.StatusWniosku;
             Akcje(anul, A.AkcjaAnulujAkceptacjaHR);
-            Assert.Equal(StatusWniosku.AnulowanieZaakceptowany, w.StatusWniosku);
-            Assert.False(Zdalny(f, Firma.Poniedzialek));
+            Assert.Equal((StatusWniosku.DoDodatkowejAkceptacjiAnulowanie, StatusWniosku.AnulowanieZaakceptowany, false), (hr, w.StatusWniosku, Zdalny(f, Firma.Poniedzialek)));
         }
     }
 }

@@ -40,8 +40,8 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             Wniosek(f, f.DefPZ, StatusWniosku.DoAkceptacji, Pn);
             Wniosek(f, Def(f, RodzajAkceptacji.PracownikBezAkceptacjaKierownika, false), StatusWniosku.Zaakceptowany, Pn + 1);
             Wniosek(f, Def(f, RodzajAkceptacji.PracownikAkceptacjaMailLogin, true), StatusWniosku.Zaakceptowany, Pn + 2);
-            Wniosek(f, f.DefPZ, StatusWniosku.Zaakceptowany, Pn + 35);
-            foreach (var d in new[] { Pn, Pn + 1, Pn + 2, Pn + 35 })
+            Wniosek(f, f.DefPZ, StatusWniosku.Zaakceptowany, Pn - 7, Pn + 35);
+            foreach (var d in new[] { Pn - 7, Pn, Pn + 1, Pn + 2, Pn + 35 })
                 DzienPracy(f, d, null, Strefa("PN", 8));
 
             var s = Licz(f, Pn, 1, 10m);

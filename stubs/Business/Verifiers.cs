@@ -76,12 +76,17 @@ namespace Soneta.Business
         public void Add(Verifier verifier) => list.Add(verifier);
         public void Remove(Verifier verifier) => list.Remove(verifier);
 
-        // Throws with the descriptions of the failing verifiers of a blocking type.
+        // Throws with the descriptions of the failing verifiers of a blocking type; a verifier found valid leaves the session
+        // (a verifier stays only while its condition is unmet).
         public void VerifyAllErrors()
         {
             var errors = new List<string>();
             foreach (var v in Snapshot())
-                if (v.Live && IsBlocking(v.Type) && !v.Valid())
+                if (!v.Live)
+                    continue;
+                else if (v.Valid())
+                    list.Remove(v);
+                else if (IsBlocking(v.Type))
                     errors.Add(v.Description);
             if (errors.Count > 0)
                 throw new VerifierException(string.Join(Environment.NewLine, errors));
