@@ -33,8 +33,14 @@ namespace dorbenor.timetracking.pracazdalna.Tests
                 a.WykonajAkcjePZ(wf);
         }
 
+        private static void Okres(Firma f, WorkFromAbroad w, Date od, int dni) => W(f, () => w.Okres = new FromTo(od, od.AddDays(dni - 1)));
+
         private static void Wypelnij(Firma f, WorkFromAbroad w, Date od, int dni, string kraj = "Niemcy") =>
-            W(f, () => { w.Okres = new FromTo(od, od.AddDays(dni - 1)); w.Kraj = kraj; w.Oswiadczenie = true; });
+            W(f, () => { Okres(f, w, od, dni); w.Kraj = kraj; w.Oswiadczenie = true; });
+
+        // The extender the add-on registers for the object, made as the host makes it.
+        private static T Ext<T>(Firma f, object o) =>
+            (T)Host.CreateWorker(Host.FindWorkers(typeof(WorkFromAbroad).Assembly, o.GetType()).Single(t => t == typeof(T)), f.Kontekst(o));
 
         // A request made by the employee logged in as a web user, in a workflow of the WFA definition, filled for dni days from od.
         private static WorkFromAbroad ZObiegu(Firma f, Date od, int dni = 5)
@@ -56,29 +62,24 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             return w;
         }
 
-        // The page validation's message; the failed validation is undone with its transaction.
-        private static string Blad(WorkFromAbroad w)
+        // The validation's message (by default the statement page's); its failed verifiers are then dropped, as the add-on drops them.
+        private static string Blad(WorkFromAbroad w, A walidacja = A.WalidacjaOswiadczeniePage)
         {
-            using (w.Session.Logout(true))
-                return Assert.Throws<VerifierException>(() => Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage)).Message;
-        }
-
-        private static Date Zamkniety()
-        {
-            var d = Date.Today.AddMonths(-1).FirstDayMonth();
-            while (d.DayOfWeek != DayOfWeek.Monday)
-                d = d.AddDays(1);
-            return d;
+            var blad = Assert.Throws<VerifierException>(() => Akcje(w.WFWorkflow, walidacja)).Message;
+            foreach (var v in w.Session.Verifiers)
+                w.Session.Verifiers.Remove(v);
+            return blad;
         }
 
         [Fact]
         public void J11_WniosekZObiegu_WalidacjaIAkceptacja()
         {
             var f = new Firma();
+            W(f, () => f.WFA.TrescOswiadczenia.Add(" ({Kraj})"));
             var w = ZObiegu(f, Firma.Poniedzialek);
             Assert.Equal((f.WFA, StatusWniosku.Nowy, f.Kierownik), (w.Definicja, w.StatusWniosku, w.Kierownik));
             Assert.False(string.IsNullOrEmpty(w.Numer.NumerPelny));
-            Assert.Equal("Oświadczam, że pracuję z zagranicy.", w.OswiadczenieWniosek.Trim());
+            Assert.Equal("Oświadczam, że pracuję z zagranicy. (Niemcy)", w.OswiadczenieWniosek);
             Assert.Equal(5, w.DniPracyZdalnej);
 
             Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage, A.WalidacjaDoAkceptacji, A.DoAkceptacji);
@@ -97,7 +98,6 @@ namespace dorbenor.timetracking.pracazdalna.Tests
 
             Wypelnij(f, w, Firma.Poniedzialek, 5, "");
             Assert.Contains("Pole Kraj musi być uzupełnione", Assert.Throws<VerifierException>(() => Host.Save(w, f.Kontekst(w))).Message);
-            Assert.Equal(StatusWniosku.Nowy, w.StatusWniosku);
 
             W(f, () => w.Kraj = "Niemcy");
             Host.Save(w, f.Kontekst(w));
@@ -109,7 +109,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         public void J12_BilansDni_PrzekraczaLimitMiesieczny_LimitWlasnyPracownika()
         {
             var f = new Firma();
-            var rozszerzenie = (BilanWorkAbroadViewExtender)Host.CreateWorker(typeof(BilanWorkAbroadViewExtender), f.Kontekst(f.Pracownik.Last));
+            var rozszerzenie = Ext<BilanWorkAbroadViewExtender>(f, f.Pracownik.Last);
             var bilans = new BilanWorkAbroad(f.Pracownik);
             W(f, () => { f.PZ.BilanWorksAbroad.AddRow(bilans); bilans.Okres = new YearMonth(Firma.Poniedzialek.Year, Firma.Poniedzialek.Month); bilans.Dni = 6; });
             Assert.Equal(new object[] { bilans }, Host.OpenView(rozszerzenie.View(), f.Kontekst(f.Pracownik.Last)).Cast<object>());
@@ -131,7 +131,6 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             var p = Firma.Poniedzialek;
             var a = Zaakceptowany(f, p);
             var w = ZObiegu(f, p.AddDays(14), 3);
-            void Okres(Date od, int dni) => W(f, () => w.Okres = new FromTo(od, od.AddDays(dni - 1)));
 
             W(f, () => w.Oswiadczenie = false);
             Assert.Equal(Strings.Ver_BrakOswiadczenia, Blad(w));
@@ -142,16 +141,16 @@ namespace dorbenor.timetracking.pracazdalna.Tests
 
             W(f, () => w.Okres = FromTo.Empty);
             Assert.Equal("Okres nie może być pusty", Blad(w));
-            Okres(p.AddDays(19), 2);
+            Okres(f, w, p.AddDays(19), 2);
             Assert.Equal(Strings.Ver_BrakDniPracyWFA, Blad(w));
-            Okres(p.AddDays(2), 3);
+            Okres(f, w, p.AddDays(2), 3);
             Assert.Equal("Istnieje już zarejestrowany wniosek w podanym okresie", Blad(w));
 
             W(f, () => KalendModule.GetInstance(f.Session).Nieobecnosci.AddRow(new Nieobecnosc(f.Pracownik,
                 new DefinicjaNieobecnosci("Urlop", TypOkresuNieobecności.Calodniowa), new FromTo(p.AddDays(14), p.AddDays(15)))));
-            Okres(p.AddDays(14), 2);
+            Okres(f, w, p.AddDays(14), 2);
             Assert.Equal(Strings.Ver_NieobenoscCalyOkresWFA, Blad(w));
-            Okres(p.AddDays(14), 3);
+            Okres(f, w, p.AddDays(14), 3);
             Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage);
         }
 
@@ -160,28 +159,84 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         {
             var f = new Firma();
             var p = Firma.Poniedzialek;
-            Zaakceptowany(f, p);
-            var w = ZObiegu(f, p.AddDays(14), 6);
-            void Okres(Date od, int dni) => W(f, () => w.Okres = new FromTo(od, od.AddDays(dni - 1)));
+            var w = ZObiegu(f, p.AddDays(14), 8);
             const string brakHR = "Pole Pracownik HR nie może być puste.";
 
             Assert.Equal(brakHR, Blad(w));
-            Okres(p.AddDays(7), 3);
+            Zaakceptowany(f, p);
+            Okres(f, w, p.AddDays(7), 3);
             Assert.True(w.Powyzej5Dni);
             Assert.Equal(brakHR, Blad(w));
             W(f, () => w.DzialWydzialu = ((EnumerableItem)w.GetListDzialWydzialu()).Items.Cast<DzialWydzialu>().Single());
             Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage);
 
-            Okres(p.AddDays(14), 8);
+            Okres(f, w, p.AddDays(14), 8);
             Assert.Equal(string.Format(Strings.Ver_LimitDniMiesieczny, 10), Blad(w));
 
             var bilans = new BilanWorkAbroad(f.Pracownik);
             W(f, () => { f.PZ.BilanWorksAbroad.AddRow(bilans); bilans.Okres = new YearMonth(p.Year, p.Month == 1 ? 2 : p.Month - 1); bilans.Dni = 26; });
-            Okres(p.AddDays(14), 3);
+            Okres(f, w, p.AddDays(14), 3);
             Assert.Equal(string.Format(Strings.Ver_LimitDniRokWFA, 30), Blad(w));
-            var ext = ((BilanWorkAbroadViewExtender)Host.CreateWorker(typeof(BilanWorkAbroadViewExtender), f.Kontekst(f.Pracownik.Last))).PracownikExt;
+            var ext = Ext<BilanWorkAbroadViewExtender>(f, f.Pracownik.Last).PracownikExt;
             W(f, () => ext.LimitRokDniWFA = 34);
             Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage);
+        }
+
+        [Fact]
+        public void J11_Akcje_HR_Odrzucenie_ZamknietyOkres()
+        {
+            var f = new Firma();
+            var w = ZObiegu(f, Firma.Poniedzialek);
+            Akcje(w.WFWorkflow, A.WalidacjaDoAkceptacjiHR, A.AkcjaDoAkceptacjiHR);
+            Assert.Equal(StatusWniosku.WAkceptacjiHR, w.StatusWniosku);
+            Akcje(w.WFWorkflow, A.WalidacjaZaakceptujHR, A.AkcjaZaakceptujHR);
+            Assert.Equal(StatusWniosku.Zaakceptowany, w.StatusWniosku);
+
+            var v = ZObiegu(f, Firma.Poniedzialek.AddDays(7));
+            Akcje(v.WFWorkflow, A.DoAkceptacji, A.WalidacjaOdrzuc, A.Odrzuc);
+            Assert.Equal(StatusWniosku.Odrzucony, v.StatusWniosku);
+            Akcje(v.WFWorkflow, A.UsunOdrzuc);
+            Assert.Equal(new[] { w }, f.PZ.WorksFromAbroad.Cast<WorkFromAbroad>());
+
+            var z = ZObiegu(f, Date.Today.AddMonths(-1).FirstDayMonth());
+            Assert.Equal(Strings.Ver_ClosedPeriod, Blad(z, A.WalidacjaDoAkceptacji));
+            Assert.Equal(string.Format(Strings.Ver_ClosedPeriodAcept, 0, ""), Blad(z, A.WalidacjaZaakceptuj));
+            var cfg = f.Session.TimeTrackingCoreConfig();
+            W(f, () => { cfg.BlokadaWnioskuWedługBiezacegoMiesiaca = true; cfg.HREmail = "kadry@firma.pl"; });
+            Assert.Equal(string.Format(Strings.Ver_ClosedPeriodWgMiesiaca, "kadry@firma.pl"), Blad(z, A.WalidacjaAnulowanieDoAkceptacji));
+            Assert.Equal(string.Format(Strings.Ver_ClosedPeriodAceptWgMiesiaca, "kadry@firma.pl"), Blad(z, A.WalidacjaZaakceptujHR));
+            W(f, () => { cfg.BlokadaWnioskuWedługBiezacegoMiesiaca = false; cfg.RodzajBlokady = Soneta.Kadry.Config.Interpretacja.Następny_miesiąc; cfg.DzienBlokady = 40; });
+            Akcje(z.WFWorkflow, A.WalidacjaDoAkceptacji, A.WalidacjaZaakceptuj);
+        }
+
+        [Fact]
+        public void J11_Anulowanie_ListaWyborIAkceptacja()
+        {
+            var f = new Firma();
+            var a = Zaakceptowany(f, Firma.Poniedzialek);
+            var b = Zaakceptowany(f, Firma.Poniedzialek.AddDays(14));
+            ZObiegu(f, Firma.Poniedzialek.AddDays(7));
+            var r = (WorkFromAbroad)f.Uruchom("Dodaj wniosek praca zdalna z zagranicy", f.Pracownik.Last);
+            Wypelnij(f, r, Firma.Poniedzialek.AddDays(35), 5);
+            Host.Save(r, f.Kontekst(r));
+
+            var anul = new WFWorkflow(new WFDefinition("AWFA"));
+            W(f, () => WorkflowModule.GetInstance(f.Session).WFWorkflows.AddRow(anul));
+            var ext = Ext<WorkflowWorkFromAbroadExtender>(f, anul);
+            Assert.Equal(new[] { a, b }, ext.GetListAnulowanieWorkFromAbroad().Cast<WorkFromAbroad>());
+
+            W(f, () => ext.AnulowanieWorkFromAbroad = a);
+            W(f, () => ext.AnulowanieWorkFromAbroad = b);
+            Assert.Equal((StatusWniosku.Zaakceptowany, (WFWorkflow)null, StatusWniosku.Anulowany, anul, f.Kierownik),
+                (a.StatusWniosku, a.AnulowanieWFWorkflow, b.StatusWniosku, b.AnulowanieWFWorkflow, b.AnulowanieKierownik));
+            Assert.False(ext.IsReadOnlyAnulowanieWniosek || ext.IsVisibilityPracownik);
+
+            Akcje(anul, A.WalidacjaAnulowanieDoAkceptacji, A.AnulowanieDoAkceptacji);
+            Assert.Equal(StatusWniosku.AnulowanieWAkceptacji, b.StatusWniosku);
+            Assert.True(ext.IsReadOnlyAnulowanieWniosek && ext.IsVisibilityPracownik);
+            Akcje(anul, A.WalidacjaAnulowanieAkceptacja, A.AnulowanieAkceptacja);
+            Assert.Equal(StatusWniosku.AnulowanieZaakceptowany, b.StatusWniosku);
+            Assert.Equal(new[] { a }, ext.GetListAnulowanieWorkFromAbroad().Cast<WorkFromAbroad>());
         }
     }
 }

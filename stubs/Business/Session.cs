@@ -129,7 +129,6 @@ namespace Soneta.Business
         {
             private readonly Session session;
             private readonly Transaction parent;
-            private readonly List<Verifier> verifiers;
             private bool done;
             internal readonly List<Action> Undo = new List<Action>();
             internal readonly HashSet<Row> Edited = new HashSet<Row>();
@@ -138,7 +137,6 @@ namespace Soneta.Business
             {
                 this.session = session;
                 this.parent = parent;
-                verifiers = session.Verifiers.Snapshot();
             }
 
             public void Commit()
@@ -159,7 +157,6 @@ namespace Soneta.Business
                 done = true;
                 for (int i = Undo.Count - 1; i >= 0; i--)
                     Undo[i]();
-                session.Verifiers.Restore(verifiers);
                 session.current = parent;
             }
         }

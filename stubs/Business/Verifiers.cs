@@ -96,7 +96,6 @@ namespace Soneta.Business
             type == VerifierType.Important || type == VerifierType.Error || type == VerifierType.Breaking;
 
         internal List<Verifier> Snapshot() => list.ToList();
-        internal void Restore(List<Verifier> verifiers) => list = verifiers.ToList();
 
         // Over a copy: callers remove verifiers while enumerating.
         public IEnumerator<Verifier> GetEnumerator() => Snapshot().GetEnumerator();

@@ -18,7 +18,7 @@ using Soneta.Workflow;
 namespace dorbenor.timetracking.pracazdalna.Model
 {
     public class RejestracjaPracyZdalnej : TimeTrackingPracaZdalnaModule.RejestracjaPracyZdalnejRow, IRejestracjaPracaZdalna, dorbenor.timetracking.pracazdalna.Interfaces.IDniPageWalidacja, dorbenor.timetracking.pracazdalna.Interfaces.ILokalizacjePageWalidacja,
-        IWniosekPotwierdzenie, IWniosekAnulowaniePotwierdzenie, IWniosekAnulowanieDoAkceptacjiHr, IWniosekAnulowanieDoAkceptacjiWalidacjaHr,
+        ICommittable, IWniosekPotwierdzenie, IWniosekAnulowaniePotwierdzenie, IWniosekAnulowanieDoAkceptacjiHr, IWniosekAnulowanieDoAkceptacjiWalidacjaHr,
         IWniosekAnulowanieAkceptacjaHr, IWniosekAnulowanieAkceptacjaWalidacjaHr, IWniosekAnulowanieOdrzucHr, IWniosekAnulowanieOdrzucWalidacjaHr
     {
         #region Constructors

@@ -22,8 +22,8 @@ namespace dorbenor.timetracking.Interface
         NumerDokumentu Numer { get; }
     }
 
-    // A request: its workflow, its standard actions (manager and HR) and its form save.
-    public interface IWniosekBase : ICommittable,
+    // A request: its workflow and its standard actions (manager and HR).
+    public interface IWniosekBase :
         IWniosekDoAkceptacji, IWniosekDoAkceptacjiWalidacja,
         IWniosekAkceptacja, IWniosekAkceptacjaWalidacja,
         IWniosekOdzucenie, IWniosekOdzucenieWalidacja, IWniosekUsuniecie,
