@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using dorbenor.timetracking.Core;
 using dorbenor.timetracking.Enums;
+using dorbenor.timetracking.pracazdalna;
 using dorbenor.timetracking.pracazdalna.Model;
 using Soneta.Business;
 using Soneta.Core;
@@ -84,6 +85,23 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             while (d.DayOfWeek != DayOfWeek.Monday)
                 d = d.AddDays(1);
             return d;
+        }
+
+        // Changes made in one committed transaction, as a form's edits are.
+        public void W(Action zmiany)
+        {
+            using (var t = Session.Logout(true))
+            {
+                zmiany();
+                t.Commit();
+            }
+        }
+
+        // Workflow steps: each action of the request bound to the workflow.
+        public static void Akcje(WFWorkflow wf, params AkcjeWniosku[] akcje)
+        {
+            foreach (var a in akcje)
+                a.WykonajAkcjePZ(wf);
         }
 
         public TimeTrackingPracaZdalnaModule PZ => TimeTrackingPracaZdalnaModule.GetInstance(Session);

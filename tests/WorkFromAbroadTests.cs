@@ -18,25 +18,10 @@ namespace dorbenor.timetracking.pracazdalna.Tests
     // J11-J12: remote work from abroad (by hand and through a workflow), its balance and the employee's own limits.
     public class WorkFromAbroadTests
     {
-        private static void W(Firma f, Action a)
-        {
-            using (var t = f.Session.Logout(true))
-            {
-                a();
-                t.Commit();
-            }
-        }
-
-        private static void Akcje(WFWorkflow wf, params A[] akcje)
-        {
-            foreach (var a in akcje)
-                a.WykonajAkcjePZ(wf);
-        }
-
-        private static void Okres(Firma f, WorkFromAbroad w, Date od, int dni) => W(f, () => w.Okres = new FromTo(od, od.AddDays(dni - 1)));
+        private static void Okres(Firma f, WorkFromAbroad w, Date od, int dni) => f.W(() => w.Okres = new FromTo(od, od.AddDays(dni - 1)));
 
         private static void Wypelnij(Firma f, WorkFromAbroad w, Date od, int dni, string kraj = "Niemcy") =>
-            W(f, () => { Okres(f, w, od, dni); w.Kraj = kraj; w.Oswiadczenie = true; });
+            f.W(() => { Okres(f, w, od, dni); w.Kraj = kraj; w.Oswiadczenie = true; });
 
         // The extender the add-on registers for the object, made as the host makes it.
         private static T Ext<T>(Firma f, object o) =>
@@ -48,8 +33,8 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             f.Session.Login.WebUserInstance = new WebUser(f.Pracownik);
             f.Session.Login.IsWebUser = true;
             var wf = new WFWorkflow(f.DefWfWFA);
-            W(f, () => WorkflowModule.GetInstance(f.Session).WFWorkflows.AddRow(wf));
-            W(f, () => Assert.Same(wf, wf.GenerujWniosekPZ<WorkFromAbroad>(f.Kontekst())));
+            f.W(() => WorkflowModule.GetInstance(f.Session).WFWorkflows.AddRow(wf));
+            f.W(() => Assert.Same(wf, wf.GenerujWniosekPZ<WorkFromAbroad>(f.Kontekst())));
             var w = (WorkFromAbroad)wf.WgWFWorkflowPZ();
             Wypelnij(f, w, od, dni);
             return w;
@@ -58,14 +43,14 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         private static WorkFromAbroad Zaakceptowany(Firma f, Date od, int dni = 5)
         {
             var w = ZObiegu(f, od, dni);
-            Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage, A.DoAkceptacji, A.Zaakceptuj);
+            Firma.Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage, A.DoAkceptacji, A.Zaakceptuj);
             return w;
         }
 
         // The validation's message (by default the statement page's); its failed verifiers are then dropped, as the add-on drops them.
         private static string Blad(WorkFromAbroad w, A walidacja = A.WalidacjaOswiadczeniePage)
         {
-            var blad = Assert.Throws<VerifierException>(() => Akcje(w.WFWorkflow, walidacja)).Message;
+            var blad = Assert.Throws<VerifierException>(() => Firma.Akcje(w.WFWorkflow, walidacja)).Message;
             foreach (var v in w.Session.Verifiers)
                 w.Session.Verifiers.Remove(v);
             return blad;
@@ -75,16 +60,16 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         public void J11_WniosekZObiegu_WalidacjaIAkceptacja()
         {
             var f = new Firma();
-            W(f, () => f.WFA.TrescOswiadczenia.Add(" ({Kraj})"));
+            f.W(() => f.WFA.TrescOswiadczenia.Add(" ({Kraj})"));
             var w = ZObiegu(f, Firma.Poniedzialek);
             Assert.Equal((f.WFA, StatusWniosku.Nowy, f.Kierownik), (w.Definicja, w.StatusWniosku, w.Kierownik));
             Assert.False(string.IsNullOrEmpty(w.Numer.NumerPelny));
             Assert.Equal("Oświadczam, że pracuję z zagranicy. (Niemcy)", w.OswiadczenieWniosek);
             Assert.Equal(5, w.DniPracyZdalnej);
 
-            Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage, A.WalidacjaDoAkceptacji, A.DoAkceptacji);
+            Firma.Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage, A.WalidacjaDoAkceptacji, A.DoAkceptacji);
             Assert.Equal(StatusWniosku.DoAkceptacji, w.StatusWniosku);
-            Akcje(w.WFWorkflow, A.WalidacjaZaakceptuj, A.Zaakceptuj);
+            Firma.Akcje(w.WFWorkflow, A.WalidacjaZaakceptuj, A.Zaakceptuj);
             Assert.Equal(StatusWniosku.Zaakceptowany, w.StatusWniosku);
         }
 
@@ -99,7 +84,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             Wypelnij(f, w, Firma.Poniedzialek, 5, "");
             Assert.Contains("Pole Kraj musi być uzupełnione", Assert.Throws<VerifierException>(() => Host.Save(w, f.Kontekst(w))).Message);
 
-            W(f, () => w.Kraj = "Niemcy");
+            f.W(() => w.Kraj = "Niemcy");
             Host.Save(w, f.Kontekst(w));
             Assert.Equal((StatusWniosku.Zaakceptowany, Date.Today, "RW", true),
                 (w.StatusWniosku, w.DataAkceptacji, w.WFWorkflow.WorkflowDefinition.Symbol, w.WFWorkflow.IsClosed));
@@ -111,7 +96,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             var f = new Firma();
             var rozszerzenie = Ext<BilanWorkAbroadViewExtender>(f, f.Pracownik.Last);
             var bilans = new BilanWorkAbroad(f.Pracownik);
-            W(f, () => { f.PZ.BilanWorksAbroad.AddRow(bilans); bilans.Okres = new YearMonth(Firma.Poniedzialek.Year, Firma.Poniedzialek.Month); bilans.Dni = 6; });
+            f.W(() => { f.PZ.BilanWorksAbroad.AddRow(bilans); bilans.Okres = new YearMonth(Firma.Poniedzialek.Year, Firma.Poniedzialek.Month); bilans.Dni = 6; });
             Assert.Equal(new object[] { bilans }, Host.OpenView(rozszerzenie.View(), f.Kontekst(f.Pracownik.Last)).Cast<object>());
 
             var w = ZObiegu(f, Firma.Poniedzialek);
@@ -120,8 +105,8 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             var ext = rozszerzenie.PracownikExt;
             Assert.Same(ext, TimeTrackingCoreModule.GetInstance(f.Session).PracownicyExt.WgHost[f.Pracownik]);
             Assert.Same(ext, rozszerzenie.PracownikExt);
-            W(f, () => ext.LimitMiesiacDniWFA = 11);
-            Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage);
+            f.W(() => ext.LimitMiesiacDniWFA = 11);
+            Firma.Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage);
         }
 
         [Fact]
@@ -132,26 +117,26 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             var a = Zaakceptowany(f, p);
             var w = ZObiegu(f, p.AddDays(14), 3);
 
-            W(f, () => w.Oswiadczenie = false);
+            f.W(() => w.Oswiadczenie = false);
             Assert.Equal(Strings.Ver_BrakOswiadczenia, Blad(w));
-            W(f, () => { w.Oswiadczenie = true; w.Kraj = ""; CoreModule.GetInstance(f.Session).KrajeTbl.AddRow(new Kraj("Niemcy")); });
+            f.W(() => { w.Oswiadczenie = true; w.Kraj = ""; CoreModule.GetInstance(f.Session).KrajeTbl.AddRow(new Kraj("Niemcy")); });
             Assert.Equal("Pole Kraj musi być uzupełnione", Blad(w));
             Assert.Equal(new[] { "Niemcy" }, ((EnumerableItem)w.GetListKraj()).Items.Cast<string>());
-            W(f, () => w.Kraj = "Niemcy");
+            f.W(() => w.Kraj = "Niemcy");
 
-            W(f, () => w.Okres = FromTo.Empty);
+            f.W(() => w.Okres = FromTo.Empty);
             Assert.Equal("Okres nie może być pusty", Blad(w));
             Okres(f, w, p.AddDays(19), 2);
             Assert.Equal(Strings.Ver_BrakDniPracyWFA, Blad(w));
             Okres(f, w, p.AddDays(2), 3);
             Assert.Equal("Istnieje już zarejestrowany wniosek w podanym okresie", Blad(w));
 
-            W(f, () => KalendModule.GetInstance(f.Session).Nieobecnosci.AddRow(new Nieobecnosc(f.Pracownik,
+            f.W(() => KalendModule.GetInstance(f.Session).Nieobecnosci.AddRow(new Nieobecnosc(f.Pracownik,
                 new DefinicjaNieobecnosci("Urlop", TypOkresuNieobecności.Calodniowa), new FromTo(p.AddDays(14), p.AddDays(15)))));
             Okres(f, w, p.AddDays(14), 2);
             Assert.Equal(Strings.Ver_NieobenoscCalyOkresWFA, Blad(w));
             Okres(f, w, p.AddDays(14), 3);
-            Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage);
+            Firma.Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage);
         }
 
         [Fact]
@@ -167,19 +152,19 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             Okres(f, w, p.AddDays(7), 3);
             Assert.True(w.Powyzej5Dni);
             Assert.Equal(brakHR, Blad(w));
-            W(f, () => w.DzialWydzialu = ((EnumerableItem)w.GetListDzialWydzialu()).Items.Cast<DzialWydzialu>().Single());
-            Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage);
+            f.W(() => w.DzialWydzialu = ((EnumerableItem)w.GetListDzialWydzialu()).Items.Cast<DzialWydzialu>().Single());
+            Firma.Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage);
 
             Okres(f, w, p.AddDays(14), 8);
             Assert.Equal(string.Format(Strings.Ver_LimitDniMiesieczny, 10), Blad(w));
 
             var bilans = new BilanWorkAbroad(f.Pracownik);
-            W(f, () => { f.PZ.BilanWorksAbroad.AddRow(bilans); bilans.Okres = new YearMonth(p.Year, p.Month == 1 ? 2 : p.Month - 1); bilans.Dni = 26; });
+            f.W(() => { f.PZ.BilanWorksAbroad.AddRow(bilans); bilans.Okres = new YearMonth(p.Year, p.Month == 1 ? 2 : p.Month - 1); bilans.Dni = 26; });
             Okres(f, w, p.AddDays(14), 3);
             Assert.Equal(string.Format(Strings.Ver_LimitDniRokWFA, 30), Blad(w));
             var ext = Ext<BilanWorkAbroadViewExtender>(f, f.Pracownik.Last).PracownikExt;
-            W(f, () => ext.LimitRokDniWFA = 34);
-            Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage);
+            f.W(() => ext.LimitRokDniWFA = 34);
+            Firma.Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage);
         }
 
         [Fact]
@@ -187,26 +172,26 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         {
             var f = new Firma();
             var w = ZObiegu(f, Firma.Poniedzialek);
-            Akcje(w.WFWorkflow, A.WalidacjaDoAkceptacjiHR, A.AkcjaDoAkceptacjiHR);
+            Firma.Akcje(w.WFWorkflow, A.WalidacjaDoAkceptacjiHR, A.AkcjaDoAkceptacjiHR);
             Assert.Equal(StatusWniosku.WAkceptacjiHR, w.StatusWniosku);
-            Akcje(w.WFWorkflow, A.WalidacjaZaakceptujHR, A.AkcjaZaakceptujHR);
+            Firma.Akcje(w.WFWorkflow, A.WalidacjaZaakceptujHR, A.AkcjaZaakceptujHR);
             Assert.Equal(StatusWniosku.Zaakceptowany, w.StatusWniosku);
 
             var v = ZObiegu(f, Firma.Poniedzialek.AddDays(7));
-            Akcje(v.WFWorkflow, A.DoAkceptacji, A.WalidacjaOdrzuc, A.Odrzuc);
+            Firma.Akcje(v.WFWorkflow, A.DoAkceptacji, A.WalidacjaOdrzuc, A.Odrzuc);
             Assert.Equal(StatusWniosku.Odrzucony, v.StatusWniosku);
-            Akcje(v.WFWorkflow, A.UsunOdrzuc);
+            Firma.Akcje(v.WFWorkflow, A.UsunOdrzuc);
             Assert.Equal(new[] { w }, f.PZ.WorksFromAbroad.Cast<WorkFromAbroad>());
 
             var z = ZObiegu(f, Date.Today.AddMonths(-1).FirstDayMonth());
             Assert.Equal(Strings.Ver_ClosedPeriod, Blad(z, A.WalidacjaDoAkceptacji));
             Assert.Equal(string.Format(Strings.Ver_ClosedPeriodAcept, 0, ""), Blad(z, A.WalidacjaZaakceptuj));
             var cfg = f.Session.TimeTrackingCoreConfig();
-            W(f, () => { cfg.BlokadaWnioskuWedługBiezacegoMiesiaca = true; cfg.HREmail = "kadry@firma.pl"; });
+            f.W(() => { cfg.BlokadaWnioskuWedługBiezacegoMiesiaca = true; cfg.HREmail = "kadry@firma.pl"; });
             Assert.Equal(string.Format(Strings.Ver_ClosedPeriodWgMiesiaca, "kadry@firma.pl"), Blad(z, A.WalidacjaAnulowanieDoAkceptacji));
             Assert.Equal(string.Format(Strings.Ver_ClosedPeriodAceptWgMiesiaca, "kadry@firma.pl"), Blad(z, A.WalidacjaZaakceptujHR));
-            W(f, () => { cfg.BlokadaWnioskuWedługBiezacegoMiesiaca = false; cfg.RodzajBlokady = Soneta.Kadry.Config.Interpretacja.Następny_miesiąc; cfg.DzienBlokady = 40; });
-            Akcje(z.WFWorkflow, A.WalidacjaDoAkceptacji, A.WalidacjaZaakceptuj);
+            f.W(() => { cfg.BlokadaWnioskuWedługBiezacegoMiesiaca = false; cfg.RodzajBlokady = Soneta.Kadry.Config.Interpretacja.Następny_miesiąc; cfg.DzienBlokady = 40; });
+            Firma.Akcje(z.WFWorkflow, A.WalidacjaDoAkceptacji, A.WalidacjaZaakceptuj);
         }
 
         [Fact]
@@ -221,20 +206,20 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             Host.Save(r, f.Kontekst(r));
 
             var anul = new WFWorkflow(new WFDefinition("AWFA"));
-            W(f, () => WorkflowModule.GetInstance(f.Session).WFWorkflows.AddRow(anul));
+            f.W(() => WorkflowModule.GetInstance(f.Session).WFWorkflows.AddRow(anul));
             var ext = Ext<WorkflowWorkFromAbroadExtender>(f, anul);
             Assert.Equal(new[] { a, b }, ext.GetListAnulowanieWorkFromAbroad().Cast<WorkFromAbroad>());
 
-            W(f, () => ext.AnulowanieWorkFromAbroad = a);
-            W(f, () => ext.AnulowanieWorkFromAbroad = b);
+            f.W(() => ext.AnulowanieWorkFromAbroad = a);
+            f.W(() => ext.AnulowanieWorkFromAbroad = b);
             Assert.Equal((StatusWniosku.Zaakceptowany, (WFWorkflow)null, StatusWniosku.Anulowany, anul, f.Kierownik),
                 (a.StatusWniosku, a.AnulowanieWFWorkflow, b.StatusWniosku, b.AnulowanieWFWorkflow, b.AnulowanieKierownik));
             Assert.False(ext.IsReadOnlyAnulowanieWniosek || ext.IsVisibilityPracownik);
 
-            Akcje(anul, A.WalidacjaAnulowanieDoAkceptacji, A.AnulowanieDoAkceptacji);
+            Firma.Akcje(anul, A.WalidacjaAnulowanieDoAkceptacji, A.AnulowanieDoAkceptacji);
             Assert.Equal(StatusWniosku.AnulowanieWAkceptacji, b.StatusWniosku);
             Assert.True(ext.IsReadOnlyAnulowanieWniosek && ext.IsVisibilityPracownik);
-            Akcje(anul, A.WalidacjaAnulowanieAkceptacja, A.AnulowanieAkceptacja);
+            Firma.Akcje(anul, A.WalidacjaAnulowanieAkceptacja, A.AnulowanieAkceptacja);
             Assert.Equal(StatusWniosku.AnulowanieZaakceptowany, b.StatusWniosku);
             Assert.Equal(new[] { a }, ext.GetListAnulowanieWorkFromAbroad().Cast<WorkFromAbroad>());
         }

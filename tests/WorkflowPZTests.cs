@@ -17,28 +17,13 @@ namespace dorbenor.timetracking.pracazdalna.Tests
 {
     public class WorkflowPZTests
     {
-        private static void W(Firma f, Action a)
-        {
-            using (var t = f.Session.Logout(true))
-            {
-                a();
-                t.Commit();
-            }
-        }
-
-        private static void Akcje(WFWorkflow wf, params A[] akcje)
-        {
-            foreach (var a in akcje)
-                a.WykonajAkcjePZ(wf);
-        }
-
         // A workflow of the definition started by the employee logged in as a web user.
         private static WFWorkflow Obieg(Firma f, WFDefinition def = null)
         {
             f.Session.Login.WebUserInstance = new WebUser(f.Pracownik);
             f.Session.Login.IsWebUser = true;
             var wf = new WFWorkflow(def ?? f.DefWfPZ);
-            W(f, () => WorkflowModule.GetInstance(f.Session).WFWorkflows.AddRow(wf));
+            f.W(() => WorkflowModule.GetInstance(f.Session).WFWorkflows.AddRow(wf));
             return wf;
         }
 
@@ -50,10 +35,10 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         private static RejestracjaPracyZdalnej Wniosek(Firma f, WFWorkflow wf, Date od = default)
         {
             od = od == default ? Firma.Poniedzialek : od;
-            W(f, () => Assert.Same(wf, wf.GenerujWniosekPZ<RejestracjaPracyZdalnej>(f.Kontekst())));
+            f.W(() => Assert.Same(wf, wf.GenerujWniosekPZ<RejestracjaPracyZdalnej>(f.Kontekst())));
             var ext = Extender(f, wf);
             var w = ext.RejestracjaPracyZdalnej;
-            W(f, () => { w.DefPracaZdalna = f.DefPZ; w.Okres = new FromTo(od, od.AddDays(6)); w.Oswiadczenie = true; });
+            f.W(() => { w.DefPracaZdalna = f.DefPZ; w.Okres = new FromTo(od, od.AddDays(6)); w.Oswiadczenie = true; });
             ext.InicjujLokalizacje();
             w.GenerujDni();
             return w;
@@ -62,7 +47,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         private static RejestracjaPracyZdalnej Zaakceptowany(Firma f, Date od = default)
         {
             var w = Wniosek(f, Obieg(f), od);
-            Akcje(w.WFWorkflow, A.DoAkceptacji, A.Zaakceptuj);
+            Firma.Akcje(w.WFWorkflow, A.DoAkceptacji, A.Zaakceptuj);
             return w;
         }
 
@@ -86,9 +71,9 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             Assert.Same(f.Pracownik, w.Pracownik);
             Assert.Equal(5, f.PZ.DniPracyZdalnej.WgRejestracjaPracyZdalnej[w].Count());
 
-            Akcje(w.WFWorkflow, A.WalidacjaLokalizacjePage, A.WalidacjaDniPage, A.WalidacjaOswiadczeniePage, A.WalidacjaDoAkceptacji, A.DoAkceptacji);
+            Firma.Akcje(w.WFWorkflow, A.WalidacjaLokalizacjePage, A.WalidacjaDniPage, A.WalidacjaOswiadczeniePage, A.WalidacjaDoAkceptacji, A.DoAkceptacji);
             Assert.Equal(StatusWniosku.DoAkceptacji, w.StatusWniosku);
-            Akcje(w.WFWorkflow, A.WalidacjaZaakceptuj, A.Zaakceptuj);
+            Firma.Akcje(w.WFWorkflow, A.WalidacjaZaakceptuj, A.Zaakceptuj);
 
             Assert.Equal(StatusWniosku.Zaakceptowany, w.StatusWniosku);
             Assert.True(Zdalny(f, Firma.Poniedzialek) && Zdalny(f, Firma.Poniedzialek.AddDays(4)));
@@ -103,9 +88,9 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             var w = Zaakceptowany(f);
             var anul = Obieg(f, new WFDefinition("APZ"));
             var ext = Extender(f, anul);
-            W(f, () => ext.AnulowanieRejestracjaPracyZdalnej = w);
+            f.W(() => ext.AnulowanieRejestracjaPracyZdalnej = w);
             Assert.Equal((StatusWniosku.Anulowany, anul, f.Kierownik), (w.StatusWniosku, w.AnulowanieWFWorkflow, w.AnulowanieKierownik));
-            Akcje(anul, A.WalidacjaAnulowanieDoAkceptacji, A.AnulowanieDoAkceptacji, A.WalidacjaAnulowanieAkceptacja, A.AnulowanieAkceptacja);
+            Firma.Akcje(anul, A.WalidacjaAnulowanieDoAkceptacji, A.AnulowanieDoAkceptacji, A.WalidacjaAnulowanieAkceptacja, A.AnulowanieAkceptacja);
 
             Assert.Equal(StatusWniosku.AnulowanieZaakceptowany, w.StatusWniosku);
             Assert.All(f.PZ.DniPracyZdalnej.WgRejestracjaPracyZdalnej[w], d => Assert.True(d.Anulowany && !d.PracaZdalna));
@@ -117,8 +102,8 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         {
             var f = new Firma();
             var wf = Obieg(f);
-            W(f, () => wf.GenerujWniosekPZ<RejestracjaPracyZdalnej>(f.Kontekst()));
-            W(f, () => Assert.Same(wf, wf.GenerujWniosekPZ<RejestracjaPracyZdalnej>(f.Kontekst())));
+            f.W(() => wf.GenerujWniosekPZ<RejestracjaPracyZdalnej>(f.Kontekst()));
+            f.W(() => Assert.Same(wf, wf.GenerujWniosekPZ<RejestracjaPracyZdalnej>(f.Kontekst())));
             Assert.Single(f.PZ.RejPracyZdalnej);
 
             var rw = Obieg(f, f.DefRW);
@@ -127,7 +112,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             var op = Obieg(f);
             f.Session.Login.WebUserInstance = null;
             f.Session.Login.IsWebUser = false;
-            W(f, () => op.GenerujWniosekPZ<RejestracjaPracyZdalnej>(f.Kontekst(f.PracownikHR)));
+            f.W(() => op.GenerujWniosekPZ<RejestracjaPracyZdalnej>(f.Kontekst(f.PracownikHR)));
             Assert.Same(f.PracownikHR, f.PZ.RejPracyZdalnej.WgWFWorkflow[op].Pracownik);
         }
 
@@ -136,7 +121,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         {
             var f = new Firma();
             LokalPrZdalna wolny = null;
-            W(f, () =>
+            f.W(() =>
             {
                 foreach (var blok in new[] { false, true })
                 {
@@ -152,7 +137,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
 
             var g = new Firma();
             var h = g.Pracownik.Last;
-            W(g, () => { h.AdresDoKorespondencji.Copy(h.AdresZamieszkania); h.AdresZamieszkania.Copy(h.AdresZameldowania); });
+            g.W(() => { h.AdresDoKorespondencji.Copy(h.AdresZamieszkania); h.AdresZamieszkania.Copy(h.AdresZameldowania); });
             var v = Wniosek(g, Obieg(g));
             var lok = Assert.Single(g.PZ.RejLokalPrZdalne.WgRejestracjaPracyZdalnej[v]);
             Assert.True(lok.Domyslny && lok.Adres.Ulica == "Długa");
@@ -164,17 +149,17 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         {
             var f = new Firma();
             var wf = Obieg(f);
-            W(f, () => ((RejestracjaPracyZdalnej)wf.GenerujWniosekPZ<RejestracjaPracyZdalnej>(f.Kontekst()).WgWFWorkflowPZ()).DefPracaZdalna = f.DefPZ);
-            Assert.Contains(Strings.Ver_BrakLokalizacji, Assert.Throws<VerifierException>(() => Akcje(wf, A.WalidacjaLokalizacjePage)).Message);
-            Assert.Contains(Strings.Ver_BrakDniPracyZdalnej, Assert.Throws<VerifierException>(() => Akcje(wf, A.WalidacjaDniPage)).Message);
-            Assert.Contains(Strings.Ver_BrakOswiadczenia, Assert.Throws<VerifierException>(() => Akcje(wf, A.WalidacjaOswiadczeniePage)).Message);
+            f.W(() => ((RejestracjaPracyZdalnej)wf.GenerujWniosekPZ<RejestracjaPracyZdalnej>(f.Kontekst()).WgWFWorkflowPZ()).DefPracaZdalna = f.DefPZ);
+            Assert.Contains(Strings.Ver_BrakLokalizacji, Assert.Throws<VerifierException>(() => Firma.Akcje(wf, A.WalidacjaLokalizacjePage)).Message);
+            Assert.Contains(Strings.Ver_BrakDniPracyZdalnej, Assert.Throws<VerifierException>(() => Firma.Akcje(wf, A.WalidacjaDniPage)).Message);
+            Assert.Contains(Strings.Ver_BrakOswiadczenia, Assert.Throws<VerifierException>(() => Firma.Akcje(wf, A.WalidacjaOswiadczeniePage)).Message);
 
             var g = new Firma();
             var w = Wniosek(g, Obieg(g), Zamkniety);
-            Assert.Equal(Zamkniete(g, w), Assert.Throws<VerifierException>(() => Akcje(w.WFWorkflow, A.WalidacjaZaakceptuj)).Message);
+            Assert.Equal(Zamkniete(g, w), Assert.Throws<VerifierException>(() => Firma.Akcje(w.WFWorkflow, A.WalidacjaZaakceptuj)).Message);
             var cfg = g.Session.TimeTrackingCoreConfig();
-            W(g, () => { cfg.RodzajBlokady = Soneta.Kadry.Config.Interpretacja.Następny_miesiąc; cfg.DzienBlokady = 40; });
-            Akcje(w.WFWorkflow, A.WalidacjaZaakceptuj);
+            g.W(() => { cfg.RodzajBlokady = Soneta.Kadry.Config.Interpretacja.Następny_miesiąc; cfg.DzienBlokady = 40; });
+            Firma.Akcje(w.WFWorkflow, A.WalidacjaZaakceptuj);
         }
 
         [Fact]
@@ -183,14 +168,14 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             var f = new Firma();
             var w = Wniosek(f, Obieg(f));
             var wf = w.WFWorkflow;
-            Akcje(wf, A.DoAkceptacji, A.Odrzuc);
+            Firma.Akcje(wf, A.DoAkceptacji, A.Odrzuc);
             Assert.Equal(StatusWniosku.Odrzucony, w.StatusWniosku);
-            Akcje(wf, A.UsunOdrzuc);
+            Firma.Akcje(wf, A.UsunOdrzuc);
 
             Assert.Empty(f.PZ.RejPracyZdalnej);
             Assert.Empty(f.PZ.DniPracyZdalnej);
             Assert.Empty(f.PZ.RejLokalPrZdalne);
-            Assert.StartsWith("Brak wyboru wniosku.", Assert.Throws<Exception>(() => Akcje(wf, A.Zaakceptuj)).Message);
+            Assert.StartsWith("Brak wyboru wniosku.", Assert.Throws<Exception>(() => Firma.Akcje(wf, A.Zaakceptuj)).Message);
         }
 
         [Fact]
@@ -198,14 +183,14 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         {
             var f = new Firma();
             var w = Wniosek(f, Obieg(f));
-            Akcje(w.WFWorkflow, A.AkcjaDoAkceptacjiHR);
+            Firma.Akcje(w.WFWorkflow, A.AkcjaDoAkceptacjiHR);
             var hr = w.StatusWniosku;
-            Akcje(w.WFWorkflow, A.AkcjaZaakceptujHR);
+            Firma.Akcje(w.WFWorkflow, A.AkcjaZaakceptujHR);
             Assert.Equal((StatusWniosku.DoDodatkowejAkceptacji, StatusWniosku.Zaakceptowany), (hr, w.StatusWniosku));
             var stary = Assert.Single(f.PZ.LokalePrZdalna.WgPracownik[f.Pracownik]);
 
             var v = Wniosek(f, Obieg(f), Firma.Poniedzialek.AddDays(7));
-            W(f, () =>
+            f.W(() =>
             {
                 var nowy = new RejLokalPrZdalna(v);
                 f.PZ.RejLokalPrZdalne.AddRow(nowy);
@@ -213,7 +198,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
                 nowy.Adres.Ulica = "Krótka";
                 nowy.Domyslny = true;
             });
-            Akcje(v.WFWorkflow, A.Potwierdz);
+            Firma.Akcje(v.WFWorkflow, A.Potwierdz);
 
             Assert.Equal(StatusWniosku.DoAkceptacji, v.StatusWniosku);
             var lokale = f.PZ.LokalePrZdalna.WgPracownik[f.Pracownik];
@@ -227,7 +212,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             var f = new Firma();
             var w = Wniosek(f, Obieg(f));
             var task = new Db.Task(w.WFWorkflow);
-            W(f, () =>
+            f.W(() =>
             {
                 Db.BusinessModule.GetInstance(f.Session).Tasks.AddRow(task);
                 OperatorWorkflow.Pracownik.IsEnablePZ(task);
@@ -240,7 +225,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             });
             Assert.Equal(new ITaskUser[] { f.Kierownik }, w.WFWorkflow.GetTaskUsersPZ());
             Assert.True(w.WFWorkflow.NiewidoczneDni());
-            W(f, () => f.DefPZ.NiewidoczneDniPracyZdalnej = true);
+            f.W(() => f.DefPZ.NiewidoczneDniPracyZdalnej = true);
             Assert.False(w.WFWorkflow.NiewidoczneDni());
         }
 
@@ -250,22 +235,22 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             var f = new Firma();
             var w = Zaakceptowany(f);
             var stary = Zaakceptowany(f, Zamkniety);
-            Akcje(Wniosek(f, Obieg(f), Firma.Poniedzialek.AddDays(14)).WFWorkflow, A.DoAkceptacji);
+            Firma.Akcje(Wniosek(f, Obieg(f), Firma.Poniedzialek.AddDays(14)).WFWorkflow, A.DoAkceptacji);
             var anul = Obieg(f, new WFDefinition("APZ"));
             var ext = Extender(f, anul);
             Assert.Equal(new object[] { w }, ext.GetListAnulowanieRejestracjaPracyZdalnej().Cast<object>());
 
-            W(f, () => ext.AnulowanieRejestracjaPracyZdalnej = w);
-            W(f, () => ext.AnulowanieRejestracjaPracyZdalnej = stary);
+            f.W(() => ext.AnulowanieRejestracjaPracyZdalnej = w);
+            f.W(() => ext.AnulowanieRejestracjaPracyZdalnej = stary);
             Assert.Equal((StatusWniosku.Zaakceptowany, (WFWorkflow)null, StatusWniosku.Anulowany), (w.StatusWniosku, w.AnulowanieWFWorkflow, stary.StatusWniosku));
-            Assert.Equal(Zamkniete(f, stary), Assert.Throws<VerifierException>(() => Akcje(anul, A.WalidacjaAnulowanieDoAkceptacji)).Message);
+            Assert.Equal(Zamkniete(f, stary), Assert.Throws<VerifierException>(() => Firma.Akcje(anul, A.WalidacjaAnulowanieDoAkceptacji)).Message);
 
-            W(f, () => ext.AnulowanieRejestracjaPracyZdalnej = w);
-            Akcje(anul, A.AnulowanieDoAkceptacji, A.AnulujOdrzuc);
+            f.W(() => ext.AnulowanieRejestracjaPracyZdalnej = w);
+            Firma.Akcje(anul, A.AnulowanieDoAkceptacji, A.AnulujOdrzuc);
             Assert.Equal(StatusWniosku.Zaakceptowany, w.StatusWniosku);
-            Akcje(anul, A.AkcjaAnulowanieDoAkceptacjiHR);
+            Firma.Akcje(anul, A.AkcjaAnulowanieDoAkceptacjiHR);
             var hr = w.StatusWniosku;
-            Akcje(anul, A.AkcjaAnulujAkceptacjaHR);
+            Firma.Akcje(anul, A.AkcjaAnulujAkceptacjaHR);
             Assert.Equal((StatusWniosku.DoDodatkowejAkceptacjiAnulowanie, StatusWniosku.AnulowanieZaakceptowany, false), (hr, w.StatusWniosku, Zdalny(f, Firma.Poniedzialek)));
         }
     }
