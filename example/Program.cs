@@ -85,7 +85,7 @@ namespace dorbenor.timetracking.pracazdalna.Example
             // The request's form saved by the operator.
             Host.Save(wniosek, Kontekst(wniosek));
 
-            Console.WriteLine($"Wniosek {wniosek.Numer.NumerPelny}: {wniosek.DefPracaZdalna.Nazwa}, status {wniosek.StatusWniosku}, " +
+            Console.WriteLine($"Wniosek {wniosek.Numer.NumerPelny}: {wniosek.DefPracaZdalna.Nazwa}, status {wniosek.MailStatus}, " +
                 $"pracownik {wniosek.Pracownik.Nazwisko}, kierownik {wniosek.Kierownik?.Nazwisko}");
             Console.WriteLine("Dni pracy zdalnej:");
             foreach (var dzien in pz.DniPracyZdalnej.WgRejestracjaPracyZdalnej[wniosek])

@@ -102,14 +102,15 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J3_DodajDni_DzienInnegoWnioskuPominietyDniWolneGdyDefinicjaPozwala()
+        public void J3_DodajDni_DzienInnegoWnioskuIWolnyZKalendarzaPominieteDniWolneGdyDefinicjaPozwala()
         {
             var f = new Firma();
             var inny = Wniosek(f, new FromTo(Pn.AddDays(2), Pn.AddDays(2)));
             Host.Save(inny, f.Kontekst(inny));
+            f.W(() => KalendModule.GetInstance(f.Session).DniPlanu.AddRow(new DzienPlanu(f.Pracownik, Pn.AddDays(3), DefinicjaDnia.Wolny, Time.Zero)));
 
             var w = Wniosek(f, Tydzien);
-            Assert.Equal(Robocze(Pn, 0, 1, 3, 4), Dni(f, w));
+            Assert.Equal(Robocze(Pn, 0, 1, 4), Dni(f, w));
 
             using (var t = f.Session.Logout(true)) { f.DefPZ.CzyWDniWolne = true; t.Commit(); }
             var zWolnymi = Wniosek(f, new FromTo(Pn.AddDays(7), Pn.AddDays(13)));

@@ -91,7 +91,6 @@ namespace Soneta.Business
 
             // Callers keep an Equal in a variable and combine it (var c = new Equal(..); c &= ...).
             public static Equal operator &(Equal a, RowCondition b) => new Equal((RowCondition)a & b);
-            public static Equal operator |(Equal a, RowCondition b) => new Equal((RowCondition)a | b);
         }
 
         public class NotEqual : FieldCondition
@@ -100,22 +99,10 @@ namespace Soneta.Business
             protected override bool Meets(object fieldValue) => Compare(fieldValue, Value) != 0;
         }
 
-        public class Less : FieldCondition
-        {
-            public Less(string field, object value) : base(field, value) { }
-            protected override bool Meets(object fieldValue) => Compare(fieldValue, Value) < 0;
-        }
-
         public class LessEqual : FieldCondition
         {
             public LessEqual(string field, object value) : base(field, value) { }
             protected override bool Meets(object fieldValue) => Compare(fieldValue, Value) <= 0;
-        }
-
-        public class Greater : FieldCondition
-        {
-            public Greater(string field, object value) : base(field, value) { }
-            protected override bool Meets(object fieldValue) => Compare(fieldValue, Value) > 0;
         }
 
         public class GreaterEqual : FieldCondition

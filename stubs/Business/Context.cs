@@ -128,9 +128,9 @@ namespace Soneta.Business
 
         public string Caption { get; }
         public ActionMode Mode { get; set; }
-        public ActionIcon Icon { get; set; }
-        public ActionTarget Target { get; set; }
-        public int Priority { get; set; }
+        public ActionIcon Icon;
+        public ActionTarget Target;
+        public int Priority;
     }
 
     // Saving a row's form calls OnCommitting before and OnCommitted after the save.
@@ -178,16 +178,9 @@ namespace Soneta.Business.LookupInfo
     // The items the user picks a value from, shown by the given columns.
     public class EnumerableItem
     {
-        public EnumerableItem(string name, IEnumerable items, params string[] columns)
-        {
-            Name = name;
-            Items = items;
-            Columns = columns;
-        }
+        public EnumerableItem(string name, IEnumerable items, params string[] columns) => Items = items;
 
-        public string Name { get; }
         public IEnumerable Items { get; }
-        public string[] Columns { get; }
-        public bool ComboBox { get; set; }
+        public bool ComboBox;
     }
 }

@@ -27,11 +27,9 @@ namespace Soneta.Business.Db
 
     public class BusinessModule : Module
     {
-        private static readonly ModuleInfo moduleInfo = new ModuleInfo(delegate (Session session) { return new BusinessModule(session); });
+        private static readonly ModuleInfo moduleInfo = new ModuleInfo(session => new BusinessModule(session));
         internal static readonly TableInfo TasksTableInfo = new TableInfo.Create<Tasks, Task, TaskRecord>("Tasks");
-        internal static readonly KeyInfo keyInfoTaskWgWFWorkflow = new KeyInfo(TasksTableInfo, delegate (Table table) { return new Tasks.WgWFWorkflowKey(table); }) {
-            Name = "WgWFWorkflow",
-            KeyFields = new[] { "WFWorkflow", "ID" } };
+        internal static readonly KeyInfo keyInfoTaskWgWFWorkflow = new KeyInfo(TasksTableInfo, table => new Tasks.WgWFWorkflowKey(table));
 
         private BusinessModule(Session session) : base(session) { }
 

@@ -21,13 +21,11 @@ namespace Soneta.Business
 
     public enum RelationRightType
     {
-        None,
         Owner
     }
 
     public enum RelationGuidedType
     {
-        Off,
         On
     }
 
@@ -54,23 +52,13 @@ namespace Soneta.Business
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class ParentTableAttribute : Attribute
     {
-        public ParentTableAttribute(string table) => Table = table;
-        public string Table { get; }
+        public ParentTableAttribute(string table) { }
     }
 
     [AttributeUsage(AttributeTargets.Property)]
     public sealed class ChildTableAttribute : Attribute
     {
-        public ChildTableAttribute(string name, string rowType, string relation)
-        {
-            Name = name;
-            RowType = rowType;
-            Relation = relation;
-        }
-
-        public string Name { get; }
-        public string RowType { get; }
-        public string Relation { get; }
+        public ChildTableAttribute(string name, string rowType, string relation) { }
     }
 
     public class RequiredException : Exception

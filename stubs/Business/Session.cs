@@ -186,15 +186,10 @@ namespace Soneta.Business.App
 
     public abstract class TableInfo
     {
-        private TableInfo(string name, Type rowType)
-        {
-            Name = name;
-            RowType = rowType;
-        }
+        private TableInfo(Type rowType) => RowType = rowType;
 
-        public string Name { get; }
-        public string[] InterfaceNames { get; set; }
-        public bool IsConfig { get; set; }
+        public string[] InterfaceNames;
+        public bool IsConfig;
         internal Type RowType { get; }
 
         internal abstract Table CreateTable(Session session);
@@ -203,7 +198,7 @@ namespace Soneta.Business.App
         public sealed class Create<TTable, TRow, TRecord> : TableInfo
             where TTable : Table, new() where TRow : Row where TRecord : Record, new()
         {
-            public Create(string name) : base(name, typeof(TRow)) { }
+            public Create(string name) : base(typeof(TRow)) { }
 
             internal override Table CreateTable(Session session)
             {
@@ -226,16 +221,16 @@ namespace Soneta.Business.App
 
         public TableInfo TableInfo { get; }
         internal Func<Table, Key> Creator { get; }
-        public string Name { get; set; }
-        public string RelationTo { get; set; }
-        public string CollectionName { get; set; }
+        public string Name;
+        public string RelationTo;
+        public string CollectionName;
         public Func<SubTable, Row, SubTable> SubTableCreator { get; set; }
-        public string[] KeyFields { get; set; }
-        public bool PrimaryKey { get; set; }
-        public bool Unique { get; set; }
-        public bool ExclusiveGetLock { get; set; }
-        public bool PrimaryRelation { get; set; }
-        public RelationRightType RelationRight { get; set; }
-        public RelationGuidedType Guided { get; set; }
+        public string[] KeyFields;
+        public bool PrimaryKey;
+        public bool Unique;
+        public bool ExclusiveGetLock;
+        public bool PrimaryRelation;
+        public RelationRightType RelationRight;
+        public RelationGuidedType Guided;
     }
 }

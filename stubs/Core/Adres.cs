@@ -7,22 +7,7 @@ namespace Soneta.Core
     public enum Wojewodztwa
     {
         Brak,
-        Dolnoslaskie,
-        KujawskoPomorskie,
-        Lubelskie,
-        Lubuskie,
-        Lodzkie,
-        Malopolskie,
-        Mazowieckie,
-        Opolskie,
-        Podkarpackie,
-        Podlaskie,
-        Pomorskie,
-        Slaskie,
-        Swietokrzyskie,
-        WarminskoMazurskie,
-        Wielkopolskie,
-        Zachodniopomorskie
+        Mazowieckie
     }
 
     public class Adres : SubRow
@@ -40,12 +25,12 @@ namespace Soneta.Core
 
         public string Ulica { get => R.Ulica; set { GetEdit(); R.Ulica = Text(value); } }
         public string NrDomu { get => R.NrDomu; set { GetEdit(); R.NrDomu = Text(value); } }
-        public string NrLokalu { get => R.NrLokalu; set { GetEdit(); R.NrLokalu = Text(value); } }
+        public string NrLokalu => R.NrLokalu;
         public string KodPocztowyS { get => R.KodPocztowyS; set { GetEdit(); R.KodPocztowyS = Text(value); } }
         public string Miejscowosc { get => R.Miejscowosc; set { GetEdit(); R.Miejscowosc = Text(value); } }
         public string Poczta { get => R.Poczta; set { GetEdit(); R.Poczta = Text(value); } }
-        public string Gmina { get => R.Gmina; set { GetEdit(); R.Gmina = Text(value); } }
-        public string Powiat { get => R.Powiat; set { GetEdit(); R.Powiat = Text(value); } }
+        public string Gmina => R.Gmina;
+        public string Powiat => R.Powiat;
         public Wojewodztwa Wojewodztwo { get => R.Wojewodztwo; set { GetEdit(); R.Wojewodztwo = value; } }
         public string KodKraju { get => R.KodKraju; set { GetEdit(); R.KodKraju = Text(value); } }
 

@@ -7,11 +7,9 @@ namespace Soneta.Core
 {
     public class CoreModule : Module
     {
-        private static readonly ModuleInfo moduleInfo = new ModuleInfo(delegate (Session session) { return new CoreModule(session); });
+        private static readonly ModuleInfo moduleInfo = new ModuleInfo(session => new CoreModule(session));
         internal static readonly TableInfo KrajeTableInfo = new TableInfo.Create<Kraje, Kraj, KrajRecord>("Kraje");
-        internal static readonly KeyInfo keyInfoKrajWgNazwa = new KeyInfo(KrajeTableInfo, delegate (Table table) { return new Kraje.WgNazwaKey(table); }) {
-            Name = "WgNazwa",
-            KeyFields = new[] { "Nazwa", "ID" } };
+        internal static readonly KeyInfo keyInfoKrajWgNazwa = new KeyInfo(KrajeTableInfo, table => new Kraje.WgNazwaKey(table));
 
         private CoreModule(Session session) : base(session) { }
 
@@ -84,11 +82,7 @@ namespace Soneta.Core
                 set { GetEdit(); R.Numer = value; R.Pelny = Compose(); }
             }
 
-            public string NumerPelny
-            {
-                get => R.Pelny;
-                set { GetEdit(); R.Pelny = value?.TrimEnd() ?? ""; }
-            }
+            public string NumerPelny => R.Pelny;
 
             private string Compose() => R.Symbol == "" ? R.Numer.ToString() : $"{R.Symbol}/{R.Numer}";
 
@@ -111,7 +105,6 @@ namespace Soneta.Core
         {
             internal WgNazwaKey(Table table) : base(table) { }
             protected override object[] GetData(Row row, Record rec) => new object[] { ((KrajRecord)rec).Nazwa, row.ID };
-            public Kraj this[string nazwa] => Find(nazwa);
         }
     }
 
@@ -133,7 +126,6 @@ namespace Soneta.Core
         public string Nazwa
         {
             get { if (record == null) GetRecord(); return record.Nazwa; }
-            set { GetEdit(record == null); record.Nazwa = value?.TrimEnd() ?? ""; }
         }
 
         public override string ToString() => Nazwa;

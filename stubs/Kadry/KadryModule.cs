@@ -6,16 +6,13 @@ namespace Soneta.Kadry
 {
     public class KadryModule : Module
     {
-        private static readonly ModuleInfo moduleInfo = new ModuleInfo(delegate (Session session) { return new KadryModule(session); });
+        private static readonly ModuleInfo moduleInfo = new ModuleInfo(session => new KadryModule(session));
 
         internal static readonly TableInfo PracownicyTableInfo = new TableInfo.Create<Pracownicy, Pracownik, PracownikRecord>("Pracownicy");
         internal static readonly TableInfo PracHistorieTableInfo = new TableInfo.Create<PracHistorie, PracHistoria, PracHistoriaRecord>("PracHistorie");
         internal static readonly TableInfo WydzialyTableInfo = new TableInfo.Create<Wydzialy, Wydzial, WydzialRecord>("Wydzialy");
 
-        internal static readonly KeyInfo keyInfoPracHistoriaWgPracownik = new KeyInfo(PracHistorieTableInfo, delegate (Table table) { return new PracHistorie.WgPracownikKey(table); }) {
-            Name = "WgPracownik",
-            RelationTo = "Pracownik",
-            KeyFields = new[] { "Pracownik", "Od", "ID" } };
+        internal static readonly KeyInfo keyInfoPracHistoriaWgPracownik = new KeyInfo(PracHistorieTableInfo, table => new PracHistorie.WgPracownikKey(table));
 
         public static KadryModule GetInstance(ISessionable session) => (KadryModule)session.Session.Modules[moduleInfo];
 

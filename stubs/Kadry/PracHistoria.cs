@@ -73,11 +73,7 @@ namespace Soneta.Kadry
 
         public Pracownik Pracownik => (Pracownik)base.GetRowReference(ref Rec.Pracownik);
 
-        public Date Od
-        {
-            get => Rec.Od;
-            set { Edit().Od = value; if (State != RowState.Detached) ResyncSet(KadryModule.keyInfoPracHistoriaWgPracownik); }
-        }
+        public Date Od => Rec.Od;
 
         public Adres AdresZamieszkania { get; } = new Adres();
         public Adres AdresZameldowania { get; } = new Adres();
@@ -126,17 +122,8 @@ namespace Soneta.Kadry
 
             internal BilansPracyZdalnej(PracHistoria historia) => this.historia = historia;
 
-            public Date Data
-            {
-                get => historia.Rec.PracaZdalnaBOData;
-                set => historia.Edit().PracaZdalnaBOData = value;
-            }
-
-            public int OkazjonalnaUPoprzednich
-            {
-                get => historia.Rec.OkazjonalnaUPoprzednich;
-                set => historia.Edit().OkazjonalnaUPoprzednich = value;
-            }
+            public Date Data => historia.Rec.PracaZdalnaBOData;
+            public int OkazjonalnaUPoprzednich => historia.Rec.OkazjonalnaUPoprzednich;
         }
     }
 

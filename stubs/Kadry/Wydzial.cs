@@ -6,8 +6,6 @@ namespace Soneta.Kadry
 {
     public class Wydzialy : Table
     {
-        public new Wydzial this[int id] => (Wydzial)base[id];
-
         protected override Row CreateRow(RowCreator creator) => new Wydzial(creator);
     }
 

@@ -16,7 +16,6 @@ namespace Soneta.Kalend
         {
             internal WgPracownikKey(Table table) : base(table) { }
             protected override object[] GetData(Row row, Record rec) => new object[] { ((DzienPlanuRecord)rec).Pracownik, ((DzienPlanuRecord)rec).Data };
-            public SubTable<DzienPlanu> this[Pracownik pracownik] => new SubTable<DzienPlanu>(this, pracownik);
             public DzienPlanu this[Pracownik pracownik, Date data] => Find(pracownik, data);
         }
     }
@@ -38,16 +37,6 @@ namespace Soneta.Kalend
 
         protected override void AssignRecord(Record rec) => record = (DzienPlanuRecord)rec;
         protected override TableInfo TableInfo => KalendModule.DniPlanuTableInfo;
-
-        public Pracownik Pracownik
-        {
-            get { if (record == null) base.GetRecord(); return (Pracownik)base.GetRowReference(ref record.Pracownik); }
-        }
-
-        public Date Data
-        {
-            get { if (record == null) base.GetRecord(); return record.Data; }
-        }
 
         public DefinicjaDnia Definicja
         {

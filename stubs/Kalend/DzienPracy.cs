@@ -40,11 +40,6 @@ namespace Soneta.Kalend
         protected override void AssignRecord(Record rec) => record = (DzienPracyRecord)rec;
         protected override TableInfo TableInfo => KalendModule.DniPracyTableInfo;
 
-        public Pracownik Pracownik
-        {
-            get { if (record == null) base.GetRecord(); return (Pracownik)base.GetRowReference(ref record.Pracownik); }
-        }
-
         public Date Data
         {
             get { if (record == null) base.GetRecord(); return record.Data; }
@@ -60,7 +55,6 @@ namespace Soneta.Kalend
         public CzasPracy Praca
         {
             get { if (record == null) base.GetRecord(); return new CzasPracy(record.Praca); }
-            set { base.GetEdit(record == null); record.Praca = value.Time; }
         }
 
         public IList<StrefaPracy> Strefy

@@ -16,16 +16,11 @@ namespace Soneta.Kalend
 
     public sealed class DefinicjaDnia
     {
-        public static readonly DefinicjaDnia Pracy = new DefinicjaDnia("Dzień pracy", TypDnia.Pracy);
-        public static readonly DefinicjaDnia Wolny = new DefinicjaDnia("Dzień wolny", TypDnia.Wolny);
+        public static readonly DefinicjaDnia Pracy = new DefinicjaDnia(TypDnia.Pracy);
+        public static readonly DefinicjaDnia Wolny = new DefinicjaDnia(TypDnia.Wolny);
 
-        public DefinicjaDnia(string nazwa, TypDnia typ)
-        {
-            Nazwa = nazwa;
-            Typ = typ;
-        }
+        private DefinicjaDnia(TypDnia typ) => Typ = typ;
 
-        public string Nazwa { get; }
         public TypDnia Typ { get; }
     }
 
@@ -39,9 +34,8 @@ namespace Soneta.Kalend
     // A calculated day: its kind, its work time and its zones (by default one zone of work within the norm).
     public sealed class Dzien
     {
-        public Dzien(Date data, DefinicjaDnia definicja, CzasPracy praca, IEnumerable<StrefaPracy> strefy = null)
+        public Dzien(DefinicjaDnia definicja, CzasPracy praca, IEnumerable<StrefaPracy> strefy = null)
         {
-            Data = data;
             Definicja = definicja;
             Praca = praca;
             Strefy = strefy?.ToList() ?? (praca.Time > Time.Zero
@@ -49,7 +43,6 @@ namespace Soneta.Kalend
                 : new List<StrefaPracy>());
         }
 
-        public Date Data { get; }
         public DefinicjaDnia Definicja { get; }
         public CzasPracy Praca { get; }
         public IReadOnlyList<StrefaPracy> Strefy { get; }
@@ -74,15 +67,11 @@ namespace Soneta.Kalend
 
         protected KalendModule Kalend => KalendModule.GetInstance(Pracownik.Session);
 
-        protected virtual Dzien Licz(Date data)
-        {
-            var plan = Kalend.DniPlanu.WgPracownik[Pracownik, data];
-            if (plan != null)
-                return new Dzien(data, plan.Definicja, plan.Praca);
-            return data.DayOfWeek == DayOfWeek.Saturday || data.DayOfWeek == DayOfWeek.Sunday
-                ? new Dzien(data, DefinicjaDnia.Wolny, new CzasPracy(Time.Zero))
-                : new Dzien(data, DefinicjaDnia.Pracy, new CzasPracy(new Time(8, 0)));
-        }
+        protected virtual Dzien Licz(Date data) =>
+            Kalend.DniPlanu.WgPracownik[Pracownik, data] is DzienPlanu plan ? new Dzien(plan.Definicja, plan.Praca)
+            : data.DayOfWeek == DayOfWeek.Saturday || data.DayOfWeek == DayOfWeek.Sunday
+                ? new Dzien(DefinicjaDnia.Wolny, new CzasPracy(Time.Zero))
+                : new Dzien(DefinicjaDnia.Pracy, new CzasPracy(new Time(8, 0)));
     }
 
     // The plan overlaid with the employee's DzienPracy rows and then with the absences.
@@ -104,7 +93,7 @@ namespace Soneta.Kalend
             var praca = row?.Praca.Time ?? plan.Praca.Time;
             foreach (Nieobecnosc n in Nieobecnosci(new FromTo(data, data)))
                 praca = n.Całodzienna() || !(praca > n.Czas) ? Time.Zero : praca - n.Czas;
-            return new Dzien(data, definicja, new CzasPracy(praca), row?.Strefy);
+            return new Dzien(definicja, new CzasPracy(praca), row?.Strefy);
         }
     }
 

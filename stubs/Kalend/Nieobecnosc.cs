@@ -15,13 +15,8 @@ namespace Soneta.Kalend
 
     public sealed class DefinicjaNieobecnosci
     {
-        public DefinicjaNieobecnosci(string nazwa, TypOkresuNieobecności typOkresu)
-        {
-            Nazwa = nazwa;
-            TypOkresu = typOkresu;
-        }
+        public DefinicjaNieobecnosci(string nazwa, TypOkresuNieobecności typOkresu) => TypOkresu = typOkresu;
 
-        public string Nazwa { get; }
         public TypOkresuNieobecności TypOkresu { get; }
     }
 
@@ -60,11 +55,6 @@ namespace Soneta.Kalend
 
         protected override void AssignRecord(Record rec) => record = (NieobecnoscRecord)rec;
         protected override TableInfo TableInfo => KalendModule.NieobecnosciTableInfo;
-
-        public Pracownik Pracownik
-        {
-            get { if (record == null) base.GetRecord(); return (Pracownik)base.GetRowReference(ref record.Pracownik); }
-        }
 
         public FromTo Okres
         {

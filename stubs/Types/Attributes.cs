@@ -5,14 +5,12 @@ namespace Soneta.Types
 {
     public sealed class CaptionAttribute : Attribute
     {
-        public CaptionAttribute(string text) => Text = text;
-        public string Text { get; }
+        public CaptionAttribute(string text) { }
     }
 
     public sealed class MaxLengthAttribute : Attribute
     {
-        public MaxLengthAttribute(int length) => Length = length;
-        public int Length { get; }
+        public MaxLengthAttribute(int length) { }
     }
 
     // The property is not shown in the user interface.

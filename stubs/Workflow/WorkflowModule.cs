@@ -6,15 +6,12 @@ namespace Soneta.Workflow
 {
     public class WorkflowModule : Module
     {
-        private static readonly ModuleInfo moduleInfo = new ModuleInfo(delegate (Session session) { return new WorkflowModule(session); });
+        private static readonly ModuleInfo moduleInfo = new ModuleInfo(session => new WorkflowModule(session));
 
         internal static readonly TableInfo WFDefsTableInfo = new TableInfo.Create<WFDefs, WFDefinition, WFDefinitionRecord>("WFDefinition");
         internal static readonly TableInfo WFWorkflowsTableInfo = new TableInfo.Create<WFWorkflows, WFWorkflow, WFWorkflowRecord>("WFWorkflow");
 
-        internal static readonly KeyInfo keyInfoWFDefinitionWgSymbolu = new KeyInfo(WFDefsTableInfo, delegate (Table table) { return new WFDefs.WgSymboluKey(table); }) {
-            Name = "WgSymbolu",
-            Unique = true,
-            KeyFields = new[] { "Symbol" } };
+        internal static readonly KeyInfo keyInfoWFDefinitionWgSymbolu = new KeyInfo(WFDefsTableInfo, table => new WFDefs.WgSymboluKey(table));
 
         public static WorkflowModule GetInstance(ISessionable session) => (WorkflowModule)session.Session.Modules[moduleInfo];
 

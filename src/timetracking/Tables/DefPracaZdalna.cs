@@ -1,4 +1,3 @@
-using System;
 using Soneta.Business;
 using Soneta.Business.App;
 using dorbenor.timetracking.Enums;
@@ -9,8 +8,6 @@ namespace dorbenor.timetracking.Core
     {
         public abstract class DefPracaZdalnaTable : Table
         {
-            protected DefPracaZdalnaTable() { }
-
             public DefWnioskuRelation WgDefWniosku => (DefWnioskuRelation)Session.Keys[keyInfoDefPracaZdalnaWgDefWniosku];
             protected override Row CreateRow(RowCreator creator) => new DefPracaZdalna(creator);
 
@@ -38,12 +35,6 @@ namespace dorbenor.timetracking.Core
                 _record.DefWniosku = defWniosku;
             }
 
-            [Required]
-            public DefWniosku DefWniosku
-            {
-                get { if (_record == null) base.GetRecord(); return (DefWniosku)base.GetRowReference(ref _record.DefWniosku); }
-            }
-
             public string Nazwa
             {
                 get { if (_record == null) base.GetRecord(); return _record.Nazwa; }
@@ -59,7 +50,6 @@ namespace dorbenor.timetracking.Core
             public bool Zablokowana
             {
                 get { if (_record == null) base.GetRecord(); return _record.Zablokowana; }
-                set { base.GetEdit(_record == null); _record.Zablokowana = value; }
             }
 
             public bool CzyWDniWolne
@@ -77,13 +67,11 @@ namespace dorbenor.timetracking.Core
             public bool BrakOswiadczenia
             {
                 get { if (_record == null) base.GetRecord(); return _record.BrakOswiadczenia; }
-                set { base.GetEdit(_record == null); _record.BrakOswiadczenia = value; }
             }
 
             public bool BrakPotwierdzeniaOswiadczenia
             {
                 get { if (_record == null) base.GetRecord(); return _record.BrakPotwierdzeniaOswiadczenia; }
-                set { base.GetEdit(_record == null); _record.BrakPotwierdzeniaOswiadczenia = value; }
             }
 
             public MemoText TrescOswiadczenia
@@ -94,7 +82,6 @@ namespace dorbenor.timetracking.Core
                     if (_record.TrescOswiadczenia == null) _record.TrescOswiadczenia = base.CreateMemoText("TrescOswiadczenia");
                     return _record.TrescOswiadczenia;
                 }
-                set { base.GetEdit(_record == null); _record.TrescOswiadczenia = value; }
             }
 
             public RodzajAkceptacji RodzajAkceptacji

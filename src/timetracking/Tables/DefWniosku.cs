@@ -1,4 +1,3 @@
-using System;
 using Soneta.Business;
 using Soneta.Business.App;
 using Soneta.Workflow;
@@ -11,8 +10,6 @@ namespace dorbenor.timetracking.Core
     {
         public abstract class DefWnioskuTable : Table
         {
-            protected DefWnioskuTable() { }
-
             public WgSymbolKey WgSymbol => (WgSymbolKey)Session.Keys[keyInfoDefWnioskuWgSymbol];
             public DefWfWorkflowRelation WgDefWfWorkflow => (DefWfWorkflowRelation)Session.Keys[keyInfoDefWnioskuWgDefWfWorkflow];
             protected override Row CreateRow(RowCreator creator) => new DefWniosku(creator);
@@ -82,7 +79,6 @@ namespace dorbenor.timetracking.Core
                     if (_record.TrescOswiadczenia == null) _record.TrescOswiadczenia = base.CreateMemoText("TrescOswiadczenia");
                     return _record.TrescOswiadczenia;
                 }
-                set { base.GetEdit(_record == null); _record.TrescOswiadczenia = value; }
             }
 
             public MemoText TrescOswiadczeniaHR
@@ -93,13 +89,11 @@ namespace dorbenor.timetracking.Core
                     if (_record.TrescOswiadczeniaHR == null) _record.TrescOswiadczeniaHR = base.CreateMemoText("TrescOswiadczeniaHR");
                     return _record.TrescOswiadczeniaHR;
                 }
-                set { base.GetEdit(_record == null); _record.TrescOswiadczeniaHR = value; }
             }
 
             public string LinkTrescOswiadczenia
             {
                 get { if (_record == null) base.GetRecord(); return _record.LinkTrescOswiadczenia; }
-                set { base.GetEdit(_record == null); _record.LinkTrescOswiadczenia = value?.TrimEnd() ?? ""; }
             }
 
             public int PracaZdalnaZagranicaLimitMiesiac
@@ -117,7 +111,6 @@ namespace dorbenor.timetracking.Core
             public WniosekPowiadomieMail RozszezonePowiadomiaMail
             {
                 get { if (_record == null) base.GetRecord(); return _record.RozszezonePowiadomiaMail; }
-                set { base.GetEdit(_record == null); _record.RozszezonePowiadomiaMail = value; }
             }
         }
 

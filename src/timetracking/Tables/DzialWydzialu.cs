@@ -1,4 +1,3 @@
-using System;
 using Soneta.Business;
 using Soneta.Business.App;
 using Soneta.Kadry;
@@ -9,8 +8,6 @@ namespace dorbenor.timetracking.Core
     {
         public abstract class DzialWydzialuTable : Table
         {
-            protected DzialWydzialuTable() { }
-
             public WydzialRelation WgWydzial => (WydzialRelation)Session.Keys[keyInfoDzialWydzialuWgWydzial];
             protected override Row CreateRow(RowCreator creator) => new DzialWydzialu(creator);
 
@@ -36,12 +33,6 @@ namespace dorbenor.timetracking.Core
                 if (wydzial == null) throw new RequiredException(this, "Wydzial");
                 base.GetRecord();
                 _record.Wydzial = wydzial;
-            }
-
-            [Required]
-            public Wydzial Wydzial
-            {
-                get { if (_record == null) base.GetRecord(); return (Wydzial)base.GetRowReference(ref _record.Wydzial); }
             }
 
             public Pracownik PracownikHR

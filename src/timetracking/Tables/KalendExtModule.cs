@@ -1,4 +1,3 @@
-using System;
 using Soneta.Business;
 using Soneta.Business.App;
 using Soneta.Kalend;
@@ -37,8 +36,6 @@ namespace dorbenor.kalendext.Model
 
         public abstract class DzienPracyExtTable : Table
         {
-            protected DzienPracyExtTable() { }
-
             public HostRelation WgHost => (HostRelation)Session.Keys[keyInfoDzienPracyExtWgHost];
             protected override Row CreateRow(RowCreator creator) => new DzienPracyExt(creator);
 
@@ -64,12 +61,6 @@ namespace dorbenor.kalendext.Model
                 if (host == null) throw new RequiredException(this, "Host");
                 base.GetRecord();
                 _record.Host = host;
-            }
-
-            [Required]
-            public DzienPracy Host
-            {
-                get { if (_record == null) base.GetRecord(); return (DzienPracy)base.GetRowReference(ref _record.Host); }
             }
 
             public bool PracaZdalna

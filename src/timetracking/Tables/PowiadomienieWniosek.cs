@@ -1,7 +1,5 @@
-using System;
 using Soneta.Business;
 using Soneta.Business.App;
-using dorbenor.timetracking.Enums;
 
 namespace dorbenor.timetracking.Core
 {
@@ -9,8 +7,6 @@ namespace dorbenor.timetracking.Core
     {
         public abstract class PowiadomienieWniosekTable : Table
         {
-            protected PowiadomienieWniosekTable() { }
-
             public WgPracownikDefinicjaKey WgPracownikDefinicja => (WgPracownikDefinicjaKey)Session.Keys[keyInfoPowiadomienieWniosekWgPracownikDefinicja];
             protected override Row CreateRow(RowCreator creator) => new PowiadomienieWniosek(creator);
 
@@ -40,12 +36,6 @@ namespace dorbenor.timetracking.Core
                 if (definicja == null) throw new RequiredException(this, "Definicja");
                 base.GetRecord();
                 _record.Definicja = definicja;
-            }
-
-            [Required]
-            public DefWniosku Definicja
-            {
-                get { if (_record == null) base.GetRecord(); return (DefWniosku)base.GetRowReference(ref _record.Definicja); }
             }
 
             public KrokiWorkflow Krok
@@ -84,7 +74,6 @@ namespace dorbenor.timetracking.Core
                     if (_record.Tresc == null) _record.Tresc = base.CreateMemoText("Tresc");
                     return _record.Tresc;
                 }
-                set { base.GetEdit(_record == null); _record.Tresc = value; }
             }
 
             public string EmailHr

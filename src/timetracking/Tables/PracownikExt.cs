@@ -1,4 +1,3 @@
-using System;
 using Soneta.Business;
 using Soneta.Business.App;
 using Soneta.Kadry;
@@ -9,8 +8,6 @@ namespace dorbenor.timetracking.Core
     {
         public abstract class PracownikExtTable : Table
         {
-            protected PracownikExtTable() { }
-
             public HostRelation WgHost => (HostRelation)Session.Keys[keyInfoPracownikExtWgHost];
             protected override Row CreateRow(RowCreator creator) => new PracownikExt(creator);
 
@@ -36,12 +33,6 @@ namespace dorbenor.timetracking.Core
                 if (host == null) throw new RequiredException(this, "Host");
                 base.GetRecord();
                 _record.Host = host;
-            }
-
-            [Required]
-            public Pracownik Host
-            {
-                get { if (_record == null) base.GetRecord(); return (Pracownik)base.GetRowReference(ref _record.Host); }
             }
 
             public int LimitMiesiacDniWFA

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Soneta.Business;
 using Soneta.Business.App;
@@ -11,8 +10,6 @@ namespace dorbenor.timetracking.Core
     {
         public abstract class TimeTrackingCoreConfigTable : Table
         {
-            protected TimeTrackingCoreConfigTable() { }
-
             protected override Row CreateRow(RowCreator creator) => new TimeTrackingCoreConfig(creator);
         }
 
@@ -57,7 +54,6 @@ namespace dorbenor.timetracking.Core
             public int TypStruktury
             {
                 get { if (_record == null) base.GetRecord(); return _record.TypStruktury; }
-                set { base.GetEdit(_record == null); _record.TypStruktury = value; }
             }
         }
 

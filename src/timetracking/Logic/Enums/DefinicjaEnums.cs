@@ -21,13 +21,10 @@ namespace dorbenor.timetracking.Enums
     public enum WniosekPowiadomieMail
     {
         Nie,
-        Tak,
     }
 
-    // Who a manager's portal lists show (the configuration's TypStruktury).
+    // The configuration's TypStruktury (the add-on passes it on, reading no value of it).
     public enum TypStruktury
     {
-        Wydzial = 0,        // the departments the person heads
-        DzialWydzialu = 1,  // the departments the person is the HR person of
     }
 }

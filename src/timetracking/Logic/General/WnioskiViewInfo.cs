@@ -10,7 +10,7 @@ namespace dorbenor.timetracking.General
     {
         public WnioskiParams(Context context) : base(context) { }
 
-        public FromTo Okres { get; set; } = FromTo.Empty;
+        public FromTo Okres { get; set; }
         public Pracownik Pracownik { get; set; }
     }
 
@@ -20,7 +20,7 @@ namespace dorbenor.timetracking.General
     }
 
     // A requests list: when opened, its view is made from the list's parameters in the context (added if missing).
-    public abstract class StandardBaseViewInfo<T> : ViewInfo where T : IRow
+    public abstract class StandardBaseViewInfo<T> : ViewInfo
     {
         protected StandardBaseViewInfo()
         {
@@ -34,8 +34,8 @@ namespace dorbenor.timetracking.General
         protected abstract View ViewCreate(WnioskiParams pars);
     }
 
-    // The portal's requests list of the web user's own employee.
-    public abstract class PracownikNetBaseViewInfo<T> : KadryNetViewInfo where T : IRow
+    // A portal's requests list (the web user's own employee's, or his subordinates'): the same with the portal's parameters.
+    public abstract class PracownikNetBaseViewInfo<T> : KadryNetViewInfo
     {
         protected PracownikNetBaseViewInfo()
         {
@@ -49,18 +49,7 @@ namespace dorbenor.timetracking.General
         protected abstract View ViewCreate(WnioskiNetParams pars);
     }
 
-    // The portal's requests list of the web user's subordinates.
-    public abstract class KierownikNetBaseViewInfo<T> : KadryNetViewInfo where T : IRow
+    public abstract class KierownikNetBaseViewInfo<T> : PracownikNetBaseViewInfo<T>
     {
-        protected KierownikNetBaseViewInfo()
-        {
-            CreateView += (_, args) =>
-            {
-                args.Context.TryAdd(() => new WnioskiNetParams(args.Context));
-                args.View = ViewCreate((WnioskiNetParams)args.Context[typeof(WnioskiNetParams)]);
-            };
-        }
-
-        protected abstract View ViewCreate(WnioskiNetParams pars);
     }
 }

@@ -20,7 +20,7 @@ namespace dorbenor.timetracking.Model
             => new EnumerableItem("T", KierownikHelper.Kierownicy(wniosek.Pracownik, bezPracownika), "Kod", "Nazwisko");
 
         public static object GetListAnulowanieKierownikEx(this IWniosekPracownik wniosek, bool bezPracownika = true)
-            => new EnumerableItem("T", KierownikHelper.Kierownicy(wniosek.Pracownik, bezPracownika), "Kod", "Nazwisko");
+            => wniosek.GetListKierownikEx(bezPracownika);
 
         // The task goes to the chosen manager (of the cancellation while one is under way); with none chosen, to the heads that may accept.
         public static List<ITaskUser> GetTaskKierownikExList(this IWniosekPracownik wniosek)
@@ -49,13 +49,10 @@ namespace dorbenor.timetracking.Model
         // Moves the current comment into the comment history.
         public static void KomentarzSave(this IKomentarz wniosek)
         {
-            string komentarz = wniosek.Komentarz?.ToString()?.Trim();
-            if (string.IsNullOrEmpty(komentarz))
+            string komentarz = wniosek.Komentarz.ToString().Trim();
+            if (komentarz == "")
                 return;
-            string status = wniosek is IWniosekStatus<StatusWniosku> s ? $" [{MailStatus(s)}]" : "";
-            if (!string.IsNullOrEmpty(wniosek.HistoriaKomentarzy.ToString()))
-                wniosek.HistoriaKomentarzy.Add(Environment.NewLine);
-            wniosek.HistoriaKomentarzy.Add($"{Date.Now}{status}: {komentarz}");
+            wniosek.HistoriaKomentarzy.Add($"{Date.Now}: {komentarz}{Environment.NewLine}");
             wniosek.Komentarz.Clear();
         }
 
@@ -78,11 +75,7 @@ namespace dorbenor.timetracking.Model
             }
         }
 
-        // The request's address: its kind and its identifier.
-        public static string AdresUrl(IWniosekBase wniosek)
-        {
-            string id = wniosek is IGuidedRow row ? row.Guid.ToString() : ((IRow)wniosek).ID.ToString();
-            return $"{wniosek.GetType().Name}/{id}";
-        }
+        // The request's address: its kind and its Guid.
+        public static string AdresUrl(IWniosekBase wniosek) => $"{wniosek.GetType().Name}/{((IGuidedRow)wniosek).Guid}";
     }
 }
