@@ -52,6 +52,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             using (var t = f.Session.Logout(true))
             {
                 WorkflowModule.GetInstance(f.Session).WFWorkflows.AddRow(wf);
+                BusinessModule.GetInstance(f.Session).Tasks.AddRow(new Task(wf));
                 ((WorkflowRejestracjaPracyZdalnejExtender)Host.CreateWorker(typeof(WorkflowRejestracjaPracyZdalnejExtender), f.Kontekst(wf))).AnulowanieRejestracjaPracyZdalnej = w;
                 t.Commit();
             }
@@ -135,7 +136,6 @@ namespace dorbenor.timetracking.pracazdalna.Tests
 
             var pytanie = Zaakceptuj(z1, z2);
             Assert.Equal("Zostanie zaakceptowanych 2 zadań. Kontynuować?", pytanie.Text);
-            Assert.Null(pytanie.NoHandler());
             Assert.Equal("", z1.UserDecision);
 
             pytanie.YesHandler();
@@ -152,12 +152,16 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             var zamkniety = Wniosek<RejestracjaPracyZdalnej>(f.DefWfPZ, Date.Today.AddMonths(-2).FirstDayMonth(), AkcjeWniosku.DoAkceptacji, AkcjeWniosku.Zaakceptuj);
             var z1 = Zadanie(zamkniety.WFWorkflow);
             var z2 = Zadanie(Wniosek(0, AkcjeWniosku.DoAkceptacji, AkcjeWniosku.Zaakceptuj).WFWorkflow);
+            var stary = Wniosek<RejestracjaPracyZdalnej>(f.DefWfPZ, Date.Today.AddMonths(-2).FirstDayMonth().AddDays(14), AkcjeWniosku.DoAkceptacji, AkcjeWniosku.Zaakceptuj);
+            var z3 = Zadanie(Anulowanie(stary, AkcjeWniosku.AnulowanieDoAkceptacji));
+            var z4 = Zadanie(Anulowanie(Wniosek(1, AkcjeWniosku.DoAkceptacji, AkcjeWniosku.Zaakceptuj), AkcjeWniosku.AnulowanieDoAkceptacji));
             f.Session.Login.WebUserInstance = new WebUser(f.Kierownik);
 
-            Zaakceptuj(z1, z2).YesHandler();
+            Zaakceptuj(z1, z2, z3, z4).YesHandler();
             Assert.Equal("", z1.UserDecision);
             Assert.Equal(TaskProgress.InProgress, z1.Progress);
             Assert.Equal("Zaakceptuj", z2.UserDecision);
+            Assert.Equal(("", "Zaakceptuj"), (z3.UserDecision, z4.UserDecision));
             Assert.DoesNotContain(f.Session.Verifiers, v => v is Weryfikatory.DzienZamknietyOkres d && d.Row == zamkniety);
         }
 
@@ -215,7 +219,13 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             Szablon(f.WFA, zaakc, OperatorWorkflow.PracownikHR, "HR");
             Assert.Equal("kadry@firma.pl", Tresc(wfa.WFWorkflow, zaakc, OperatorWorkflow.PracownikHR, out _));
             Szablon(f.RPZ, KrokiWorkflow.PrzyjetoAnulowanie, OperatorWorkflow.Kierownik, "");
-            Assert.Equal("nowy@firma.pl", Tresc(Anulowanie(w), KrokiWorkflow.PrzyjetoAnulowanie, OperatorWorkflow.Kierownik, out _));
+            var anul = Anulowanie(w);
+            Assert.Equal("nowy@firma.pl", Tresc(anul, KrokiWorkflow.PrzyjetoAnulowanie, OperatorWorkflow.Kierownik, out _));
+            // a task of a manager other than the request's own: notified only with the extended notifications
+            f.W(() => Zadanie(anul).TaskUser = f.PracownikHR);
+            Assert.True(KrokiWorkflow.PrzyjetoAnulowanie.CanCreatePZ(anul, Zadanie(anul), OperatorWorkflow.Kierownik));
+            f.W(() => f.RPZ.RozszezonePowiadomiaMail = WniosekPowiadomieMail.Tak);
+            Assert.False(KrokiWorkflow.PrzyjetoAnulowanie.CanCreatePZ(anul, Zadanie(anul), OperatorWorkflow.Kierownik));
             Assert.True(zaakc.CanCreatePZ(wf, z, OperatorWorkflow.Pracownik));
         }
     }

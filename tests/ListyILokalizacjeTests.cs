@@ -208,6 +208,10 @@ namespace dorbenor.timetracking.pracazdalna.Tests
                 d1 = Dzien(f, w, D, r1); d2 = Dzien(f, w, D.AddDays(1), r1); d3 = Dzien(f, w2, D.AddDays(2));
                 dk = Dzien(f, wk, D);
                 w.StatusWniosku = StatusWniosku.Zatwierdzony;
+                w2.StatusWniosku = wk.StatusWniosku = StatusWniosku.DoAkceptacji;
+                var kadry = new Wydzial { Nazwa = "Kadry", Kierownik = f.PracownikHR };
+                KadryModule.GetInstance(f.Session).Wydzialy.AddRow(kadry);
+                f.Kierownik.Last.Etat.Wydzial = kadry;
                 d2.Anulowany = true;
                 wfa = new WorkFromAbroad(f.WFA, f.Pracownik, true);
                 f.PZ.WorksFromAbroad.AddRow(wfa);
@@ -238,6 +242,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             Assert.Equal(new object[] { d1 }, Lista(f, new PracownikNetViewInfo<DzienPracyZdalnej>()));
             f.Session.Login.WebUserInstance = new WebUser(f.Kierownik);
             Assert.Equal(new object[] { w, w2 }, Lista(f, new KierownikNetViewInfo<RejestracjaPracyZdalnej>()));
+            Assert.Equal(new object[] { d3 }, Lista(f, new KierownikNetViewInfo<DzienPracyZdalnej>()));
         }
     }
 }

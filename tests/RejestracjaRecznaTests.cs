@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using dorbenor.kalendext.Model;
+using dorbenor.timetracking.Core;
 using dorbenor.timetracking.Enums;
 using dorbenor.timetracking.pracazdalna.Model;
 using dorbenor.timetracking.pracazdalna.Workers;
@@ -27,6 +28,11 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             Assert.False(string.IsNullOrEmpty(wniosek.Numer.NumerPelny));
             Assert.Equal("Oświadczam, że mam warunki do pracy zdalnej.", wniosek.TrescOswiadczeniaPracyZdalnej.ToString().Trim());
             Assert.Contains(wniosek, f.PZ.RejPracyZdalnej.WgPracownik[f.Pracownik].ToList());
+
+            var zablokowana = new DefPracaZdalna(f.RPZ);
+            f.W(() => { TimeTrackingCoreModule.GetInstance(f.Session).DefPracyZdalnej.AddRow(zablokowana); zablokowana.Zablokowana = true; });
+            Assert.Equal(new[] { f.DefPZ }, ((EnumerableItem)wniosek.GetListDefPracaZdalna()).Items.Cast<DefPracaZdalna>());
+            Assert.Equal(new[] { f.DefPZ }, ((EnumerableItem)new DodajWniosekWorkerParams(f.Kontekst()).GetListDefPracaZdalna()).Items.Cast<DefPracaZdalna>());
         }
 
         // A location in the employee's dictionary, the way the operator keeps it.

@@ -160,6 +160,12 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             var cfg = g.Session.TimeTrackingCoreConfig();
             g.W(() => { cfg.RodzajBlokady = Soneta.Kadry.Config.Interpretacja.Następny_miesiąc; cfg.DzienBlokady = 40; });
             Firma.Akcje(w.WFWorkflow, A.WalidacjaZaakceptuj);
+
+            // without the employee's confirmation: refused, unless the definition asks for none
+            g.W(() => w.Oswiadczenie = false);
+            Assert.Contains(Strings.Ver_BrakOswiadczenia, Assert.Throws<VerifierException>(() => Firma.Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage)).Message);
+            g.W(() => g.DefPZ.BrakPotwierdzeniaOswiadczenia = true);
+            Firma.Akcje(w.WFWorkflow, A.WalidacjaOswiadczeniePage);
         }
 
         [Fact]
@@ -201,6 +207,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             Firma.Akcje(v.WFWorkflow, A.Potwierdz);
 
             Assert.Equal(StatusWniosku.DoAkceptacji, v.StatusWniosku);
+            Firma.Akcje(v.WFWorkflow, A.Zaakceptuj);
             var lokale = f.PZ.LokalePrZdalna.WgPracownik[f.Pracownik];
             Assert.Equal((2, "Krótka"), (lokale.Count(), lokale.Single(l => l.Domyslny).Adres.Ulica));
             Assert.True(Zdalny(f, Firma.Poniedzialek.AddDays(7)));

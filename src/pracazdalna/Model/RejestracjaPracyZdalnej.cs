@@ -146,6 +146,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
                         lokalCre.Domyslny = item.Domyslny;
                     }
                     lokalCre.Zablokowany = item.Zablokowany;
+                    item.LokalPrZdalna = lokalCre;
                 }
                 
             }

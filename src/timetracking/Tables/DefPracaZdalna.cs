@@ -50,6 +50,7 @@ namespace dorbenor.timetracking.Core
             public bool Zablokowana
             {
                 get { if (_record == null) base.GetRecord(); return _record.Zablokowana; }
+                set { base.GetEdit(_record == null); _record.Zablokowana = value; }
             }
 
             public bool CzyWDniWolne
@@ -67,11 +68,13 @@ namespace dorbenor.timetracking.Core
             public bool BrakOswiadczenia
             {
                 get { if (_record == null) base.GetRecord(); return _record.BrakOswiadczenia; }
+                set { base.GetEdit(_record == null); _record.BrakOswiadczenia = value; }
             }
 
             public bool BrakPotwierdzeniaOswiadczenia
             {
                 get { if (_record == null) base.GetRecord(); return _record.BrakPotwierdzeniaOswiadczenia; }
+                set { base.GetEdit(_record == null); _record.BrakPotwierdzeniaOswiadczenia = value; }
             }
 
             public MemoText TrescOswiadczenia

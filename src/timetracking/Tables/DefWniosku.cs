@@ -94,6 +94,7 @@ namespace dorbenor.timetracking.Core
             public string LinkTrescOswiadczenia
             {
                 get { if (_record == null) base.GetRecord(); return _record.LinkTrescOswiadczenia; }
+                set { base.GetEdit(_record == null); _record.LinkTrescOswiadczenia = value; }
             }
 
             public int PracaZdalnaZagranicaLimitMiesiac
@@ -111,6 +112,7 @@ namespace dorbenor.timetracking.Core
             public WniosekPowiadomieMail RozszezonePowiadomiaMail
             {
                 get { if (_record == null) base.GetRecord(); return _record.RozszezonePowiadomiaMail; }
+                set { base.GetEdit(_record == null); _record.RozszezonePowiadomiaMail = value; }
             }
         }
 

@@ -80,7 +80,9 @@ namespace dorbenor.timetracking.Core
 
     public static class SessionTimeTrackingConfigExtension
     {
-        // The company's single configuration row of the core, created with default settings on first read.
+        /// <summary>
+        /// Jedyny wiersz konfiguracji modułu w firmie, przy pierwszym odczycie tworzony z ustawieniami domyślnymi.
+        /// </summary>
         public static TimeTrackingCoreConfig TimeTrackingCoreConfig(this Session session)
         {
             var table = TimeTrackingCoreModule.GetInstance(session).TimeTrackingCoreConfigs;

@@ -11,6 +11,7 @@ using Soneta.Workflow;
 using dorbenor.timetracking.Enums;
 using dorbenor.kalendext;
 using dorbenor.timetracking.Core;
+using System.Security.AccessControl;
 
 namespace dorbenor.timetracking.pracazdalna.Model
 {

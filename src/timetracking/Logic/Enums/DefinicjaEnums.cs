@@ -1,6 +1,6 @@
 namespace dorbenor.timetracking.Enums
 {
-    // 0 is read as "accepted by the employee" (WorkflowRejestracjaPracyZdalnejExtender), the others as "by the manager".
+    // 0 czytane jako "akceptuje pracownik" (WorkflowRejestracjaPracyZdalnejExtender), pozostałe jako "akceptuje kierownik".
     public enum RodzajAkceptacji
     {
         PracownikBezAkceptacjaKierownika = 0,
@@ -21,9 +21,10 @@ namespace dorbenor.timetracking.Enums
     public enum WniosekPowiadomieMail
     {
         Nie,
+        Tak,
     }
 
-    // The configuration's TypStruktury (the add-on passes it on, reading no value of it).
+    // TypStruktury z konfiguracji (dodatek tylko go przekazuje, nie czyta żadnej wartości).
     public enum TypStruktury
     {
     }

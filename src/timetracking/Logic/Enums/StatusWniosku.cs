@@ -1,6 +1,6 @@
 namespace dorbenor.timetracking.Enums
 {
-    // Names set by one job and read by the next under another name share one value.
+    // Nazwy ustawiane w jednym miejscu i czytane w następnym pod inną nazwą mają jedną wartość.
     public enum StatusWniosku
     {
         Nowy = 0,
@@ -12,6 +12,7 @@ namespace dorbenor.timetracking.Enums
         UtworzonyDoAkceptacji = DoAkceptacji,
         WAkceptacji = DoAkceptacji,
         DoAkceptacji_Akceptacja = DoAkceptacji,
+        ProceduraDyspozycji = DoAkceptacji,
 
         Zaakceptowany = 2,
         Zaakceptowano = Zaakceptowany,
@@ -28,6 +29,7 @@ namespace dorbenor.timetracking.Enums
         DoAkceptacjiAnulowanie = 5,
         UtworzonyDoAkceptacjiAnulowanie = DoAkceptacjiAnulowanie,
         AnulowanieWAkceptacji = DoAkceptacjiAnulowanie,
+        AnulowanyDecyzja = DoAkceptacjiAnulowanie,
 
         Zamkniety = 6,
 
@@ -44,6 +46,7 @@ namespace dorbenor.timetracking.Enums
         DoDodatkowejAkceptacji = 11,
         DoAkceptacji_Rachunkowosc = DoDodatkowejAkceptacji,
         WAkceptacjiHR = DoDodatkowejAkceptacji,
+        DyspozycjaPM = DoDodatkowejAkceptacji,
 
         Rozpatrzony = 12,
         VerificationRequired = 13,
@@ -52,12 +55,9 @@ namespace dorbenor.timetracking.Enums
         DoWeryfikacji = 16,
         Wycofany = 17,
         Zrealizowany = 18,
-        ProceduraDyspozycji = 19,
-        DyspozycjaPM = 20,
         OczekiwanieNaDecyzjeRej = 21,
         NowyWprowadzony = 22,
         ZatwierdzonyBezPlatnosci = 23,
         ObpBezPlatnosci = 24,
-        AnulowanyDecyzja = 25,
     }
 }

@@ -1,4 +1,4 @@
-// WFWorkflowExtensions reads these from the core namespace (it has no using of .Enums).
+// WFWorkflowExtensions czyta je z przestrzeni Core (nie ma using .Enums).
 namespace dorbenor.timetracking.Core
 {
     public enum AkcjeWniosku

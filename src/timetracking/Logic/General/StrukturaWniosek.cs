@@ -8,7 +8,9 @@ namespace dorbenor.timetracking.General
 {
     public static class StrukturaWniosek
     {
-        // The person's subordinates: the employees whose manager today is the person.
+        /// <summary>
+        /// Podwładni osoby: pracownicy, których kierownikiem jest dziś ta osoba.
+        /// </summary>
         public static List<Pracownik> GetPodwładniKierWidoki(Pracownik kierownik, TypStruktury typStruktury)
         {
             return KadryModule.GetInstance(kierownik.Session).Pracownicy.Cast<Pracownik>()

@@ -5,7 +5,7 @@ using Soneta.Types;
 
 namespace dorbenor.timetracking.General
 {
-    // The filter of a requests list: the period (empty: all) and the employee (none: all).
+    // Filtr listy wniosków: okres (pusty: wszystkie) i pracownik (brak: wszyscy).
     public class WnioskiParams : ContextBase
     {
         public WnioskiParams(Context context) : base(context) { }
@@ -19,7 +19,7 @@ namespace dorbenor.timetracking.General
         public WnioskiNetParams(Context context) : base(context) { }
     }
 
-    // A requests list: when opened, its view is made from the list's parameters in the context (added if missing).
+    // Lista wniosków: przy otwarciu widok tworzony z parametrów listy w kontekście (dodanych, gdy ich brak).
     public abstract class StandardBaseViewInfo<T> : ViewInfo
     {
         protected StandardBaseViewInfo()
@@ -34,7 +34,7 @@ namespace dorbenor.timetracking.General
         protected abstract View ViewCreate(WnioskiParams pars);
     }
 
-    // A portal's requests list (the web user's own employee's, or his subordinates'): the same with the portal's parameters.
+    // Lista wniosków w portalu (pracownika zalogowanego użytkownika lub jego podwładnych): to samo z parametrami portalu.
     public abstract class PracownikNetBaseViewInfo<T> : KadryNetViewInfo
     {
         protected PracownikNetBaseViewInfo()

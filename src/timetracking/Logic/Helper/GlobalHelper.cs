@@ -4,7 +4,7 @@ using Soneta.Kadry.Config;
 
 namespace dorbenor.timetracking.core.Helper
 {
-    // The request lock settings of the core's configuration row.
+    // Ustawienia blokady wniosków z wiersza konfiguracji modułu.
     public static class GlobalHelper
     {
         public static int DzienBlokady(Session session) => session.TimeTrackingCoreConfig().DzienBlokady;

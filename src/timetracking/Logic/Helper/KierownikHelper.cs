@@ -8,22 +8,26 @@ namespace dorbenor.timetracking.Helper
 {
     public static class KierownikHelper
     {
-        // The head of the employee's department today. With bezPracownika an employee who heads
-        // his own department has no manager (he does not accept his own requests).
+        /// <summary>
+        /// Kierownik wydziału pracownika na dziś. Z bezPracownika pracownik, który kieruje
+        /// własnym wydziałem, nie ma kierownika (nie akceptuje własnych wniosków).
+        /// </summary>
         public static Pracownik GetKierownik(Pracownik pracownik, bool bezPracownika = true)
         {
             Pracownik kierownik = pracownik?[Date.Today]?.Etat.Wydzial?.Kierownik;
             return bezPracownika && kierownik == pracownik ? null : kierownik;
         }
 
-        // The employee behind the logged-in web user.
+        /// <summary>
+        /// Pracownik zalogowanego użytkownika portalu.
+        /// </summary>
         public static Pracownik PracownikZalogowany(Session session)
         {
             var host = session.Login.WebUserInstance?.Host as Pracownik;
             return host == null ? null : KadryModule.GetInstance(session).Pracownicy[host.ID];
         }
 
-        // The heads that may accept the employee's request: the heads of the departments.
+        // Kierownicy, którzy mogą zaakceptować wniosek pracownika: kierownicy wydziałów.
         internal static List<Pracownik> Kierownicy(Pracownik pracownik, bool bezPracownika = true)
         {
             return KadryModule.GetInstance(pracownik.Session).Wydzialy.Cast<Wydzial>()

@@ -5,7 +5,9 @@ namespace dorbenor.timetracking.Helper
 {
     public static class WorkflowHelper
     {
-        // Closes the workflow and gives its open tasks the progress.
+        /// <summary>
+        /// Zamyka proces i nadaje jego otwartym zadaniom postęp.
+        /// </summary>
         public static void CloseWfWorkflow(WFWorkflow workflow, TaskProgress progress)
         {
             foreach (Task task in BusinessModule.GetInstance(workflow).Tasks.WgWFWorkflow[workflow])

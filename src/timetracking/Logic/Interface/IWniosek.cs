@@ -22,7 +22,7 @@ namespace dorbenor.timetracking.Interface
         NumerDokumentu Numer { get; }
     }
 
-    // A request: its workflow and its standard actions (manager and HR).
+    // Wniosek: jego proces i standardowe akcje (kierownik i kadry).
     public interface IWniosekBase :
         IWniosekDoAkceptacji, IWniosekDoAkceptacjiWalidacja,
         IWniosekAkceptacja, IWniosekAkceptacjaWalidacja,
@@ -34,7 +34,7 @@ namespace dorbenor.timetracking.Interface
         WFWorkflow WFWorkflow { get; }
     }
 
-    // The cancellation of an accepted request.
+    // Anulowanie zaakceptowanego wniosku.
     public interface IWniosekAnulowanieBase :
         IWniosekAnulowanieDoAkceptacji, IWniosekAnulowanieDoAkceptacjiWalidacja,
         IWniosekAnulowanieAkceptacja, IWniosekAnulowanieAkceptacjaWalidacja,
@@ -78,7 +78,7 @@ namespace dorbenor.timetracking.Interface
         MemoText HistoriaKomentarzy { get; }
     }
 
-    // Requests that HR people take part in.
+    // Wnioski, w których biorą udział kadry.
     public interface IWniosekHr
     {
     }

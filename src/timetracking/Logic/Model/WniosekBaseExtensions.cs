@@ -22,7 +22,9 @@ namespace dorbenor.timetracking.Model
         public static object GetListAnulowanieKierownikEx(this IWniosekPracownik wniosek, bool bezPracownika = true)
             => wniosek.GetListKierownikEx(bezPracownika);
 
-        // The task goes to the chosen manager (of the cancellation while one is under way); with none chosen, to the heads that may accept.
+        /// <summary>
+        /// Zadanie dla wybranego kierownika (anulowania, gdy trwa); gdy nie wybrano, dla kierowników, którzy mogą zaakceptować.
+        /// </summary>
         public static List<ITaskUser> GetTaskKierownikExList(this IWniosekPracownik wniosek)
         {
             Pracownik kierownik = wniosek is IWniosekAnulowanieBase anulowanie && anulowanie.AnulowanieWFWorkflow != null
@@ -33,7 +35,9 @@ namespace dorbenor.timetracking.Model
             return KierownikHelper.Kierownicy(wniosek.Pracownik).Cast<ITaskUser>().ToList();
         }
 
-        // The next number of the definition's symbol.
+        /// <summary>
+        /// Kolejny numer dla symbolu definicji.
+        /// </summary>
         public static void RecalcNumber(this IDokumentRozszerzony dokument)
         {
             string symbol = dokument.Definicja?.Symbol ?? "";
@@ -46,7 +50,9 @@ namespace dorbenor.timetracking.Model
             dokument.Numer.Numer = numer;
         }
 
-        // Moves the current comment into the comment history.
+        /// <summary>
+        /// Przenosi bieżący komentarz do historii komentarzy.
+        /// </summary>
         public static void KomentarzSave(this IKomentarz wniosek)
         {
             string komentarz = wniosek.Komentarz.ToString().Trim();
@@ -56,7 +62,9 @@ namespace dorbenor.timetracking.Model
             wniosek.Komentarz.Clear();
         }
 
-        // The status as the notifications write it.
+        /// <summary>
+        /// Status tak, jak piszą go powiadomienia.
+        /// </summary>
         public static string MailStatus(IWniosekStatus<StatusWniosku> wniosek)
         {
             switch (wniosek.StatusWniosku)
@@ -75,7 +83,9 @@ namespace dorbenor.timetracking.Model
             }
         }
 
-        // The request's address: its kind and its Guid.
+        /// <summary>
+        /// Adres wniosku: jego typ i Guid.
+        /// </summary>
         public static string AdresUrl(IWniosekBase wniosek) => $"{wniosek.GetType().Name}/{((IGuidedRow)wniosek).Guid}";
     }
 }
