@@ -48,7 +48,7 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
                 FromTo month = new FromTo(time.From.FirstDayMonth(), time.From.LastDayMonth());
                 var rowCond = RowCondition.IsIntersected("Okres", month);
 
-                List<WorkFromAbroad> listItems = module.WorksFromAbroad.WgPracownik[Row.Pracownik][rowCondition][rowCond].ToList();
+                List<WorkFromAbroad> listItems = module.WorksFromAbroad.WgPracownik[Row.Pracownik][rowCondition][rowCond].Where(x => x != Row).ToList();
 
                 int dni = 0;
 

@@ -45,7 +45,7 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
                 FromTo year = new FromTo(time.From.FirstDayYear(), time.From.LastDayYear());
                 var rowCond = RowCondition.IsIntersected("Okres", year);
 
-                List<WorkFromAbroad> listItems = module.WorksFromAbroad.WgPracownik[Row.Pracownik][rowCondition][rowCond].ToList();
+                List<WorkFromAbroad> listItems = module.WorksFromAbroad.WgPracownik[Row.Pracownik][rowCondition][rowCond].Where(x => x != Row).ToList();
 
                 int dni = 0;
 

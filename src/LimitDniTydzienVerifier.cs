@@ -48,6 +48,7 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
                 condition &= new FieldCondition.GreaterEqual("Data", tydzien.From);
                 condition &= new FieldCondition.NotEqual("RejestracjaPracyZdalnej.StatusWniosku", StatusWniosku.Anulowany);
                 condition &= new FieldCondition.NotEqual("RejestracjaPracyZdalnej.StatusWniosku", StatusWniosku.Odrzucony);
+                condition &= new FieldCondition.Equal("Anulowany", false);
 
                 IEnumerable<DzienPracyZdalnej> wnioski = module.DniPracyZdalnej.WgPracownik[Row.Pracownik][condition].Cast<DzienPracyZdalnej>().Where(x => x.RejestracjaPracyZdalnej != Row);
 

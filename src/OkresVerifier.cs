@@ -52,7 +52,7 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
                      new FieldCondition.Equal("StatusWniosku", StatusWniosku.Rozpatrzony) |
                      new FieldCondition.Equal("StatusWniosku", StatusWniosku.VerificationRequired);
 
-            var items = module.WorksFromAbroad.WgPracownik[Row.Pracownik][rowCondition].ToList();
+            var items = module.WorksFromAbroad.WgPracownik[Row.Pracownik][rowCondition].Where(x => x != Row).ToList();
             if (items.Any())
             {
                 KomunikatBledu = CoreTools.Translate("Istnieje już zarejestrowany wniosek w podanym okresie");

@@ -64,7 +64,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         public void J13_WorkFromHome_OkresyDopasowaneDoSasiednich_OkresWDniu_Listy()
         {
             var f = new Firma();
-            WorkFromHome a, b, c, e, g;
+            WorkFromHome a, b, c, e, g, h, i;
             TypWorkFromHome typ;
             using (var t = f.Session.Logout(true))
             {
@@ -76,6 +76,9 @@ namespace dorbenor.timetracking.pracazdalna.Tests
                 c = Wfh(f, f.Pracownik); c.DataOd = D.AddDays(40);     // open-ended
                 e = Wfh(f, f.Pracownik); e.DataOd = D.AddDays(30);     // to the day before c
                 g = Wfh(f, f.Pracownik); g.DataDo = D.AddDays(-10);    // no period before: open start
+                h = Wfh(f, f.Pracownik); h.DataDo = D.AddDays(23);     // from the day after b, the latest before it
+                i = Wfh(f, f.Pracownik); i.DataOd = D.AddDays(26);     // to the day before e, the nearest after it
+                i.MiejsceWFH = null;
                 Wfh(f, f.Kierownik).DataOd = D;
                 t.Commit();
             }
@@ -83,11 +86,13 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             Assert.Equal((D.AddDays(40), Date.MaxValue), (c.DataOd, c.DataDo));
             Assert.Equal((D.AddDays(30), D.AddDays(39)), (e.DataOd, e.DataDo));
             Assert.Equal((Date.MinValue, D.AddDays(-10)), (g.DataOd, g.DataDo));
+            Assert.Equal((D.AddDays(21), D.AddDays(23)), (h.DataOd, h.DataDo));
+            Assert.Equal((D.AddDays(26), D.AddDays(29), ""), (i.DataOd, i.DataDo, i.MiejsceWFH));
 
             Assert.Same(b, Ext<WorkFromHomeWorkers>(f, f.Pracownik, new ActualDate(D.AddDays(12))).WorkFromHome);
             Assert.Null(Ext<WorkFromHomeWorkers>(f, f.Pracownik, new ActualDate(D.AddDays(25))).WorkFromHome);
 
-            Assert.Equal(new object[] { a, b, c, e, g }, Lista(f, Ext<WorkFromHomeViewExtender>(f, f.Pracownik.Last).View()));
+            Assert.Equal(new object[] { a, b, c, e, g, h, i }, Lista(f, Ext<WorkFromHomeViewExtender>(f, f.Pracownik.Last).View()));
             Assert.Equal(new object[] { typ }, Lista(f, Ext<TypWorkFromHomeExtender>(f, f.PZ.TypyWorkFromHome).RodzajeView()));
         }
 

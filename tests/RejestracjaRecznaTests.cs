@@ -94,6 +94,10 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             Assert.Equal(lokal.Adres.Wojewodztwo, rej.Adres.Wojewodztwo);
             Assert.True(rej.Domyslny);
             Assert.False(rej.Zablokowany);
+
+            // no location picked: the action is refused and adds nothing
+            Assert.Contains("LokalPrZdalna", Assert.ThrowsAny<Exception>(() => f.Uruchom("Dodaj lokalizacje do pracy zdalnej", w)).Message);
+            Assert.Single(f.PZ.RejLokalPrZdalne.WgRejestracjaPracyZdalnej[w]);
         }
 
         [Fact]
@@ -172,6 +176,15 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             e = Assert.ThrowsAny<Exception>(() => Host.Save(ponadLimit, f.Kontekst(ponadLimit)));
             Assert.Contains(string.Format(Strings.Ver_LimitDniTydzien, Tydzien, f.DefPZ.Nazwa), e.Message);
             Assert.Equal(StatusWniosku.Nowy, ponadLimit.StatusWniosku);
+
+            // the days of a cancelled request leave the weekly limit
+            f = new Firma();
+            var anulowany = Wniosek(f, Tydzien);
+            Host.Save(anulowany, f.Kontekst(anulowany));
+            anulowany.AkcjaAnulujAkceptacja();
+            var nowy = Wniosek(f, Tydzien);
+            Host.Save(nowy, f.Kontekst(nowy));
+            Assert.Equal(StatusWniosku.Zaakceptowany, nowy.StatusWniosku);
         }
     }
 }

@@ -88,6 +88,17 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             Host.Save(w, f.Kontekst(w));
             Assert.Equal((StatusWniosku.Zaakceptowany, Date.Today, "RW", true),
                 (w.StatusWniosku, w.DataAkceptacji, w.WFWorkflow.WorkflowDefinition.Symbol, w.WFWorkflow.IsClosed));
+
+            // the accepted request moved a week and saved again: its own days count once against the employee's limits of 5
+            var ext = Ext<BilanWorkAbroadViewExtender>(f, f.Pracownik.Last).PracownikExt;
+            f.W(() => { ext.LimitMiesiacDniWFA = 5; ext.LimitRokDniWFA = 5; });
+            Okres(f, w, Firma.Poniedzialek.AddDays(7), 5);
+            Host.Save(w, f.Kontekst(w));
+            Assert.Equal(Firma.Poniedzialek.AddDays(7), w.Okres.From);
+            // cleared with null, the symbol and the country are empty and the save is refused for the country
+            f.W(() => { w.Symbol = null; w.Kraj = null; });
+            Assert.Equal(("", ""), (w.Symbol, w.Kraj));
+            Assert.Contains("Pole Kraj musi być uzupełnione", Assert.Throws<VerifierException>(() => Host.Save(w, f.Kontekst(w))).Message);
         }
 
         [Fact]
@@ -148,6 +159,9 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             const string brakHR = "Pole Pracownik HR nie może być puste.";
 
             Assert.Equal(brakHR, Blad(w));
+            Firma.Akcje(ZObiegu(f, p).WFWorkflow, A.DoAkceptacji, A.Odrzuc);
+            Okres(f, w, p.AddDays(7), 3);
+            Assert.False(w.Powyzej5Dni);                            // a rejected request's days were not worked abroad
             Zaakceptowany(f, p);
             Okres(f, w, p.AddDays(7), 3);
             Assert.True(w.Powyzej5Dni);

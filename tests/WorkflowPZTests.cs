@@ -182,6 +182,11 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             Assert.Empty(f.PZ.DniPracyZdalnej);
             Assert.Empty(f.PZ.RejLokalPrZdalne);
             Assert.StartsWith("Brak wyboru wniosku.", Assert.Throws<Exception>(() => Firma.Akcje(wf, A.Zaakceptuj)).Message);
+
+            // confirmed, then rejected: the days are no longer remote in the calendar
+            var v = Wniosek(f, Obieg(f));
+            Firma.Akcje(v.WFWorkflow, A.Potwierdz, A.Odrzuc);
+            Assert.False(Zdalny(f, Firma.Poniedzialek));
         }
 
         [Fact]

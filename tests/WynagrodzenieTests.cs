@@ -25,11 +25,11 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             Wniosek(f, zKierownikiem, StatusWniosku.Zaakceptowany, Pn + 1);
             DzienPracy(f, Pn, null, Strefa("PN", 8));
             DzienPracy(f, Pn + 1, null, Strefa("PN", 6), Strefa("WP", 2));
-            // Pn + 2 has no DzienPracy row: the plan's working day adds the base but the code counts no day for it.
+            // Pn + 2 has no DzienPracy row: the plan's working day counts as the others do.
 
             var s = Licz(f, Pn, 1, 10m);
 
-            Assert.Equal(3, s.Dni);
+            Assert.Equal(4, s.Dni);
             Assert.Equal(160m, s.Podstawa1.Value);
         }
 

@@ -288,6 +288,10 @@ namespace dorbenor.timetracking.pracazdalna.Model
                     {
                         value = value.TrimEnd();
                     }
+                    else
+                    {
+                        value = "";
+                    }
                     if (value.Length > SymbolLength)
                     {
                         throw new ValueToLongException(this, "Symbol", SymbolLength);
@@ -625,6 +629,10 @@ namespace dorbenor.timetracking.pracazdalna.Model
                     if (value != null)
                     {
                         value = value.TrimEnd();
+                    }
+                    else
+                    {
+                        value = "";
                     }
                     if (value.Length > KrajLength)
                     {

@@ -216,7 +216,7 @@ namespace dorbenor.timetracking.pracazdalna
                         var phr = instanceWniosku as IPracownikHR;
                         if (phr != null) 
                         { 
-                            if (phr.DzialWydzialu.PracownikHR == null)
+                            if (phr.DzialWydzialu?.PracownikHR == null)
                                 {
                                     throw new NullReferenceException("Brak pracownika hr w dziale wydziału");
                                 }

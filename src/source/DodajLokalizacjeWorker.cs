@@ -20,6 +20,7 @@ namespace dorbenor.timetracking.pracazdalna.Workers
         [Hidden]
         public RejestracjaPracyZdalnej RejestracjaPracyZdalnej { get; set; }
 
+        [Required]
         public LokalPrZdalna LokalPrZdalna { get; set; }
 
         public object GetListLokalPrZdalna()

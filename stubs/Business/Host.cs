@@ -47,15 +47,21 @@ namespace Soneta.Business
             return worker;
         }
 
-        // Runs the worker's [Action] (by caption or method name) and returns its result; the caller may fill the parameter objects first.
+        // Runs the worker's [Action] (by caption or method name) and returns its result; the caller may fill the parameter objects first,
+        // and their [Required] fields must then be set.
         // The action must be visible (IsVisible<Method>); ActionMode.SingleTransaction runs it in one transaction.
         public static object Run(Type workerType, string action, Context context, Action<ContextBase> fill = null)
         {
             var worker = CreateWorker(workerType, context);
-            if (fill != null)
-                foreach (var p in workerType.GetProperties().Where(p => typeof(ContextBase).IsAssignableFrom(p.PropertyType)))
-                    if (p.GetValue(worker) is ContextBase parameters)
-                        fill(parameters);
+            foreach (var p in workerType.GetProperties().Where(p => typeof(ContextBase).IsAssignableFrom(p.PropertyType)))
+                if (p.GetValue(worker) is ContextBase parameters)
+                {
+                    fill?.Invoke(parameters);
+                    // The parameters' dialog does not close while a [Required] field is empty.
+                    var brak = parameters.GetType().GetProperties().FirstOrDefault(f => f.IsDefined(typeof(RequiredAttribute)) && f.GetValue(parameters) == null);
+                    if (brak != null)
+                        throw new RequiredException(null, brak.Name);
+                }
 
             var method = workerType.GetMethods().FirstOrDefault(m =>
                 m.GetCustomAttribute<ActionAttribute>() is ActionAttribute a && (a.Caption == action || m.Name == action))

@@ -217,6 +217,10 @@ public partial class TimeTrackingPracaZdalnaModule : Soneta.Business.Module
                 {
                     value = value.TrimEnd();
                 }
+                else
+                {
+                    value = "";
+                }
                 if (value.Length > SymbolLength)
                     throw new ValueToLongException(this, "Symbol", SymbolLength);
                 this.GetEdit(this.record == null);

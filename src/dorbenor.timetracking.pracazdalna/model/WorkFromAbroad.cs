@@ -116,9 +116,7 @@ public partial class WorkFromAbroad : TimeTrackingPracaZdalnaModule.WorkFromAbro
                 {
                     var cond = RowCondition.Contains("Okres", item);
                     cond &= new FieldCondition.Equal("StatusWniosku", StatusWniosku.Zaakceptowany) |
-                        new FieldCondition.Equal("StatusWniosku", StatusWniosku.Odrzucony) |
                         new FieldCondition.Equal("StatusWniosku", StatusWniosku.AnulowanieOdrzucony) |
-                        new FieldCondition.Equal("StatusWniosku", StatusWniosku.AnulowanieZaakceptowany) |
                         new FieldCondition.Equal("StatusWniosku", StatusWniosku.WAkceptacji);
 
                     if (mod.WorksFromAbroad.WgPracownik[Pracownik][cond].FirstOrDefault() == null) break;

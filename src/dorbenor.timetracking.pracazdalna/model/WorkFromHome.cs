@@ -40,7 +40,7 @@ public class WorkFromHome : TimeTrackingPracaZdalnaModule.WorkFromHomeRow
 
             if (Okres.To == Date.Empty)
             {
-                WorkFromHome rekord = l.FirstOrDefault(x => x.Okres.From > value);
+                WorkFromHome rekord = l.OrderBy(x => x.Okres.From).FirstOrDefault(x => x.Okres.From > value);
                 if (rekord != null)
                 {
                     Okres = new FromTo(value, rekord.Okres.From.AddDays(-1)); 
@@ -74,7 +74,7 @@ public class WorkFromHome : TimeTrackingPracaZdalnaModule.WorkFromHomeRow
 
             if (Okres.From == Date.Empty)
             {
-                WorkFromHome rekord = l.FirstOrDefault(x => x.ID != ID && x.Okres.To < value);
+                WorkFromHome rekord = l.OrderBy(x => x.Okres.To).LastOrDefault(x => x.ID != ID && x.Okres.To < value);
                 if (rekord != null)
                 {
                     Okres = new FromTo(rekord.Okres.To.AddDays(1), value);

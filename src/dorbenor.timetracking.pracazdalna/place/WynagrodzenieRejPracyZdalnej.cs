@@ -88,7 +88,10 @@ public class WynagrodzenieRejPracyZdalnej
                 {
                     Dzien dzien = kalkPracy[dzienPracyZdalnej.Data];
                     if (dzien.Praca.Time > Time.Zero && dzien.Definicja.Typ == TypDnia.Praca)
+                    {
+                        ++skladnik.Dni;
                         skladnik.Podstawa1 += (DoubleCy)(element.DodHistoria.Podstawa.Value * etat);
+                    }
                 }
             }
         }

@@ -306,6 +306,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 StatusWniosku = StatusWniosku.Niezaakceptowane;
                 this.KomentarzSave();
                 this.OswiadczenieSave();
+                this.Anuluj();
                 t1.Commit();
             }
         }
@@ -355,6 +356,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 StatusWniosku = StatusWniosku.Niezaakceptowane;
                 this.KomentarzSave();
                 this.OswiadczenieSave();
+                this.Anuluj();
                 t1.Commit();
             }
         }

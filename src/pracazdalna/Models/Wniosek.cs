@@ -180,7 +180,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
                     if (!(wniosek is IPracownikHR wnioseHrType))
                         throw new ArgumentOutOfRangeException(nameof(odbiorca), odbiorca, null);
                     if (wnioseHrType.DzialWydzialu == null ||
-                        !EnovaMail.TestMail(wnioseHrType.DzialWydzialu.PracownikHR.EMAIL))
+                        !EnovaMail.TestMail(wnioseHrType.DzialWydzialu.PracownikHR?.EMAIL))
                         break;
                     args.To = wnioseHrType.DzialWydzialu.PracownikHR.EMAIL;
                     break;
@@ -225,7 +225,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
                         if (wniosek is IPracownikHR w3)
                         {
                             if (w3.DzialWydzialu != null &&
-                                EnovaMail.TestMail(w3.DzialWydzialu.PracownikHR.EMAIL))
+                                EnovaMail.TestMail(w3.DzialWydzialu.PracownikHR?.EMAIL))
                                 break;
 
                             return true;

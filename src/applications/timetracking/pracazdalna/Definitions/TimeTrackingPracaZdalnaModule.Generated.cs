@@ -523,7 +523,7 @@ namespace dorbenor.timetracking.pracazdalna.Model {
         }
         set {
           WorkFromHomeSchema.MiejsceWFHBeforeEdit?.Invoke(this, ref value);
-          if (value != null) value = value.TrimEnd();
+          if (value != null) value = value.TrimEnd(); else value = "";
           ///<exception cref="Soneta.Business.ValueToLongException">Sprawdź przekazaną wartość do setera właściwości <see cref="MiejsceWFH"/></exception>
 if (value.Length > MiejsceWFHLength) throw new Soneta.Business.ValueToLongException(this, "MiejsceWFH", MiejsceWFHLength);
           base.GetEdit(_record==null);
