@@ -19,28 +19,25 @@ namespace dorbenor.timetracking.pracazdalna
         /// </summary>
         public static IRow WgWFWorkflowPZ(this WFWorkflow workflow)
         {
-            var TTpzModule = TimeTrackingPracaZdalnaModule.GetInstance(workflow.Session);
+            var module = TimeTrackingPracaZdalnaModule.GetInstance(workflow.Session);
             var instanceGetters = new Dictionary<Type, Func<IRow>>
             {
-                { typeof(RejestracjaPracyZdalnej), () => TTpzModule.RejPracyZdalnej.WgWFWorkflow[workflow] ??
-                                                         TTpzModule.RejPracyZdalnej.WgAnulowanieWFWorkflow[workflow].FirstOrDefault() },
-                { typeof(WorkFromAbroad), () => TTpzModule.WorksFromAbroad.WgWFWorkflow[workflow] ??
-                                                TTpzModule.WorksFromAbroad.WgAnulowanieWFWorkflow[workflow].FirstOrDefault() },
+                { typeof(RejestracjaPracyZdalnej), () => module.RejPracyZdalnej.WgWFWorkflow[workflow] ??
+                                                         module.RejPracyZdalnej.WgAnulowanieWFWorkflow[workflow].FirstOrDefault() },
+                { typeof(WorkFromAbroad), () => module.WorksFromAbroad.WgWFWorkflow[workflow] ??
+                                                module.WorksFromAbroad.WgAnulowanieWFWorkflow[workflow].FirstOrDefault() },
 
             };
 
-            var teklassLst = new List<Type>
+            var typyWnioskow = new List<Type>
             {
                 typeof(RejestracjaPracyZdalnej),
                 typeof(WorkFromAbroad)
             };
 
-            var teklass = teklassLst.Where(item => instanceGetters[item]() != null)
+            return typyWnioskow.Where(item => instanceGetters[item]() != null)
                 .Select(item => instanceGetters[item]())
                 .FirstOrDefault();
-
-            return teklass;
-            
         }
         /// <summary>
         /// Wykonaj akcje na podstawiew typu wniosku znajdującego się w obiegówce.
@@ -156,7 +153,7 @@ namespace dorbenor.timetracking.pracazdalna
         /// <exception cref="ArgumentOutOfRangeException"></exception>
         public static void IsEnablePZ(this OperatorWorkflow akcja, Task task)
         {
-            WFWorkflow wf = (WFWorkflow)task.WFWorkflow;
+            WFWorkflow wf = task.WFWorkflow;
             if (wf == null)
             {
                 throw new NullReferenceException("Brak workflow dla Taska task");
@@ -171,26 +168,26 @@ namespace dorbenor.timetracking.pracazdalna
             {
                 case OperatorWorkflow.Pracownik:
                     {
-                        var imacz = instanceWniosku as IRejestracjaPracaZdalna;
-                        if (imacz != null)
+                        var wniosek = instanceWniosku as IRejestracjaPracaZdalna;
+                        if (wniosek != null)
                         {
                             task.OperatorRoleType = OperatorRoleType.User;
-                            task.TaskUser = imacz.Pracownik;
+                            task.TaskUser = wniosek.Pracownik;
                             return;
                         }
                         break;
                     }
                 case OperatorWorkflow.Kierownik:
                     {
-                        var kadrowie = instanceWniosku as IRejestracjaPracaZdalna;
-                        if (kadrowie != null)
+                        var wniosek = instanceWniosku as IRejestracjaPracaZdalna;
+                        if (wniosek != null)
                         {
-                            if (kadrowie.Kierownik == null)
+                            if (wniosek.Kierownik == null)
                             {
                                 throw new NullReferenceException("Brak kierownika");
                             }
                             task.OperatorRoleType = OperatorRoleType.User;
-                            task.TaskUser = kadrowie.Kierownik;
+                            task.TaskUser = wniosek.Kierownik;
 
                             return;
                         }
@@ -198,30 +195,30 @@ namespace dorbenor.timetracking.pracazdalna
                     }
                 case OperatorWorkflow.Kwestionariusz:
                     {
-                        var kadrowie = instanceWniosku as IRejestracjaPracaZdalna;
-                        if (kadrowie != null)
+                        var wniosek = instanceWniosku as IRejestracjaPracaZdalna;
+                        if (wniosek != null)
                         {
-                            if (kadrowie.DefPracaZdalna.Rola == "")
+                            if (wniosek.DefPracaZdalna.Rola == "")
                             {
                                 throw new NullReferenceException("Brak roli na definicji kwestionariusza");
                             }
                             task.OperatorRoleType = OperatorRoleType.Role;
-                            task.RoleGuid = new Guid(kadrowie.DefPracaZdalna.Rola);
+                            task.RoleGuid = new Guid(wniosek.DefPracaZdalna.Rola);
                             return;
                         }
                         break;
                     }
                 case OperatorWorkflow.PracownikHR:
                     {
-                        var phr = instanceWniosku as IPracownikHR;
-                        if (phr != null) 
+                        var wniosekHR = instanceWniosku as IPracownikHR;
+                        if (wniosekHR != null) 
                         { 
-                            if (phr.DzialWydzialu?.PracownikHR == null)
+                            if (wniosekHR.DzialWydzialu?.PracownikHR == null)
                                 {
                                     throw new NullReferenceException("Brak pracownika hr w dziale wydziału");
                                 }
                             task.OperatorRoleType = OperatorRoleType.User;
-                            task.TaskUser = phr.DzialWydzialu.PracownikHR;
+                            task.TaskUser = wniosekHR.DzialWydzialu.PracownikHR;
                             return;
                         }
                         break;

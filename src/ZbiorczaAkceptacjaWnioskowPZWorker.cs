@@ -60,32 +60,32 @@ namespace dorbenor.timetracking.Workers.ZbiorczaAkceptacja
             {
                 using (ITransaction t = Session.Logout(true))
                 {
-                    var rejPZR = ((Soneta.Workflow.WFWorkflow)task.WFWorkflow).WgWFWorkflowPZ() as IRejestracjaPracaZdalna;
-                    if (rejPZR == null) continue;
+                    var wniosek = task.WFWorkflow.WgWFWorkflowPZ() as IRejestracjaPracaZdalna;
+                    if (wniosek == null) continue;
 
                     try
                     {
-                        switch (rejPZR.StatusWniosku)
+                        switch (wniosek.StatusWniosku)
                         {
-                            case StatusWniosku.Zaakceptowany when rejPZR is IWniosekAkceptacjaWalidacja rejWRWalidacja:
-                                rejWRWalidacja.WalidacjaZaakceptuj();
+                            case StatusWniosku.Zaakceptowany when wniosek is IWniosekAkceptacjaWalidacja walidacja:
+                                walidacja.WalidacjaZaakceptuj();
                                 break;
-                            case StatusWniosku.AnulowanyDecyzja when rejPZR is IWniosekAnulowanieAkceptacjaWalidacja rejWRAnulowanieWalidacja:
-                                rejWRAnulowanieWalidacja.WalidacjaAnulowanieAkceptacja();
+                            case StatusWniosku.AnulowanyDecyzja when wniosek is IWniosekAnulowanieAkceptacjaWalidacja anulowanieWalidacja:
+                                anulowanieWalidacja.WalidacjaAnulowanieAkceptacja();
                                 break;
                             case StatusWniosku.Zaakceptowany:
                             case StatusWniosku.AnulowanyDecyzja:
                                 throw new ArgumentOutOfRangeException();
                             default:
-                                if (!Enum.IsDefined(typeof(StatusWniosku), rejPZR.StatusWniosku))
+                                if (!Enum.IsDefined(typeof(StatusWniosku), wniosek.StatusWniosku))
                                     throw new ArgumentOutOfRangeException();
                                 break;
                         }
                     }
                     catch (Exception ex)
                     {
-                        foreach (var verifier in rejPZR.Session.Verifiers)
-                            rejPZR.Session.Verifiers.Remove(verifier);
+                        foreach (var verifier in wniosek.Session.Verifiers)
+                            wniosek.Session.Verifiers.Remove(verifier);
                         continue;
 
                     }

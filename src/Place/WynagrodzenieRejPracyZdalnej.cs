@@ -6,7 +6,6 @@ using Soneta.Kalend;
 using Soneta.Place;
 using Soneta.Types;
 using dorbenor.timetracking.Core;
-using System;
 using Soneta.Kadry;
 using dorbenor.timetracking.Enums;
 using Soneta.Kadry.UI.KadryNet.ViewInfo;
@@ -26,8 +25,8 @@ public class WynagrodzenieRejPracyZdalnej
 
         RowCondition cond =
         new FieldCondition.Equal("RejestracjaPracyZdalnej.DefPracaZdalna.NaliczacSkladnik", true) &
-        new FieldCondition.LessEqual("Data", (object)okres.To) &
-        new FieldCondition.GreaterEqual("Data", (object)okres.From)&
+        new FieldCondition.LessEqual("Data", okres.To) &
+        new FieldCondition.GreaterEqual("Data", okres.From)&
         ( pracownikZAkceptacjaCond |
         pracownikBezAkceptacjaCond );
 
@@ -38,14 +37,14 @@ public class WynagrodzenieRejPracyZdalnej
 
         KalkulatorPracy kalkPracy = new KalkulatorPracy(element.Pracownik);
 
-        kalkPracy.LoadOkres(new FromTo(wszystkieDni.Min((Func<DzienPracyZdalnej, Date>)(x => x.Data)), wszystkieDni.Max((Func<DzienPracyZdalnej, Date>)(x => x.Data))));
+        kalkPracy.LoadOkres(new FromTo(wszystkieDni.Min(x => x.Data), wszystkieDni.Max(x => x.Data)));
 
         foreach (DzienPracyZdalnej dzienPracyZdalnej in wszystkieDni)
         {
             if (!WynagrodzenieRejPracyZdalnej.IsNieobCalyDzien(kalkPracy, dzienPracyZdalnej.Data))
             {
                 decimal etat = (decimal)element.Pracownik[dzienPracyZdalnej.Data].Etat.Zaszeregowanie.Wymiar.Value;
-                DzienPracy dzienPracy = (DzienPracy)element.Pracownik.DniPracy[dzienPracyZdalnej.Data];
+                DzienPracy dzienPracy = element.Pracownik.DniPracy[dzienPracyZdalnej.Data];
                 if (dzienPracy != null)
                 {
                     if (kalkPracy[dzienPracyZdalnej.Data].Definicja.Typ == TypDnia.Praca)

@@ -170,11 +170,11 @@ namespace dorbenor.timetracking.pracazdalna.UI
             using (ITransaction t = RejestracjaPracyZdalnej.Session.Logout(true))
             {
                 TimeTrackingPracaZdalnaModule pracaZdalna = TimeTrackingPracaZdalnaModule.GetInstance(this.RejestracjaPracyZdalnej.Session);
-                SubTable<RejLokalPrZdalna> RejlocRows = pracaZdalna.RejLokalPrZdalne.WgRejestracjaPracyZdalnej[RejestracjaPracyZdalnej];
+                SubTable<RejLokalPrZdalna> rejLocRows = pracaZdalna.RejLokalPrZdalne.WgRejestracjaPracyZdalnej[RejestracjaPracyZdalnej];
                 RowCondition condition = new FieldCondition.Equal("Zablokowany", false);
                 SubTable<LokalPrZdalna> locRows = pracaZdalna.LokalePrZdalna.WgPracownik[RejestracjaPracyZdalnej.Pracownik][condition];
 
-                if (!RejlocRows.Any())
+                if (!rejLocRows.Any())
                 {
                     foreach (LokalPrZdalna locRow in locRows)
                     {
@@ -186,7 +186,7 @@ namespace dorbenor.timetracking.pracazdalna.UI
                         rejlocRow.Zablokowany = locRow.Zablokowany;
                     }
                 }
-                if (!locRows.Any() && !RejlocRows.Any())
+                if (!locRows.Any() && !rejLocRows.Any())
                 {
                     RejLokalPrZdalna rejlocRow = new RejLokalPrZdalna(RejestracjaPracyZdalnej);
                     Soneta.Kadry.PracHistoria prHis = RejestracjaPracyZdalnej.Pracownik[Soneta.Types.Date.Today];
@@ -262,16 +262,16 @@ namespace dorbenor.timetracking.pracazdalna.UI
             }
             set
             {
-                RejestracjaPracyZdalnej prez = TimeTrackingPracaZdalnaModule.GetInstance(Context).RejPracyZdalnej.WgAnulowanieWFWorkflow[Workflow].FirstOrDefault();
-                if (prez != null)
+                RejestracjaPracyZdalnej poprzedni = TimeTrackingPracaZdalnaModule.GetInstance(Context).RejPracyZdalnej.WgAnulowanieWFWorkflow[Workflow].FirstOrDefault();
+                if (poprzedni != null)
                 {
-                    prez.AnulowanieWFWorkflow = null;
-                    prez.AnulowanieKierownik = null;
-                    prez.StatusWniosku = prez.DefPracaZdalna.RodzajAkceptacji == 0 ? StatusWniosku.Zaakceptowany_przez_uzytkownika : StatusWniosku.Zaakceptowany_przez_kierownika;
+                    poprzedni.AnulowanieWFWorkflow = null;
+                    poprzedni.AnulowanieKierownik = null;
+                    poprzedni.StatusWniosku = poprzedni.DefPracaZdalna.RodzajAkceptacji == RodzajAkceptacji.PracownikBezAkceptacjaKierownika ? StatusWniosku.Zaakceptowany_przez_uzytkownika : StatusWniosku.Zaakceptowany_przez_kierownika;
                     // zdarza sie ze dalej istnieja stare weryfikatory z error sa wiec je usuwamy
-                    foreach (Verifier verify in prez.Session.Verifiers)
+                    foreach (Verifier verifier in poprzedni.Session.Verifiers)
                     {
-                        prez.Session.Verifiers.Remove(verify);
+                        poprzedni.Session.Verifiers.Remove(verifier);
                     }
                 }
                 value.StatusWniosku = StatusWniosku.Anulowany;
@@ -283,7 +283,7 @@ namespace dorbenor.timetracking.pracazdalna.UI
         public View GetListAnulowanieRejestracjaPracyZdalnej()
         {
             Date fromDate = Date.Today.AddMonths(-2).FirstDayMonth();
-            Pracownik pOrg = KierownikHelper.PracownikZalogowany(this.Workflow.Session);
+            Pracownik pracownik = KierownikHelper.PracownikZalogowany(this.Workflow.Session);
             TimeTrackingPracaZdalnaModule pracaZdalnaMod = TimeTrackingPracaZdalnaModule.GetInstance(Context);
 
             RowCondition condition = new FieldCondition.GreaterEqual("OkresRzeczywisty.To", fromDate);
@@ -291,11 +291,11 @@ namespace dorbenor.timetracking.pracazdalna.UI
             condition &= new FieldCondition.NotEqual("WFWorkflow.WorkflowDefinition.Symbol", "RW");
 
             List<RejestracjaPracyZdalnej> rejestracje = new List<RejestracjaPracyZdalnej>();
-            foreach (RejestracjaPracyZdalnej rej in pracaZdalnaMod.RejPracyZdalnej.WgPracownik[pOrg][condition].Where(x => x.StatusWniosku == StatusWniosku.Zaakceptowany_przez_kierownika || x.StatusWniosku == StatusWniosku.Zaakceptowany_przez_uzytkownika || x.StatusWniosku == StatusWniosku.Zamkniety))
+            foreach (RejestracjaPracyZdalnej rej in pracaZdalnaMod.RejPracyZdalnej.WgPracownik[pracownik][condition].Where(x => x.StatusWniosku == StatusWniosku.Zaakceptowany_przez_kierownika || x.StatusWniosku == StatusWniosku.Zaakceptowany_przez_uzytkownika || x.StatusWniosku == StatusWniosku.Zamkniety))
             {
                 int dzienBlokady = GlobalHelper.DzienBlokady(Workflow.Session);
-                Interpretacja inter = GlobalHelper.RodzajBlokady(Workflow.Session);
-                if (pracaZdalnaMod.DniPracyZdalnej.WgRejestracjaPracyZdalnej[rej].Any(x => ZamknietyOkres(inter, x.Data, dzienBlokady)))
+                Interpretacja rodzajBlokady = GlobalHelper.RodzajBlokady(Workflow.Session);
+                if (pracaZdalnaMod.DniPracyZdalnej.WgRejestracjaPracyZdalnej[rej].Any(x => OkresOtwarty(rodzajBlokady, x.Data, dzienBlokady)))
                 {
                     rejestracje.Add(rej);
                 }
@@ -304,17 +304,17 @@ namespace dorbenor.timetracking.pracazdalna.UI
             Key key = pracaZdalnaMod.RejPracyZdalnej.WgWFWorkflow;
             return new View(key, rejestracje);
         }
-        private bool ZamknietyOkres(Interpretacja inter, Date date, int dzienBlokady)
+        private bool OkresOtwarty(Interpretacja rodzajBlokady, Date date, int dzienBlokady)
         {
-            Date ss = Soneta.Types.Date.SysToday;
-            switch (inter)
+            Date dzisiaj = Soneta.Types.Date.SysToday;
+            switch (rodzajBlokady)
             {
                 case Interpretacja.Miesiąc_kalendarzowy:
-                    return date.FirstDayMonth() + dzienBlokady > ss;
+                    return date.FirstDayMonth() + dzienBlokady > dzisiaj;
                 case Interpretacja.Koniec_miesiąca:
-                    return date.LastDayMonth() - dzienBlokady > ss;
+                    return date.LastDayMonth() - dzienBlokady > dzisiaj;
                 case Interpretacja.Następny_miesiąc:
-                    return date.AddMonths(1).FirstDayMonth() + dzienBlokady > ss;
+                    return date.AddMonths(1).FirstDayMonth() + dzienBlokady > dzisiaj;
                 default: return true;
             }
         }

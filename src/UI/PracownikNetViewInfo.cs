@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using dorbenor.timetracking.General;
 using dorbenor.timetracking.pracazdalna.Model;
 using Soneta.Business;
-using Soneta.Kadry.UI.KadryNet.ViewInfo;
 using Soneta.Types;
 
 namespace dorbenor.timetracking.pracazdalna.UI
@@ -14,39 +13,39 @@ namespace dorbenor.timetracking.pracazdalna.UI
     {
       TimeTrackingPracaZdalnaModule module = TimeTrackingPracaZdalnaModule.GetInstance(pars.Session);
 
-      RowCondition cond = new FieldCondition.Equal("Anulowany", (object)false);
-      cond = cond & ((RowCondition)new FieldCondition.Equal("RejestracjaPracyZdalnej.StatusWniosku", (object)dorbenor.timetracking.Enums.StatusWniosku.Zatwierdzony) | (RowCondition)new FieldCondition.Equal("RejestracjaPracyZdalnej.StatusWniosku", (object)dorbenor.timetracking.Enums.StatusWniosku.Obp));
+      RowCondition cond = new FieldCondition.Equal("Anulowany", false);
+      cond = cond & (new FieldCondition.Equal("RejestracjaPracyZdalnej.StatusWniosku", dorbenor.timetracking.Enums.StatusWniosku.Zatwierdzony) | new FieldCondition.Equal("RejestracjaPracyZdalnej.StatusWniosku", dorbenor.timetracking.Enums.StatusWniosku.Obp));
       if (pars.Okres != Soneta.Types.FromTo.Empty)
-        cond = cond & (RowCondition)new FieldCondition.Contain("Data", pars.Okres);
+        cond = cond & new FieldCondition.Contain("Data", pars.Okres);
       else
-        cond = cond & (RowCondition)new FieldCondition.Contain("Data", Soneta.Types.FromTo.All);
+        cond = cond & new FieldCondition.Contain("Data", Soneta.Types.FromTo.All);
 
       Dictionary<Type, Func<View>> dictionary = new Dictionary<System.Type, Func<View>>()
       {
         {
           typeof (DzienPracyZdalnej),
           () => {
-                return module.DniPracyZdalnej.WgPracownik[((KadryNetViewInfo) this).PracownikPodstawowy][cond].CreateView();}
+                return module.DniPracyZdalnej.WgPracownik[PracownikPodstawowy][cond].CreateView();}
         },
         {
           typeof (LokalPrZdalna),
           () => {
-                return module.LokalePrZdalna.WgPracownik[((KadryNetViewInfo) this).PracownikPodstawowy].CreateView();}
+                return module.LokalePrZdalna.WgPracownik[PracownikPodstawowy].CreateView();}
         },
         {
           typeof (RejestracjaPracyZdalnej),
           () => {
-                return module.RejPracyZdalnej.WgPracownik[((KadryNetViewInfo) this).PracownikPodstawowy].CreateView();}
+                return module.RejPracyZdalnej.WgPracownik[PracownikPodstawowy].CreateView();}
         },
          {
           typeof (WorkFromHome),
           () => {
-                return module.WorksFromHome.WgPracownik[((KadryNetViewInfo) this).PracownikPodstawowy].CreateView();}
+                return module.WorksFromHome.WgPracownik[PracownikPodstawowy].CreateView();}
         },
         {
           typeof (WorkFromAbroad),
           () => {
-                return module.WorksFromAbroad.WgPracownik[((KadryNetViewInfo) this).PracownikPodstawowy].CreateView();}
+                return module.WorksFromAbroad.WgPracownik[PracownikPodstawowy].CreateView();}
         }
       };
       return dictionary[typeof(T)]();

@@ -1,6 +1,5 @@
 using dorbenor.timetracking.pracazdalna.Model;
 using dorbenor.timetracking.Enums;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Soneta.Types;
@@ -37,20 +36,20 @@ public class WorkflowWorkFromAbroadExtender
       }
       set
       {
-        WorkFromAbroad wtf = TimeTrackingPracaZdalnaModule.GetInstance(Context).WorksFromAbroad.WgAnulowanieWFWorkflow[Workflow].FirstOrDefault();
-        if(wtf != null)
+        WorkFromAbroad poprzedni = TimeTrackingPracaZdalnaModule.GetInstance(Context).WorksFromAbroad.WgAnulowanieWFWorkflow[Workflow].FirstOrDefault();
+        if(poprzedni != null)
         {
-            wtf.AnulowanieWFWorkflow = null;
-            wtf.AnulowanieKierownik = null;
-            wtf.StatusWniosku = StatusWniosku.Zatwierdzony;
-            foreach (Verifier v in wtf.Session.Verifiers)
+            poprzedni.AnulowanieWFWorkflow = null;
+            poprzedni.AnulowanieKierownik = null;
+            poprzedni.StatusWniosku = StatusWniosku.Zatwierdzony;
+            foreach (Verifier verifier in poprzedni.Session.Verifiers)
             {
-                wtf.Session.Verifiers.Remove(v);
+                poprzedni.Session.Verifiers.Remove(verifier);
             }
         }
         if(value == null)
             return;
-        value.StatusWniosku = (StatusWniosku)4;
+        value.StatusWniosku = StatusWniosku.Anulowany;
         value.AnulowanieWFWorkflow = Workflow;
         value.AnulowanieKierownik = Helper.KierownikHelper.GetKierownik(value.Pracownik, false);
 
@@ -59,27 +58,26 @@ public class WorkflowWorkFromAbroadExtender
 
     public View GetListAnulowanieWorkFromAbroad()
     {
-      Date r2 = Date.Today.AddMonths(-1).FirstDayMonth();
+      Date fromDate = Date.Today.AddMonths(-1).FirstDayMonth();
       Pracownik pracownik = Helper.KierownikHelper.PracownikZalogowany(Workflow.Session);
 
       TimeTrackingPracaZdalnaModule module = TimeTrackingPracaZdalnaModule.GetInstance(this.Context);
 
-      RowCondition cd;
-      cd = new FieldCondition.GreaterEqual("Okres.From", r2);
-      cd &= new FieldCondition.NotEqual("StatusWniosku", (object)(StatusWniosku)7);
-      cd &= new FieldCondition.NotEqual("StatusWniosku", (object)(StatusWniosku)1);
-      cd &= new FieldCondition.NotEqual("StatusWniosku", (object)(StatusWniosku)8);
-      cd &= new FieldCondition.NotEqual("StatusWniosku", (object)(StatusWniosku)5);
-      cd &= new FieldCondition.NotEqual("StatusWniosku", (object)(StatusWniosku)10);
-      cd &= new FieldCondition.NotEqual("StatusWniosku", (object)(StatusWniosku)0);
-      cd &= new FieldCondition.NotEqual("StatusWniosku", (object)(StatusWniosku)4);
-      cd &= new FieldCondition.NotEqual("StatusWniosku", (object)(StatusWniosku)3);
-      cd &= new FieldCondition.NotEqual("StatusWniosku", (object)(StatusWniosku)11);
-      cd &= new FieldCondition.NotEqual("WFWorkflow.WorkflowDefinition.Symbol", (object)"RW");
-      cd &= new FieldCondition.NotEqual("WFWorkflow.WorkflowDefinition.Symbol", (object)"IW");
+      RowCondition condition = new FieldCondition.GreaterEqual("Okres.From", fromDate);
+      condition &= new FieldCondition.NotEqual("StatusWniosku", StatusWniosku.AnulowanieZaakceptowany);
+      condition &= new FieldCondition.NotEqual("StatusWniosku", StatusWniosku.DoAkceptacji);
+      condition &= new FieldCondition.NotEqual("StatusWniosku", StatusWniosku.AnulowanieOdrzucony);
+      condition &= new FieldCondition.NotEqual("StatusWniosku", StatusWniosku.DoAkceptacjiAnulowanie);
+      condition &= new FieldCondition.NotEqual("StatusWniosku", StatusWniosku.DoDodatkowejAkceptacjiAnulowanie);
+      condition &= new FieldCondition.NotEqual("StatusWniosku", StatusWniosku.Nowy);
+      condition &= new FieldCondition.NotEqual("StatusWniosku", StatusWniosku.Anulowany);
+      condition &= new FieldCondition.NotEqual("StatusWniosku", StatusWniosku.Odrzucony);
+      condition &= new FieldCondition.NotEqual("StatusWniosku", StatusWniosku.DoDodatkowejAkceptacji);
+      condition &= new FieldCondition.NotEqual("WFWorkflow.WorkflowDefinition.Symbol", "RW");
+      condition &= new FieldCondition.NotEqual("WFWorkflow.WorkflowDefinition.Symbol", "IW");
       if (pracownik != null)
-        return TimeTrackingPracaZdalnaModule.GetInstance(Workflow.Session).WorksFromAbroad.WgPracownik[pracownik][cd].CreateView();
-      return new Soneta.Business.View(module.WorksFromAbroad.WgWFWorkflow, (IList)new List<WorkFromAbroad>());
+        return TimeTrackingPracaZdalnaModule.GetInstance(Workflow.Session).WorksFromAbroad.WgPracownik[pracownik][condition].CreateView();
+      return new Soneta.Business.View(module.WorksFromAbroad.WgWFWorkflow, new List<WorkFromAbroad>());
     }
 
     public bool IsReadOnlyAnulowanieWniosek
@@ -88,7 +86,7 @@ public class WorkflowWorkFromAbroadExtender
       {
         if (AnulowanieWorkFromAbroad == null)
           return false;
-        return AnulowanieWorkFromAbroad.StatusWniosku != (StatusWniosku)4;
+        return AnulowanieWorkFromAbroad.StatusWniosku != StatusWniosku.Anulowany;
       }
     }
 
@@ -99,8 +97,8 @@ public class WorkflowWorkFromAbroadExtender
       {
         if (AnulowanieWorkFromAbroad == null)
           return false;
-        if (AnulowanieWorkFromAbroad.StatusWniosku != (StatusWniosku)5)
-          return AnulowanieWorkFromAbroad.StatusWniosku == (StatusWniosku)10;
+        if (AnulowanieWorkFromAbroad.StatusWniosku != StatusWniosku.DoAkceptacjiAnulowanie)
+          return AnulowanieWorkFromAbroad.StatusWniosku == StatusWniosku.DoDodatkowejAkceptacjiAnulowanie;
         return true;
       }
     }

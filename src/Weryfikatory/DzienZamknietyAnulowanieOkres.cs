@@ -32,51 +32,50 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
         protected override bool IsValid()
         {
             var module = TimeTrackingPracaZdalnaModule.GetInstance(Row.Session);
-            int? dzienBlokady = GlobalHelper.DzienBlokady(Row.Session);
-            Interpretacja? inter = GlobalHelper.RodzajBlokady(Row.Session);
+            int dzienBlokady = GlobalHelper.DzienBlokady(Row.Session);
+            Interpretacja rodzajBlokady = GlobalHelper.RodzajBlokady(Row.Session);
 
-            List<Date> dniRoz = new List<Date>();
             RejestracjaPracyZdalnej wniosek = module.RejPracyZdalnej.WgWFWorkflow[Row.WFWorkflow];
-            dniRoz = module.DniPracyZdalnej.WgRejestracjaPracyZdalnej[wniosek].Cast<DzienPracyZdalnej>().Select(x => x.Data).ToList().Where(dzien => !ZamknietyOkres(inter.Value, dzien, dzienBlokady.Value)).ToList();
-            switch (dniRoz.Count)
+            List<Date> dniZamkniete = module.DniPracyZdalnej.WgRejestracjaPracyZdalnej[wniosek].Cast<DzienPracyZdalnej>().Select(x => x.Data).ToList().Where(dzien => !OkresOtwarty(rodzajBlokady, dzien, dzienBlokady)).ToList();
+            switch (dniZamkniete.Count)
             {
                 case 0:
                     return true;
                 case 1:
-                    KomunikatBledu = string.Format(Strings.Ver_DzienZamknietyOkres, dniRoz.FirstOrDefault());
+                    KomunikatBledu = string.Format(Strings.Ver_DzienZamknietyOkres, dniZamkniete.FirstOrDefault());
                     break;
                 default:
-                    var datyStr = String.Join(", ", dniRoz.Select(x => x));
+                    var datyStr = String.Join(", ", dniZamkniete.Select(x => x));
                     KomunikatBledu = string.Format(Strings.Ver_DniZamknietyOkres, datyStr);
                     break;
             }
-            return dniRoz.Count == 0;
+            return dniZamkniete.Count == 0;
         }
 
         public override VerifierType Type => VerifierType.Breaking;
 
-        private bool ZamknietyOkres(Interpretacja inter, Date date, int dzienBlokady)
+        private bool OkresOtwarty(Interpretacja rodzajBlokady, Date date, int dzienBlokady)
         {
             if (dorbenor.timetracking.Core.SessionTimeTrackingConfigExtension.TimeTrackingCoreConfig(Row.Session).BlokadaWnioskuWedługBiezacegoMiesiaca == false)
             {
-                Date tod = Date.SysToday;
+                Date dzisiaj = Date.SysToday;
 
-                switch (inter)
+                switch (rodzajBlokady)
                 {
                     case Interpretacja.Od_początku_miesiąca:
-                        return ((date.FirstDayMonth() + dzienBlokady) > tod);
+                        return ((date.FirstDayMonth() + dzienBlokady) > dzisiaj);
                     case Interpretacja.Do_końca_miesiąca:
-                        return ((date.LastDayMonth() - dzienBlokady) > tod);
+                        return ((date.LastDayMonth() - dzienBlokady) > dzisiaj);
                     case Interpretacja.Do_końca_następnego_miesiąca:
-                        return (date.AddMonths(1).FirstDayMonth() + dzienBlokady) > tod;
+                        return (date.AddMonths(1).FirstDayMonth() + dzienBlokady) > dzisiaj;
                 }
                 return true;
             }
             else
             {
 
-                FromTo tydzien = new FromTo(Date.Today.FirstDayMonth(), Date.Today.LastDayMonth());
-                return tydzien.Contains(date);
+                FromTo biezacyMiesiac = new FromTo(Date.Today.FirstDayMonth(), Date.Today.LastDayMonth());
+                return biezacyMiesiac.Contains(date);
             }
         }
     }

@@ -35,61 +35,59 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
             var module = TimeTrackingPracaZdalnaModule.GetInstance(Row.Session);
 
 
-            int? dzienBlokady = GlobalHelper.DzienBlokady(Row.Session);
-            Interpretacja? inter = GlobalHelper.RodzajBlokady(Row.Session);
-
-            List<Date> dniRoz = new List<Date>();
+            int dzienBlokady = GlobalHelper.DzienBlokady(Row.Session);
+            Interpretacja rodzajBlokady = GlobalHelper.RodzajBlokady(Row.Session);
 
             RejestracjaPracyZdalnej wniosek = module.RejPracyZdalnej.WgWFWorkflow[Row.WFWorkflow];
-            dniRoz = module.DniPracyZdalnej.WgRejestracjaPracyZdalnej[wniosek].Cast<DzienPracyZdalnej>().Select(x => x.Data).ToList();
-            List<Date> dataDoWeryfikacji = new List<Date>();
+            List<Date> dniWniosku = module.DniPracyZdalnej.WgRejestracjaPracyZdalnej[wniosek].Cast<DzienPracyZdalnej>().Select(x => x.Data).ToList();
+            List<Date> dniZamkniete;
             if (SessionTimeTrackingConfigExtension.TimeTrackingCoreConfig(Row.Session).BlokadaWnioskuWedługBiezacegoMiesiaca == false)
             {
-                dataDoWeryfikacji = dniRoz.Where(dzien => !ZamknietyOkres(inter.Value, dzien, dzienBlokady.Value)).ToList();
+                dniZamkniete = dniWniosku.Where(dzien => !OkresOtwarty(rodzajBlokady, dzien, dzienBlokady)).ToList();
             }
             else
             {
-                dataDoWeryfikacji = dniRoz.Where(dzien => !ZamknietyOkres(dzien)).ToList();
+                dniZamkniete = dniWniosku.Where(dzien => !OkresOtwarty(dzien)).ToList();
 
             }
            
-            switch (dataDoWeryfikacji.Count)
+            switch (dniZamkniete.Count)
             {
                 case 0:
                     return true;
                 case 1:
-                    KomunikatBledu = string.Format(Strings.Ver_DzienZamknietyOkres, dataDoWeryfikacji.FirstOrDefault());
+                    KomunikatBledu = string.Format(Strings.Ver_DzienZamknietyOkres, dniZamkniete.FirstOrDefault());
                     break;
                 default:
-                    var datyStr = String.Join(", ", dataDoWeryfikacji.Select(x => x));
+                    var datyStr = String.Join(", ", dniZamkniete.Select(x => x));
                     KomunikatBledu = string.Format(Strings.Ver_DniZamknietyOkres, datyStr);
                     break;
             }
-            return dataDoWeryfikacji.Count == 0;
+            return dniZamkniete.Count == 0;
         }
 
         public override VerifierType Type => VerifierType.Breaking;
 
-        private bool ZamknietyOkres(Interpretacja inter, Date date, int dzienBlokady)
+        private bool OkresOtwarty(Interpretacja rodzajBlokady, Date date, int dzienBlokady)
         {
-            Date tod = Date.SysToday;
+            Date dzisiaj = Date.SysToday;
 
-            switch (inter)
+            switch (rodzajBlokady)
             {
                 case Interpretacja.Od_początku_miesiąca:
-                    return ((date.FirstDayMonth() + dzienBlokady) > tod);
+                    return ((date.FirstDayMonth() + dzienBlokady) > dzisiaj);
                 case Interpretacja.Do_końca_miesiąca:
-                    return ((date.LastDayMonth() - dzienBlokady) > tod);
+                    return ((date.LastDayMonth() - dzienBlokady) > dzisiaj);
                 case Interpretacja.Do_końca_następnego_miesiąca:
-                    return (date.AddMonths(1).FirstDayMonth() + dzienBlokady) > tod;
+                    return (date.AddMonths(1).FirstDayMonth() + dzienBlokady) > dzisiaj;
             }
             return true;
         }
 
-        private bool ZamknietyOkres(Date dataPracyZdalnej) 
+        private bool OkresOtwarty(Date dataPracyZdalnej) 
         {
-            FromTo tydzien = new FromTo(Date.Today.FirstDayMonth(), Date.Today.LastDayMonth());
-            return tydzien.Contains(dataPracyZdalnej);
+            FromTo biezacyMiesiac = new FromTo(Date.Today.FirstDayMonth(), Date.Today.LastDayMonth());
+            return biezacyMiesiac.Contains(dataPracyZdalnej);
         }
 
     }

@@ -50,11 +50,11 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
                 condition &= new FieldCondition.NotEqual("RejestracjaPracyZdalnej.StatusWniosku", StatusWniosku.Odrzucony);
                 condition &= new FieldCondition.Equal("Anulowany", false);
 
-                IEnumerable<DzienPracyZdalnej> wnioski = module.DniPracyZdalnej.WgPracownik[Row.Pracownik][condition].Cast<DzienPracyZdalnej>().Where(x => x.RejestracjaPracyZdalnej != Row);
+                IEnumerable<DzienPracyZdalnej> dniInnychWnioskow = module.DniPracyZdalnej.WgPracownik[Row.Pracownik][condition].Cast<DzienPracyZdalnej>().Where(x => x.RejestracjaPracyZdalnej != Row);
 
-                IEnumerable<DzienPracyZdalnej> rozpatrzone = module.DniPracyZdalnej.WgRejestracjaPracyZdalnej[Row].Where(x => tydzien.Contains(x.Data));
+                IEnumerable<DzienPracyZdalnej> dniWniosku = module.DniPracyZdalnej.WgRejestracjaPracyZdalnej[Row].Where(x => tydzien.Contains(x.Data));
 
-                if (wnioski.Count() + rozpatrzone.Count() > Row.DefPracaZdalna.LimitDniTydzien)
+                if (dniInnychWnioskow.Count() + dniWniosku.Count() > Row.DefPracaZdalna.LimitDniTydzien)
                 {
                     KomunikatBledu = string.Format(Strings.Ver_LimitDniTydzien, tydzien, 
                         PracaZdalnaTools.IsCultureInfoPL(Session) ? Row.DefPracaZdalna.Nazwa : Row.DefPracaZdalna.NazwaEn);

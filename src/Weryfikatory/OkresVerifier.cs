@@ -112,8 +112,7 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
         {
             bool czyNieobecnosc = false;
 
-            var items = nieobecnosci;
-            foreach (var item in items)
+            foreach (var item in nieobecnosci)
             {
                 Soneta.Kalend.Nieobecnosc nieobecnosc = (Soneta.Kalend.Nieobecnosc)item;
                 if (nieobecnosc != null)

@@ -33,8 +33,8 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
         protected override bool IsValid()
         {
 
-            dorbenor.timetracking.Core.TimeTrackingCoreConfig tt = this.workFromAbroad.Session.TimeTrackingCoreConfig();
-            if (!tt.BlokadaWnioskuWedługBiezacegoMiesiaca)
+            dorbenor.timetracking.Core.TimeTrackingCoreConfig config = this.workFromAbroad.Session.TimeTrackingCoreConfig();
+            if (!config.BlokadaWnioskuWedługBiezacegoMiesiaca)
             {
                 this.KomunikatBledu = Strings.Ver_ClosedPeriod;
                 int dniBlokady = core.Helper.GlobalHelper.DzienBlokady(this.workFromAbroad.Session);
@@ -54,7 +54,7 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
             }
             else
             {
-                this.KomunikatBledu = string.Format(Strings.Ver_ClosedPeriodWgMiesiaca, tt.HREmail);
+                this.KomunikatBledu = string.Format(Strings.Ver_ClosedPeriodWgMiesiaca, config.HREmail);
                 return this.workFromAbroad.Okres.From >= Date.Today;
             }
         }
@@ -112,8 +112,8 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
 
             protected override bool IsValid()
             {
-                dorbenor.timetracking.Core.TimeTrackingCoreConfig tt = this.workFromAbroad.Session.TimeTrackingCoreConfig();
-                if (!tt.BlokadaWnioskuWedługBiezacegoMiesiaca)
+                dorbenor.timetracking.Core.TimeTrackingCoreConfig config = this.workFromAbroad.Session.TimeTrackingCoreConfig();
+                if (!config.BlokadaWnioskuWedługBiezacegoMiesiaca)
                 {
                     this.KomunikatBledu = string.Format(Strings.Ver_ClosedPeriodAcept , DzienBlokady, GetHREmail);
                     int dniBlokady = core.Helper.GlobalHelper.DzienBlokady(this.workFromAbroad.Session);
@@ -133,7 +133,7 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
                 }
                 else
                 {
-                    this.KomunikatBledu = string.Format(Strings.Ver_ClosedPeriodAceptWgMiesiaca, tt.HREmail);
+                    this.KomunikatBledu = string.Format(Strings.Ver_ClosedPeriodAceptWgMiesiaca, config.HREmail);
                     return this.workFromAbroad.Okres.From >= Date.Today;
                 }
 

@@ -36,11 +36,10 @@ namespace dorbenor.timetracking.pracazdalna.Workers
                 .RejLokalPrZdalne.WgRejestracjaPracyZdalnej[RejestracjaPracyZdalnej]
                 .AsQueryable().Where(x => !x.Zablokowany);
 
-            var type = new EnumerableItem("T", queryableLokalPr, new[] { "Adres.Ulica" })
+            return new EnumerableItem("T", queryableLokalPr, new[] { "Adres.Ulica" })
             {
                 ComboBox = true
             };
-            return type;
         }
     }
 

@@ -29,11 +29,10 @@ namespace dorbenor.timetracking.pracazdalna.Workers
                 .LokalePrZdalna.WgPracownik[RejestracjaPracyZdalnej.Pracownik]
                 .AsQueryable().Where(x => !x.Zablokowany);
 
-            var type = new EnumerableItem("T", queryableLokalPr, new[] {"Adres.Ulica"})
+            return new EnumerableItem("T", queryableLokalPr, new[] {"Adres.Ulica"})
             {
                 ComboBox = true
             };
-            return type;
         }
 
 
@@ -60,11 +59,11 @@ namespace dorbenor.timetracking.pracazdalna.Workers
                 // Pobranie modułu
                 TimeTrackingPracaZdalnaModule _module = TimeTrackingPracaZdalnaModule.GetInstance(Session);
                 // Dodanie nowej rejestracji lokalizacji
-                RejLokalPrZdalna lokalPrZdalna = new RejLokalPrZdalna(RejestracjaPracyZdalnej);
-                _module.RejLokalPrZdalne.AddRow(lokalPrZdalna);
-                lokalPrZdalna.Domyslny = Parametry.LokalPrZdalna.Domyslny;
-                lokalPrZdalna.Adres.Copy(Parametry.LokalPrZdalna.Adres);
-                lokalPrZdalna.Zablokowany = Parametry.LokalPrZdalna.Zablokowany;
+                RejLokalPrZdalna rejLokalPrZdalna = new RejLokalPrZdalna(RejestracjaPracyZdalnej);
+                _module.RejLokalPrZdalne.AddRow(rejLokalPrZdalna);
+                rejLokalPrZdalna.Domyslny = Parametry.LokalPrZdalna.Domyslny;
+                rejLokalPrZdalna.Adres.Copy(Parametry.LokalPrZdalna.Adres);
+                rejLokalPrZdalna.Zablokowany = Parametry.LokalPrZdalna.Zablokowany;
 
                 t.Commit();
             }

@@ -36,10 +36,10 @@ namespace dorbenor.timetracking.pracazdalna.Workers
                 // Pobranie pracownika
                 Pracownik pracownik = KadryModule.GetInstance(Session).Pracownicy[PracHistoria.Pracownik.ID];
                 // Dodawanie nowego wniosku
-                IRejestracjaPracaZdalna newRejPZ = new RejestracjaPracyZdalnej(_ttCoreModule.DefWnioski.WgSymbol["RPZ"], pracownik, true);
-                _module.RejPracyZdalnej.AddRow((RejestracjaPracyZdalnej) newRejPZ);
+                RejestracjaPracyZdalnej newRejPZ = new RejestracjaPracyZdalnej(_ttCoreModule.DefWnioski.WgSymbol["RPZ"], pracownik, true);
+                _module.RejPracyZdalnej.AddRow(newRejPZ);
                 newRejPZ.DefPracaZdalna = Parametry.DefPracaZdalna;
-                ((RejestracjaPracyZdalnej)newRejPZ).OswiadczenieSave();
+                newRejPZ.OswiadczenieSave();
 
                 t.Commit();
 
@@ -62,11 +62,10 @@ namespace dorbenor.timetracking.pracazdalna.Workers
             var queryableDefPZ = TimeTrackingCoreModule.GetInstance(Session).DefPracyZdalnej.WgDefWniosku
                 .AsQueryable().Where(x => !x.Zablokowana);
 
-            var type = new EnumerableItem("T", queryableDefPZ, new[] { "Nazwa" })
+            return new EnumerableItem("T", queryableDefPZ, new[] { "Nazwa" })
             {
                 ComboBox = true
             };
-            return type;
         }
     }
 }

@@ -21,13 +21,13 @@ namespace dorbenor.timetracking.pracazdalna.Workers
         {
             using (ITransaction tran = Session.Logout(true))
             {
-                var module1 = TimeTrackingPracaZdalnaModule.GetInstance(Session);
-                var module2 = TimeTrackingCoreModule.GetInstance(Session);
+                var pracaZdalnaModule = TimeTrackingPracaZdalnaModule.GetInstance(Session);
+                var coreModule = TimeTrackingCoreModule.GetInstance(Session);
 
                 var pracownik = KadryModule.GetInstance(Session).Pracownicy[PracHistoria.Pracownik.ID];
 
-                var wniosek = new WorkFromAbroad(module2.DefWnioski.WgSymbol["WFA"], pracownik, true);
-                module1.WorksFromAbroad.AddRow(wniosek);
+                var wniosek = new WorkFromAbroad(coreModule.DefWnioski.WgSymbol["WFA"], pracownik, true);
+                pracaZdalnaModule.WorksFromAbroad.AddRow(wniosek);
                 tran.Commit();
                 return wniosek;
             }

@@ -63,11 +63,11 @@ public class DzienPracyZdalnejWorker
       foreach (OkresNieobecności item in nieobecnosci)
       {
 
-        Nieobecnosc n = (Nieobecnosc) item;
-        if (n != null)
+        Nieobecnosc nieobecnosc = (Nieobecnosc) item;
+        if (nieobecnosc != null)
         {
-          if (n.Definicja.TypOkresu == TypOkresuNieobecności.Calodniowa ||
-              INieobecnoscExtender.Całodzienna(n))
+          if (nieobecnosc.Definicja.TypOkresu == TypOkresuNieobecności.Calodniowa ||
+              INieobecnoscExtender.Całodzienna(nieobecnosc))
           {
             czyCalyDzien = true;
             break;
