@@ -6,7 +6,6 @@ using Soneta.Business.Db;
 using Soneta.Types;
 using dorbenor.timetracking.Enums;
 using System.Linq;
-using System.Collections;
 using dorbenor.timetracking.Core;
 using Soneta.Kadry;
 using Soneta.Kalend;
@@ -43,13 +42,13 @@ public class DzienPracyZdalnej : TimeTrackingPracaZdalnaModule.DzienPracyZdalnej
 
             }
 
-            var tt = TimeTrackingPracaZdalnaModule.GetInstance(Session);
-            if (tt.DniPracyZdalnej.WgRejestracjaPracyZdalnejData[RejestracjaPracyZdalnej, value].Cast<DzienPracyZdalnej>().Any())
+            var module = TimeTrackingPracaZdalnaModule.GetInstance(Session);
+            if (module.DniPracyZdalnej.WgRejestracjaPracyZdalnejData[RejestracjaPracyZdalnej, value].Any())
             {
                 throw new Exception($"W dniu {value} jest zarejestrowana praca zdalna na wniosku");
             }
 
-            var dzien = tt.DniPracyZdalnej.WgPracownikDataAnulowany[this.RejestracjaPracyZdalnej.Pracownik, value, false]
+            var dzien = module.DniPracyZdalnej.WgPracownikDataAnulowany[this.RejestracjaPracyZdalnej.Pracownik, value, false]
                 .LastOrDefault();
             var status = dzien?.RejestracjaPracyZdalnej.StatusWniosku;
             var definicja = dzien?.DefPracaZdalna;
@@ -74,7 +73,7 @@ public class DzienPracyZdalnej : TimeTrackingPracaZdalnaModule.DzienPracyZdalnej
     public object GetListRejLokalPrZdalna()
     {
       TimeTrackingPracaZdalnaModule module = TimeTrackingPracaZdalnaModule.GetInstance(this.Session);
-      return new Soneta.Business.LookupInfo.EnumerableItem("T", (IEnumerable)((IEnumerable<RejLokalPrZdalna>) module.RejLokalPrZdalne.WgRejestracjaPracyZdalnej[this.RejestracjaPracyZdalnej]).ToList<RejLokalPrZdalna>(), new string[1]
+      return new Soneta.Business.LookupInfo.EnumerableItem("T", module.RejLokalPrZdalne.WgRejestracjaPracyZdalnej[this.RejestracjaPracyZdalnej].ToList(), new string[1]
     {
         "Pracownik.Nazwisko"
       })

@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using System.Linq;
 using dorbenor.timetracking.Core;
 using Soneta.Business;
@@ -12,20 +10,19 @@ namespace dorbenor.timetracking.pracazdalna.Model;
 public static class PracownikHRExtensions
 {
   public static object GetListDzialWydzialuEx(
-    this IRejestracjaPracaZdalna wniosekObject)
+    this IRejestracjaPracaZdalna wniosek)
   {
-    Soneta.Kadry.Pracownik pracownikGeneralny = wniosekObject.Pracownik;
+    Soneta.Kadry.Pracownik pracownik = wniosek.Pracownik;
 
-    TimeTrackingCoreModule module = StaticsTimeTrackingCoreModule.GetTimeTrackingCore(pracownikGeneralny.Session);
+    TimeTrackingCoreModule module = StaticsTimeTrackingCoreModule.GetTimeTrackingCore(pracownik.Session);
 
-    Soneta.Kadry.Wydzial struktOrganiz = pracownikGeneralny[wniosekObject.Okres.From].Etat.Wydzial;
-    if (struktOrganiz == null)
+    Soneta.Kadry.Wydzial wydzial = pracownik[wniosek.Okres.From].Etat.Wydzial;
+    if (wydzial == null)
       return null;
     return 
-      (object) new Soneta.Business.LookupInfo.EnumerableItem(
+      new Soneta.Business.LookupInfo.EnumerableItem(
         "T", 
-        (System.Collections.IEnumerable) 
-          ((IEnumerable<DzialWydzialu>) module.DzialyWydzialu.WgWydzial[struktOrganiz]).Where((Func<DzialWydzialu, bool>) (x => x.PracownikHR != null)).ToList<DzialWydzialu>(), 
+        module.DzialyWydzialu.WgWydzial[wydzial].Where(x => x.PracownikHR != null).ToList(), 
         new string[] { "PracownikHR.Kod" })
       { 
         ComboBox = true 

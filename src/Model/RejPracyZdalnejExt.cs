@@ -56,14 +56,14 @@ namespace dorbenor.timetracking.pracazdalna.Model
         {
             get
             {
-                TimeTrackingPracaZdalnaModule TTpzModule = TimeTrackingPracaZdalnaModule.GetInstance(Session);
-                var w = (RowCondition)new FieldCondition.Equal(nameof(TimeTrackingPracaZdalnaModule.DzienPracyZdalnejRow.Anulowany), false);
-                var dzienPracyZdalnejs = TTpzModule.DniPracyZdalnej.WgPracownik[Pracownik][w].Cast<DzienPracyZdalnej>();
+                TimeTrackingPracaZdalnaModule module = TimeTrackingPracaZdalnaModule.GetInstance(Session);
+                RowCondition nieAnulowane = new FieldCondition.Equal(nameof(TimeTrackingPracaZdalnaModule.DzienPracyZdalnejRow.Anulowany), false);
+                var dniPracyZdalnej = module.DniPracyZdalnej.WgPracownik[Pracownik][nieAnulowane];
                 if (Adres.IsEmpty() && RejestracjaPracyZdalnej.StatusWniosku == StatusWniosku.Roboczy)
                 {
                     return false;
                 }
-                if (dzienPracyZdalnejs.Where(x => CheckAdres(x.RejLokalPrZdalna.Adres, Adres)).Any())
+                if (dniPracyZdalnej.Where(x => CheckAdres(x.RejLokalPrZdalna.Adres, Adres)).Any())
                 {
                     return true;
                 }

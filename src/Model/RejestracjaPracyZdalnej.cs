@@ -27,10 +27,10 @@ namespace dorbenor.timetracking.pracazdalna.Model
         {
         }
 
-        public RejestracjaPracyZdalnej(DefWniosku defwniosku, Pracownik pracownik, bool wniosekStandard = false) : base(defwniosku, pracownik)
+        public RejestracjaPracyZdalnej(DefWniosku defwniosku, Pracownik pracownik, bool wniosekReczny = false) : base(defwniosku, pracownik)
         {
             Kierownik = this.GetKierownik();
-            WniosekReczny = wniosekStandard;
+            WniosekReczny = wniosekReczny;
         }
 
         #endregion
@@ -69,19 +69,19 @@ namespace dorbenor.timetracking.pracazdalna.Model
         public static Soneta.Business.IRow Generuj(WFWorkflow workflow, Pracownik pracownik)
         {
             var module = TimeTrackingPracaZdalnaModule.GetInstance(workflow.Session);
-            var definicjawniosku = StaticsTimeTrackingCoreModule.GetTimeTrackingCore(workflow.Session).DefWnioski.WgDefWfWorkflow[workflow.WorkflowDefinition];
-            if (definicjawniosku == null)
+            var definicjaWniosku = StaticsTimeTrackingCoreModule.GetTimeTrackingCore(workflow.Session).DefWnioski.WgDefWfWorkflow[workflow.WorkflowDefinition];
+            if (definicjaWniosku == null)
             {
                 throw new Exception("Brak definicji wniosku");
             }        
-            RejestracjaPracyZdalnej row = new RejestracjaPracyZdalnej(definicjawniosku, pracownik);
+            RejestracjaPracyZdalnej row = new RejestracjaPracyZdalnej(definicjaWniosku, pracownik);
             module.RejPracyZdalnej.AddRow(row);
             row.WFWorkflow = workflow;
             return row;
         }
         public void GenerujDni()
         {
-            TimeTrackingPracaZdalnaModule m = TimeTrackingPracaZdalnaModule.GetInstance(
+            TimeTrackingPracaZdalnaModule module = TimeTrackingPracaZdalnaModule.GetInstance(
                                                             this.Session);
             var kalkulator = new KalkulatorPlanu(this.Pracownik);
             kalkulator.LoadOkres(Okres);
@@ -91,23 +91,22 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 {
                     if (this.DefPracaZdalna.CzyWDniWolne || kalkulator[d].Definicja.Typ == TypDnia.Pracy)
                     {
-                        if (m.DniPracyZdalnej.WgRejestracjaPracyZdalnejData[this, d].Cast<DzienPracyZdalnej>().Any())
+                        if (module.DniPracyZdalnej.WgRejestracjaPracyZdalnejData[this, d].Any())
                             continue;
-                        var dzienOst = m.DniPracyZdalnej.WgPracownikDataAnulowany[this.Pracownik, d, false].LastOrDefault();
-                        if (dzienOst != null &&
-                            (dzienOst.RejestracjaPracyZdalnej.StatusWniosku == StatusWniosku.Zaakceptowano ||
-                             dzienOst.RejestracjaPracyZdalnej.StatusWniosku == StatusWniosku.DoAkceptacji_Akceptacja ||
-                             dzienOst.RejestracjaPracyZdalnej.StatusWniosku == StatusWniosku.UtworzonyDoAkceptacji ||
-                             dzienOst.RejestracjaPracyZdalnej.StatusWniosku == StatusWniosku.DoAkceptacji_Rachunkowosc ||
-                             dzienOst.RejestracjaPracyZdalnej.StatusWniosku == StatusWniosku.Edycja))
+                        var ostatniDzien = module.DniPracyZdalnej.WgPracownikDataAnulowany[this.Pracownik, d, false].LastOrDefault();
+                        if (ostatniDzien != null &&
+                            (ostatniDzien.RejestracjaPracyZdalnej.StatusWniosku == StatusWniosku.Zaakceptowano ||
+                             ostatniDzien.RejestracjaPracyZdalnej.StatusWniosku == StatusWniosku.DoAkceptacji_Akceptacja ||
+                             ostatniDzien.RejestracjaPracyZdalnej.StatusWniosku == StatusWniosku.UtworzonyDoAkceptacji ||
+                             ostatniDzien.RejestracjaPracyZdalnej.StatusWniosku == StatusWniosku.DoAkceptacji_Rachunkowosc ||
+                             ostatniDzien.RejestracjaPracyZdalnej.StatusWniosku == StatusWniosku.Edycja))
                             continue;
 
-                        var dzienNow = new DzienPracyZdalnej(this);
-                        m.DniPracyZdalnej.AddRow(dzienNow);
-                        dzienNow.Data = d;
-                        dzienNow.DefPracaZdalna = this.DefPracaZdalna;
-                        var rejLokalNow = m.RejLokalPrZdalne.WgRejestracjaPracyZdalnej[this].FirstOrDefault(x => x.Domyslny);
-                        dzienNow.RejLokalPrZdalna = rejLokalNow;
+                        var nowyDzien = new DzienPracyZdalnej(this);
+                        module.DniPracyZdalnej.AddRow(nowyDzien);
+                        nowyDzien.Data = d;
+                        nowyDzien.DefPracaZdalna = this.DefPracaZdalna;
+                        nowyDzien.RejLokalPrZdalna = module.RejLokalPrZdalne.WgRejestracjaPracyZdalnej[this].FirstOrDefault(x => x.Domyslny);
                     }
                 }
                 tran.CommitUI();
@@ -115,17 +114,17 @@ namespace dorbenor.timetracking.pracazdalna.Model
         }
         public object GetListDefPracaZdalna()
         {
-            var defPracaZdalna = TimeTrackingCoreModule.GetInstance(Session).DefPracyZdalnej.WgDefWniosku[this.Definicja].Where(x => !x.Zablokowana).ToList();
+            var definicje = TimeTrackingCoreModule.GetInstance(Session).DefPracyZdalnej.WgDefWniosku[this.Definicja].Where(x => !x.Zablokowana).ToList();
 
-            var eItem = new Soneta.Business.LookupInfo.EnumerableItem("T", defPracaZdalna, "Nazwa");
+            var eItem = new Soneta.Business.LookupInfo.EnumerableItem("T", definicje, "Nazwa");
             eItem.ComboBox = true;
             return eItem;
         }
         public void Aktualizuj()
         {
-            TimeTrackingPracaZdalnaModule m = TimeTrackingPracaZdalnaModule.GetInstance(
+            TimeTrackingPracaZdalnaModule module = TimeTrackingPracaZdalnaModule.GetInstance(
                                                             this.Session);
-            foreach (RejLokalPrZdalna item in m.RejLokalPrZdalne.WgRejestracjaPracyZdalnej[this])
+            foreach (RejLokalPrZdalna item in module.RejLokalPrZdalne.WgRejestracjaPracyZdalnej[this])
             {
                 if(item.LokalPrZdalna != null)
                 {
@@ -134,72 +133,72 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 }
                 else
                 {
-                    var lokalCre = new LokalPrZdalna(Pracownik);
-                    m.LokalePrZdalna.AddRow(lokalCre);
-                    lokalCre.Adres.Copy(item.Adres);
+                    var nowyLokal = new LokalPrZdalna(Pracownik);
+                    module.LokalePrZdalna.AddRow(nowyLokal);
+                    nowyLokal.Adres.Copy(item.Adres);
                     if (item.Domyslny)
                     {
-                        foreach (LokalPrZdalna lokalDomyslny in m.LokalePrZdalna.WgPracownikDomyslny[this.Pracownik, true].Cast<LokalPrZdalna>())
+                        foreach (LokalPrZdalna lokalDomyslny in module.LokalePrZdalna.WgPracownikDomyslny[this.Pracownik, true])
                         {
                             lokalDomyslny.Domyslny = false;
                         }
-                        lokalCre.Domyslny = item.Domyslny;
+                        nowyLokal.Domyslny = item.Domyslny;
                     }
-                    lokalCre.Zablokowany = item.Zablokowany;
-                    item.LokalPrZdalna = lokalCre;
+                    nowyLokal.Zablokowany = item.Zablokowany;
+                    item.LokalPrZdalna = nowyLokal;
                 }
                 
             }
-            KalendExtModule m1 = KalendExtModule.GetInstance(
+            KalendExtModule kalendExtModule = KalendExtModule.GetInstance(
                                                 this.Session);
-            KalendModule m2 = KalendModule.GetInstance(
+            KalendModule kalendModule = KalendModule.GetInstance(
                                                 this.Session);
             if (this.DefPracaZdalna.NiewidoczneDniPracyZdalnej)
                 return;
-            var dznipracz = m.DniPracyZdalnej.WgRejestracjaPracyZdalnej[this];
-            var kalkulatorWnios = new KalkulatorPracy(this.Pracownik);
-            kalkulatorWnios.LoadOkres(new FromTo(dznipracz.Min(x => x.Data), dznipracz.Max(x => x.Data)));
-            foreach (var dzPracy in dznipracz)
+            var dniPracyZdalnej = module.DniPracyZdalnej.WgRejestracjaPracyZdalnej[this];
+            var kalkulator = new KalkulatorPracy(this.Pracownik);
+            kalkulator.LoadOkres(new FromTo(dniPracyZdalnej.Min(x => x.Data), dniPracyZdalnej.Max(x => x.Data)));
+            foreach (var dzienZdalny in dniPracyZdalnej)
             {
-                RowCondition condition = new FieldCondition.Equal("Data", dzPracy.Data);
-                var dzienpraky = m2.DniPracy.WgPracownik[this.Pracownik][condition].FirstOrDefault();
-                if (dzienpraky == null)
+                RowCondition condition = new FieldCondition.Equal("Data", dzienZdalny.Data);
+                var dzienPracy = kalendModule.DniPracy.WgPracownik[this.Pracownik][condition].FirstOrDefault();
+                if (dzienPracy == null)
                 {
-                    var dzienKal = kalkulatorWnios[dzPracy.Data];
-                    dzienpraky = new DzienPracy(this.Pracownik, dzPracy.Data);
-                    m2.DniPracy.AddRow(dzienpraky);
-                    dzienpraky.Copy(dzienKal);
+                    var dzienKal = kalkulator[dzienZdalny.Data];
+                    dzienPracy = new DzienPracy(this.Pracownik, dzienZdalny.Data);
+                    kalendModule.DniPracy.AddRow(dzienPracy);
+                    dzienPracy.Copy(dzienKal);
                 }
-                var dzienpner = m1.DniPracyExt.WgHost[dzienpraky];
-                if (dzienpner == null)
+                var dzienPracyExt = kalendExtModule.DniPracyExt.WgHost[dzienPracy];
+                if (dzienPracyExt == null)
                 {
-                    dzienpner = new DzienPracyExt(dzienpraky);
-                    m1.DniPracyExt.AddRow(dzienpner);
+                    dzienPracyExt = new DzienPracyExt(dzienPracy);
+                    kalendExtModule.DniPracyExt.AddRow(dzienPracyExt);
                 }
-                dzienpner.PracaZdalna = dzPracy.PracaZdalna;
+                dzienPracyExt.PracaZdalna = dzienZdalny.PracaZdalna;
             }
         }
         public void Anuluj()
         {
-            TimeTrackingPracaZdalnaModule m = TimeTrackingPracaZdalnaModule.GetInstance(
+            TimeTrackingPracaZdalnaModule module = TimeTrackingPracaZdalnaModule.GetInstance(
                                                             this.Session);
-            KalendExtModule m1 = KalendExtModule.GetInstance(
+            KalendExtModule kalendExtModule = KalendExtModule.GetInstance(
                                                 this.Session);
-            KalendModule m2 = KalendModule.GetInstance(
+            KalendModule kalendModule = KalendModule.GetInstance(
                                                 this.Session);
-            foreach (DzienPracyZdalnej dni in
-                                                m.DniPracyZdalnej.WgRejestracjaPracyZdalnej[this])
+            foreach (DzienPracyZdalnej dzien in
+                                                module.DniPracyZdalnej.WgRejestracjaPracyZdalnej[this])
             {
-                dni.Anulowany = true;
-                dni.PracaZdalna = false;
-                RowCondition condition = new FieldCondition.Equal("Data", dni.Data);
-                var dzienpraky = m2.DniPracy.WgPracownik[this.Pracownik][condition].FirstOrDefault();
-                if (dzienpraky != null)
+                dzien.Anulowany = true;
+                dzien.PracaZdalna = false;
+                RowCondition condition = new FieldCondition.Equal("Data", dzien.Data);
+                var dzienPracy = kalendModule.DniPracy.WgPracownik[this.Pracownik][condition].FirstOrDefault();
+                if (dzienPracy != null)
                 {
-                    DzienPracyExt dzienpner = m1.DniPracyExt.WgHost[dzienpraky];
-                    if (dzienpner != null)
+                    DzienPracyExt dzienPracyExt = kalendExtModule.DniPracyExt.WgHost[dzienPracy];
+                    if (dzienPracyExt != null)
                     {
-                        dzienpner.PracaZdalna = false;
+                        dzienPracyExt.PracaZdalna = false;
                     }
                 }
 
@@ -216,9 +215,9 @@ namespace dorbenor.timetracking.pracazdalna.Model
         {
             using (ITransaction t1 = Session.Logout(true))
             {
-                var dzienpraony = TimeTrackingPracaZdalnaModule.GetInstance(this.Session).DniPracyZdalnej.WgRejestracjaPracyZdalnej[this];
-                if (dzienpraony.Count <= 0) return;
-                OkresRzeczywisty = new FromTo(dzienpraony.Min(x => x.Data), dzienpraony.Max(x => x.Data));
+                var dniPracyZdalnej = TimeTrackingPracaZdalnaModule.GetInstance(this.Session).DniPracyZdalnej.WgRejestracjaPracyZdalnej[this];
+                if (dniPracyZdalnej.Count <= 0) return;
+                OkresRzeczywisty = new FromTo(dniPracyZdalnej.Min(x => x.Data), dniPracyZdalnej.Max(x => x.Data));
                 t1.Commit();
             }
         }
@@ -235,9 +234,8 @@ namespace dorbenor.timetracking.pracazdalna.Model
             var widok = new ViewInfo();
             widok.CreateView += (_, args) =>
             {
-                var view = TimeTrackingPracaZdalnaModule.GetInstance(this)
+                args.View = TimeTrackingPracaZdalnaModule.GetInstance(this)
                     .DniPracyZdalnej.WgRejestracjaPracyZdalnej[this].CreateView();
-                args.View = view;
             };
             return widok;
         }
@@ -248,9 +246,8 @@ namespace dorbenor.timetracking.pracazdalna.Model
             var widok = new ViewInfo();
             widok.CreateView += (_, args) =>
             {
-                var view = TimeTrackingPracaZdalnaModule.GetInstance(this)
+                args.View = TimeTrackingPracaZdalnaModule.GetInstance(this)
                     .RejLokalPrZdalne.WgRejestracjaPracyZdalnej[this].CreateView();
-                args.View = view;
             };
             return widok;
         }
@@ -523,14 +520,14 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 return null;
             using (ITransaction t1 = Session.Logout(true))
             {
-                WorkflowModule wfmodule = WorkflowModule.GetInstance(Session);
-                WFDefinition wFDefinition = wfmodule.WFDefs.WgSymbolu["RW"];
-                if (wFDefinition == null) return null;
-                WFWorkflow wFWorkflow = new WFWorkflow(wFDefinition);
-                wfmodule.WFWorkflows.AddRow(wFWorkflow);
-                wFWorkflow.Name = "Ręczny wniosek operatora enova365";
-                wFWorkflow.IsClosed = true;
-                WFWorkflow = wFWorkflow;
+                WorkflowModule wfModule = WorkflowModule.GetInstance(Session);
+                WFDefinition definicja = wfModule.WFDefs.WgSymbolu["RW"];
+                if (definicja == null) return null;
+                WFWorkflow workflow = new WFWorkflow(definicja);
+                wfModule.WFWorkflows.AddRow(workflow);
+                workflow.Name = "Ręczny wniosek operatora enova365";
+                workflow.IsClosed = true;
+                WFWorkflow = workflow;
                 if (DefPracaZdalna.BrakPotwierdzeniaOswiadczenia == false)
                     Oswiadczenie = true;
                 OswiadczenieSave();
@@ -544,29 +541,29 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 Session.Verifiers.VerifyAllErrors();
                 DataAkceptacji = Date.Today;
                 StatusWniosku = StatusWniosku.Zaakceptowano;
-                var module = KalendExtModule.GetInstance(Session);
+                var kalendExtModule = KalendExtModule.GetInstance(Session);
                 var kalendModule = KalendModule.GetInstance(Session);
-                var dnizdalna = TimeTrackingPracaZdalnaModule.GetInstance(Session).DniPracyZdalnej.WgRejestracjaPracyZdalnej[this];
-                var kalkulatorWnios = new KalkulatorPracy(this.Pracownik);
-                kalkulatorWnios.LoadOkres(this.OkresRzeczywisty);
-                foreach (var dzPracy in dnizdalna)
+                var dniPracyZdalnej = TimeTrackingPracaZdalnaModule.GetInstance(Session).DniPracyZdalnej.WgRejestracjaPracyZdalnej[this];
+                var kalkulator = new KalkulatorPracy(this.Pracownik);
+                kalkulator.LoadOkres(this.OkresRzeczywisty);
+                foreach (var dzienZdalny in dniPracyZdalnej)
                 {
-                    RowCondition condition = new FieldCondition.Equal("Data", dzPracy.Data);
-                    var dzienpraky = kalendModule.DniPracy.WgPracownik[this.Pracownik][condition].FirstOrDefault();
-                    if (dzienpraky == null)
+                    RowCondition condition = new FieldCondition.Equal("Data", dzienZdalny.Data);
+                    var dzienPracy = kalendModule.DniPracy.WgPracownik[this.Pracownik][condition].FirstOrDefault();
+                    if (dzienPracy == null)
                     {
-                        var dzienKal = kalkulatorWnios[dzPracy.Data];
-                        dzienpraky = new DzienPracy(this.Pracownik, dzPracy.Data);
-                        kalendModule.DniPracy.AddRow(dzienpraky);
-                        dzienpraky.Copy(dzienKal);
+                        var dzienKal = kalkulator[dzienZdalny.Data];
+                        dzienPracy = new DzienPracy(this.Pracownik, dzienZdalny.Data);
+                        kalendModule.DniPracy.AddRow(dzienPracy);
+                        dzienPracy.Copy(dzienKal);
                     }
-                    var dzienpner = module.DniPracyExt.WgHost[dzienpraky];
-                    if (dzienpner == null)
+                    var dzienPracyExt = kalendExtModule.DniPracyExt.WgHost[dzienPracy];
+                    if (dzienPracyExt == null)
                     {
-                        dzienpner = new DzienPracyExt(dzienpraky);
-                        module.DniPracyExt.AddRow(dzienpner);
+                        dzienPracyExt = new DzienPracyExt(dzienPracy);
+                        kalendExtModule.DniPracyExt.AddRow(dzienPracyExt);
                     }
-                    dzienpner.PracaZdalna = dzPracy.PracaZdalna;
+                    dzienPracyExt.PracaZdalna = dzienZdalny.PracaZdalna;
                 }
                 t1.CommitUI();
             }

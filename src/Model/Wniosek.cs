@@ -134,38 +134,38 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 : PathDescriptorInfo.Format(dane.Temat, wniosek);
 
             //Tresc maila
-            args.Body = PathDescriptorInfo.Format((string) dane.Tresc, wniosek);
+            args.Body = PathDescriptorInfo.Format(dane.Tresc, wniosek);
 
             switch (odbiorca)
             {
                 case OperatorWorkflow.Pracownik:
-                    if (!(wniosek is IWniosekPracownik pracownik))
+                    if (!(wniosek is IWniosekPracownik wniosekPracownik))
                         throw new NotSupportedException(
                             $"Obiekt {wniosek.GetType()} nie implementuje interfejsu {nameof(IRejestracjaPracaZdalna)}");
-                    if (pracownik.Pracownik == null || !EnovaMail.TestMail(pracownik.Pracownik.EMAIL))
+                    if (wniosekPracownik.Pracownik == null || !EnovaMail.TestMail(wniosekPracownik.Pracownik.EMAIL))
                         break;
-                    args.To = pracownik.Pracownik.EMAIL;
+                    args.To = wniosekPracownik.Pracownik.EMAIL;
                     break;
                 case OperatorWorkflow.Kierownik:
-                    if (!(wniosek is IWniosekKierownik wnioseKierownik))
+                    if (!(wniosek is IWniosekKierownik wniosekKierownik))
                         throw new NotSupportedException(
                             $"Obiekt {wniosek.GetType()} nie implementuje interfejsu {nameof(IRejestracjaPracaZdalna)}");
 
-                    if (wnioseKierownik is IWniosekAnulowanieBase w)
+                    if (wniosekKierownik is IWniosekAnulowanieBase wniosekAnulowanie)
                     {
-                        if (w.AnulowanieWFWorkflow != null)
+                        if (wniosekAnulowanie.AnulowanieWFWorkflow != null)
                         {
-                            if (w.AnulowanieKierownik == null ||
-                                !EnovaMail.TestMail(w.AnulowanieKierownik.EMAIL))
+                            if (wniosekAnulowanie.AnulowanieKierownik == null ||
+                                !EnovaMail.TestMail(wniosekAnulowanie.AnulowanieKierownik.EMAIL))
                                 break;
-                            args.To = w.AnulowanieKierownik.EMAIL;
+                            args.To = wniosekAnulowanie.AnulowanieKierownik.EMAIL;
                         }
                         else
                         {
-                            if (wnioseKierownik.Kierownik == null ||
-                                !EnovaMail.TestMail(wnioseKierownik.Kierownik.EMAIL))
+                            if (wniosekKierownik.Kierownik == null ||
+                                !EnovaMail.TestMail(wniosekKierownik.Kierownik.EMAIL))
                                 break;
-                            args.To = wnioseKierownik.Kierownik.EMAIL;
+                            args.To = wniosekKierownik.Kierownik.EMAIL;
                         }
                     }
                     else
@@ -177,12 +177,12 @@ namespace dorbenor.timetracking.pracazdalna.Model
 
                     break;
                 case OperatorWorkflow.PracownikHR:
-                    if (!(wniosek is IPracownikHR wnioseHrType))
+                    if (!(wniosek is IPracownikHR wniosekHR))
                         throw new ArgumentOutOfRangeException(nameof(odbiorca), odbiorca, null);
-                    if (wnioseHrType.DzialWydzialu == null ||
-                        !EnovaMail.TestMail(wnioseHrType.DzialWydzialu.PracownikHR?.EMAIL))
+                    if (wniosekHR.DzialWydzialu == null ||
+                        !EnovaMail.TestMail(wniosekHR.DzialWydzialu.PracownikHR?.EMAIL))
                         break;
-                    args.To = wnioseHrType.DzialWydzialu.PracownikHR.EMAIL;
+                    args.To = wniosekHR.DzialWydzialu.PracownikHR.EMAIL;
                     break;
                 case OperatorWorkflow.ZainteresowaniHR:
                     args.To = dane.EmailHr;
@@ -205,27 +205,27 @@ namespace dorbenor.timetracking.pracazdalna.Model
             switch (odbiorca)
             {
                 case OperatorWorkflow.Pracownik:
-                    if (wniosek is IWniosekPracownik w)
+                    if (wniosek is IWniosekPracownik wniosekPracownik)
                     {
-                        if (w.Pracownik != null && EnovaMail.TestMail(w.Pracownik.EMAIL))
+                        if (wniosekPracownik.Pracownik != null && EnovaMail.TestMail(wniosekPracownik.Pracownik.EMAIL))
                             break;
                     }
 
                     return true;
                 case OperatorWorkflow.Kierownik:
-                    if (wniosek is IWniosekKierownik w2)
+                    if (wniosek is IWniosekKierownik wniosekKierownik)
                     {
-                        if (w2.Kierownik != null && EnovaMail.TestMail(w2.Kierownik.EMAIL))
+                        if (wniosekKierownik.Kierownik != null && EnovaMail.TestMail(wniosekKierownik.Kierownik.EMAIL))
                             break;
                     }
 
                     return true;
                 case OperatorWorkflow.PracownikHR:
                     {
-                        if (wniosek is IPracownikHR w3)
+                        if (wniosek is IPracownikHR wniosekHR)
                         {
-                            if (w3.DzialWydzialu != null &&
-                                EnovaMail.TestMail(w3.DzialWydzialu.PracownikHR?.EMAIL))
+                            if (wniosekHR.DzialWydzialu != null &&
+                                EnovaMail.TestMail(wniosekHR.DzialWydzialu.PracownikHR?.EMAIL))
                                 break;
 
                             return true;

@@ -25,10 +25,10 @@ public partial class WorkFromAbroad : TimeTrackingPracaZdalnaModule.WorkFromAbro
 
     public WorkFromAbroad(RowCreator creator) : base(creator) { }
 
-    public WorkFromAbroad(DefWniosku defwniosku, Pracownik pracownik, Boolean wniosekStandard = false) : base(defwniosku, pracownik)
+    public WorkFromAbroad(DefWniosku defwniosku, Pracownik pracownik, Boolean wniosekReczny = false) : base(defwniosku, pracownik)
     {
         this.Kierownik = this.GetKierownik(false);
-        this.WniosekReczny = wniosekStandard;
+        this.WniosekReczny = wniosekReczny;
     }        
 
     protected override void OnAdded()
@@ -83,12 +83,12 @@ public partial class WorkFromAbroad : TimeTrackingPracaZdalnaModule.WorkFromAbro
                 return 0;
             var kalkulator = new KalkulatorPlanu(Pracownik);
             kalkulator.LoadOkres(Okres);
-            int res = 0;
+            int liczbaDni = 0;
             foreach (Date d in Okres)
                 if (kalkulator[d].Definicja.Typ == TypDnia.Pracy)
-                    res++;
+                    liczbaDni++;
 
-            return res;
+            return liczbaDni;
         }
     }
 
@@ -99,20 +99,20 @@ public partial class WorkFromAbroad : TimeTrackingPracaZdalnaModule.WorkFromAbro
             if (Okres == FromTo.Empty)
                 return false;
             
-            int doZaakceptowania = DniPracyZdalnej;
-            if (doZaakceptowania > 5)
+            int dniZRzedu = DniPracyZdalnej;
+            if (dniZRzedu > 5)
                 return true;
 
-            FromTo preiod = new FromTo(Okres.From.AddMonths(-1), Okres.From.AddDays(-1));
+            FromTo poprzedniMiesiac = new FromTo(Okres.From.AddMonths(-1), Okres.From.AddDays(-1));
             var kalkulator = new KalkulatorPlanu(Pracownik);
-            kalkulator.LoadOkres(preiod);
+            kalkulator.LoadOkres(poprzedniMiesiac);
 
             var mod = StaticsTimeTrackingPracaZdalnaModule.GetTimeTrackingPracaZdalna(Session);
 
-            foreach (var item in preiod.OrderByDescending(x => x))
+            foreach (var item in poprzedniMiesiac.OrderByDescending(x => x))
             {
-                Dzien dz = kalkulator[item];
-                if (dz.Definicja.Typ == TypDnia.Pracy)
+                Dzien dzien = kalkulator[item];
+                if (dzien.Definicja.Typ == TypDnia.Pracy)
                 {
                     var cond = RowCondition.Contains("Okres", item);
                     cond &= new FieldCondition.Equal("StatusWniosku", StatusWniosku.Zaakceptowany) |
@@ -120,12 +120,12 @@ public partial class WorkFromAbroad : TimeTrackingPracaZdalnaModule.WorkFromAbro
                         new FieldCondition.Equal("StatusWniosku", StatusWniosku.WAkceptacji);
 
                     if (mod.WorksFromAbroad.WgPracownik[Pracownik][cond].FirstOrDefault() == null) break;
-                    if (dz.Definicja.Typ != TypDnia.Pracy) break;
-                    doZaakceptowania++;
+                    if (dzien.Definicja.Typ != TypDnia.Pracy) break;
+                    dniZRzedu++;
                 }
             }
 
-            return doZaakceptowania > 5;
+            return dniZRzedu > 5;
         }
     }
 

@@ -21,29 +21,24 @@ public class WorkFromHome : TimeTrackingPracaZdalnaModule.WorkFromHomeRow
     #endregion
 
     #region Pola
-    private Date _dateOd;
-    private Date _dateDo;
-    private Percent _procentWFH;
 
     public Date DataOd
     {
         get
         {
-            _dateOd = Okres.From;
-            return _dateOd;
+            return Okres.From;
         }
 
         set
         {            
-            _dateOd = value;
-            List<WorkFromHome> l = StaticsTimeTrackingPracaZdalnaModule.GetTimeTrackingPracaZdalna(Session).WorksFromHome.WgPracownik[Pracownik].ToList();
+            List<WorkFromHome> okresy = StaticsTimeTrackingPracaZdalnaModule.GetTimeTrackingPracaZdalna(Session).WorksFromHome.WgPracownik[Pracownik].ToList();
 
             if (Okres.To == Date.Empty)
             {
-                WorkFromHome rekord = l.OrderBy(x => x.Okres.From).FirstOrDefault(x => x.Okres.From > value);
-                if (rekord != null)
+                WorkFromHome nastepny = okresy.OrderBy(x => x.Okres.From).FirstOrDefault(x => x.Okres.From > value);
+                if (nastepny != null)
                 {
-                    Okres = new FromTo(value, rekord.Okres.From.AddDays(-1)); 
+                    Okres = new FromTo(value, nastepny.Okres.From.AddDays(-1)); 
                 }
                 else
                     Okres = new FromTo(value, Date.MaxValue);                
@@ -54,7 +49,7 @@ public class WorkFromHome : TimeTrackingPracaZdalnaModule.WorkFromHomeRow
                 Okres = new FromTo(value, Okres.To);
             
             
-            if (l.Any(x => x.ID != ID && x.Okres.IsIntersected(Okres)))
+            if (okresy.Any(x => x.ID != ID && x.Okres.IsIntersected(Okres)))
                 throw new Exception("Okresy work from home nie mogą na siebie nachodzić!");            
         }
     }
@@ -63,21 +58,19 @@ public class WorkFromHome : TimeTrackingPracaZdalnaModule.WorkFromHomeRow
     {
         get
         {
-            _dateDo = Okres.To;
-            return _dateDo;
+            return Okres.To;
         }
 
         set
         {
-            _dateOd = value;
-            List<WorkFromHome> l = StaticsTimeTrackingPracaZdalnaModule.GetTimeTrackingPracaZdalna(Session).WorksFromHome.WgPracownik[Pracownik].ToList();
+            List<WorkFromHome> okresy = StaticsTimeTrackingPracaZdalnaModule.GetTimeTrackingPracaZdalna(Session).WorksFromHome.WgPracownik[Pracownik].ToList();
 
             if (Okres.From == Date.Empty)
             {
-                WorkFromHome rekord = l.OrderBy(x => x.Okres.To).LastOrDefault(x => x.ID != ID && x.Okres.To < value);
-                if (rekord != null)
+                WorkFromHome poprzedni = okresy.OrderBy(x => x.Okres.To).LastOrDefault(x => x.ID != ID && x.Okres.To < value);
+                if (poprzedni != null)
                 {
-                    Okres = new FromTo(rekord.Okres.To.AddDays(1), value);
+                    Okres = new FromTo(poprzedni.Okres.To.AddDays(1), value);
                 }
                 else
                     Okres = new FromTo(Date.MinValue, value);
@@ -91,7 +84,7 @@ public class WorkFromHome : TimeTrackingPracaZdalnaModule.WorkFromHomeRow
                 Okres = new FromTo(Okres.From, value);
             }
 
-            if (l.Any(x => x.ID != ID && x.Okres.IsIntersected(Okres)))
+            if (okresy.Any(x => x.ID != ID && x.Okres.IsIntersected(Okres)))
                 throw new Exception("Okresy work from home nie mogą na siebie nachodzić!");            
         }
     }
@@ -100,8 +93,7 @@ public class WorkFromHome : TimeTrackingPracaZdalnaModule.WorkFromHomeRow
     {
         get
         {
-            _procentWFH = base.ProcentWFH;
-            return _procentWFH;
+            return base.ProcentWFH;
         }
 
         set {
@@ -110,7 +102,6 @@ public class WorkFromHome : TimeTrackingPracaZdalnaModule.WorkFromHomeRow
             if (value < Soneta.Types.Percent.Zero)
                 value = Soneta.Types.Percent.Zero;
 
-            _procentWFH = value;
             base.ProcentWFH = value;
         }
     }
