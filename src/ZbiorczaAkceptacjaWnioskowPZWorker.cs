@@ -42,12 +42,9 @@ namespace dorbenor.timetracking.Workers.ZbiorczaAkceptacja
             Target = ActionTarget.Row)]
         public MessageBoxInformation Zaakceptuj()
         {
-            var yesHandler = YesHandler;
-            var noHandler = NoHandler;
+            string komunikat = IsEnglish ? Tasks.Length + " task(s) will be accepted. Continue?" : "Zostanie zaakceptowanych " + Tasks.Length + " zadań. Kontynuować?";
 
-            string Komunikat = IsEnglish ? Tasks.Length + " task(s) will be accepted. Continue?" : "Zostanie zaakceptowanych " + Tasks.Length + " zadań. Kontynuować?";
-
-            return new MessageBoxInformation() { Text = Komunikat, YesHandler = yesHandler, NoHandler = noHandler };
+            return new MessageBoxInformation() { Text = komunikat, YesHandler = YesHandler, NoHandler = NoHandler };
         }
         private object NoHandler()
         {
@@ -107,9 +104,7 @@ namespace dorbenor.timetracking.Workers.ZbiorczaAkceptacja
                 {
                     Pracownik pracownik = Soneta.Kadry.KadryModule.GetInstance(this.Session).Pracownicy[pracownikLog.ID];
                     Soneta.Web.Business.Workers.WebUserInfoWorker cultureWorker = new Soneta.Web.Business.Workers.PracownikWebUserInfoWorker() { Pracownik = pracownik };
-                    var plCulture = Soneta.Tools.CoreTools.CulturePL;
-
-                    return !Object.Equals(cultureWorker.UICulture, plCulture);
+                    return !Object.Equals(cultureWorker.UICulture, Soneta.Tools.CoreTools.CulturePL);
                 }
                 else return true;
 

@@ -196,7 +196,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 set {
                      #region PLACE FOR USER CODE 20
                      // This place can be used for your own code.
-                    BilanWorkAbroadSchema.OkresBeforeEdit?.Invoke((BilanWorkAbroadRow)this, ref value);
+                    BilanWorkAbroadSchema.OkresBeforeEdit?.Invoke(this, ref value);
                     #endregion 
 
                     {                
@@ -208,7 +208,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
 
                     #region PLACE FOR USER CODE 21
                    // This place can be used for your own code.
-                   BilanWorkAbroadSchema.OkresAfterEdit?.Invoke((BilanWorkAbroadRow)this);
+                   BilanWorkAbroadSchema.OkresAfterEdit?.Invoke(this);
                         #endregion 
                 }
             }
@@ -222,7 +222,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 set {
                      #region PLACE FOR USER CODE 28
                      // This place can be used for your own code.
-                    BilanWorkAbroadSchema.DniBeforeEdit?.Invoke((BilanWorkAbroadRow)this, ref value);
+                    BilanWorkAbroadSchema.DniBeforeEdit?.Invoke(this, ref value);
                     #endregion 
 
                     {                
@@ -234,7 +234,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
 
                     #region PLACE FOR USER CODE 29
                    // This place can be used for your own code.
-                   BilanWorkAbroadSchema.DniAfterEdit?.Invoke((BilanWorkAbroadRow)this);
+                   BilanWorkAbroadSchema.DniAfterEdit?.Invoke(this);
                         #endregion 
                 }
             }
@@ -269,14 +269,14 @@ namespace dorbenor.timetracking.pracazdalna.Model
             public sealed override AccessRights GetObjectRight()
             {
                 AccessRights rights = CalcObjectRight();
-                BilanWorkAbroadSchema.OnCalcObjectRight?.Invoke((BilanWorkAbroadRow)this, ref rights);
+                BilanWorkAbroadSchema.OnCalcObjectRight?.Invoke(this, ref rights);
                 return rights;
             }
 
             protected sealed override AccessRights GetParentsObjectRight()
             {
                 AccessRights rights = CalcParentsObjectRight();
-                BilanWorkAbroadSchema.OnCalcParentsObjectRight?.Invoke((BilanWorkAbroadRow)this, ref rights);
+                BilanWorkAbroadSchema.OnCalcParentsObjectRight?.Invoke(this, ref rights);
                 return rights;
             }
             #endregion 
@@ -284,7 +284,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
             protected override bool CalcReadOnly()
             {
                 bool isReadOnly = false;
-                BilanWorkAbroadSchema.OnCalcReadOnly?.Invoke((BilanWorkAbroadRow)this, ref isReadOnly);
+                BilanWorkAbroadSchema.OnCalcReadOnly?.Invoke(this, ref isReadOnly);
                 return isReadOnly;
             }
 
@@ -293,7 +293,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 base.OnAdded();
             #region PLACE FOR USER CODE 1
             // This place can be used for your own code.
-            BilanWorkAbroadSchema.OnAdded?.Invoke((BilanWorkAbroadRow)this);
+            BilanWorkAbroadSchema.OnAdded?.Invoke(this);
             #endregion 
             }
 
@@ -302,7 +302,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 base.OnLoaded();
             #region PLACE FOR USER CODE 4
             // This place can be used for your own code.
-            BilanWorkAbroadSchema.OnLoaded?.Invoke((BilanWorkAbroadRow)this);
+            BilanWorkAbroadSchema.OnLoaded?.Invoke(this);
             #endregion 
             }
 
@@ -311,7 +311,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 base.OnEditing();
             #region PLACE FOR USER CODE 6
             // This place can be used for your own code.
-            BilanWorkAbroadSchema.OnEditing?.Invoke((BilanWorkAbroadRow)this);
+            BilanWorkAbroadSchema.OnEditing?.Invoke(this);
             #endregion 
             }
 
@@ -320,7 +320,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 base.OnDeleting();
             #region PLACE FOR USER CODE 22
             // This place can be used for your own code.
-            BilanWorkAbroadSchema.OnDeleting?.Invoke((BilanWorkAbroadRow)this);
+            BilanWorkAbroadSchema.OnDeleting?.Invoke(this);
             #endregion 
             }
 
@@ -329,7 +329,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 base.OnDeleted();
             #region PLACE FOR USER CODE 10
             // This place can be used for your own code.
-            BilanWorkAbroadSchema.OnDeleted?.Invoke((BilanWorkAbroadRow)this);
+            BilanWorkAbroadSchema.OnDeleted?.Invoke(this);
             #endregion 
             }
 
@@ -338,7 +338,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 base.OnRepacked();
             #region PLACE FOR USER CODE 11
             // This place can be used for your own code.
-            BilanWorkAbroadSchema.OnRepacked?.Invoke((BilanWorkAbroadRow)this);
+            BilanWorkAbroadSchema.OnRepacked?.Invoke(this);
             #endregion 
             }
 

@@ -214,9 +214,9 @@ namespace dorbenor.timetracking.pracazdalna.Model
             protected override void OnAdded()
             {
                 base.OnAdded();
-                this.Session.Verifiers.Add(new PracownikRequiredVerifier(((IRow)(this))));
-                this.Session.Verifiers.Add(new DataRequiredVerifier(((IRow)(this))));
-                this.Session.Verifiers.Add(new RejLokalPrZdalnaRequiredVerifier(((IRow)(this))));
+                this.Session.Verifiers.Add(new PracownikRequiredVerifier(this));
+                this.Session.Verifiers.Add(new DataRequiredVerifier(this));
+                this.Session.Verifiers.Add(new RejLokalPrZdalnaRequiredVerifier(this));
                 if (DzienPracyZdalnejSchema.OnAdded != null)
                     DzienPracyZdalnejSchema.OnAdded(((DzienPracyZdalnej)(this)));
             }

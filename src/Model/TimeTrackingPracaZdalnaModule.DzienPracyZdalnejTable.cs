@@ -149,8 +149,8 @@ namespace dorbenor.timetracking.pracazdalna.Model
 
                 protected override object[] GetData(Row row, Record rec)
                 {
-                    var racord = ((DzienPracyZdalnejRecord)rec);
-                    return new object[] { racord.RejestracjaPracyZdalnej, row.ID };
+                    var record = ((DzienPracyZdalnejRecord)rec);
+                    return new object[] { record.RejestracjaPracyZdalnej, row.ID };
                 }
                 public SubTable<DzienPracyZdalnej> this[RejestracjaPracyZdalnej rejestracjapracyzdalnej] { get { return new SubTable<DzienPracyZdalnej>(this, rejestracjapracyzdalnej); } }
             }
@@ -161,8 +161,8 @@ namespace dorbenor.timetracking.pracazdalna.Model
 
                 protected override object[] GetData(Row row, Record rec)
                 {
-                    var racord = ((DzienPracyZdalnejRecord)rec);
-                    return new object[] { racord.Pracownik, row.ID };
+                    var record = ((DzienPracyZdalnejRecord)rec);
+                    return new object[] { record.Pracownik, row.ID };
                 }
                 public SubTable<DzienPracyZdalnej> this[Pracownik pracownik] { get { return new SubTable<DzienPracyZdalnej>(this, pracownik); } }
             }
@@ -173,8 +173,8 @@ namespace dorbenor.timetracking.pracazdalna.Model
 
                 protected override object[] GetData(Row row, Record rec)
                 {
-                    var racord = ((DzienPracyZdalnejRecord)rec);
-                    return new object[] { racord.DefPracaZdalna, row.ID };
+                    var record = ((DzienPracyZdalnejRecord)rec);
+                    return new object[] { record.DefPracaZdalna, row.ID };
                 }
                 public SubTable<DzienPracyZdalnej> this[DefPracaZdalna defpracazdalna] { get { return new SubTable<DzienPracyZdalnej>(this, defpracazdalna); } }
             }
@@ -185,8 +185,8 @@ namespace dorbenor.timetracking.pracazdalna.Model
 
                 protected override object[] GetData(Row row, Record rec)
                 {
-                    var racord = ((DzienPracyZdalnejRecord)rec);
-                    return new object[] { racord.RejLokalPrZdalna, row.ID };
+                    var record = ((DzienPracyZdalnejRecord)rec);
+                    return new object[] { record.RejLokalPrZdalna, row.ID };
                 }
                 public SubTable<DzienPracyZdalnej> this[RejLokalPrZdalna rejlokalprzdalna] { get { return new SubTable<DzienPracyZdalnej>(this, rejlokalprzdalna); } }
             }
@@ -197,8 +197,8 @@ namespace dorbenor.timetracking.pracazdalna.Model
 
                 protected override object[] GetData(Row row, Record rec)
                 {
-                    var racord = ((DzienPracyZdalnejRecord)rec);
-                    return new object[] { racord.Pracownik, racord.Data, racord.Anulowany, row.ID };
+                    var record = ((DzienPracyZdalnejRecord)rec);
+                    return new object[] { record.Pracownik, record.Data, record.Anulowany, row.ID };
                 }
                 public SubTable<DzienPracyZdalnej> this[Pracownik pracownik] { get { return new SubTable<DzienPracyZdalnej>(this, pracownik); } }
                 public SubTable<DzienPracyZdalnej> this[Pracownik pracownik, Date data] { get { return new SubTable<DzienPracyZdalnej>(this, pracownik, data); } }
@@ -211,8 +211,8 @@ namespace dorbenor.timetracking.pracazdalna.Model
 
                 protected override object[] GetData(Row row, Record rec)
                 {
-                    var racord = ((DzienPracyZdalnejRecord)rec);
-                    return new object[] { racord.Pracownik, racord.RejLokalPrZdalna, racord.Anulowany, row.ID };
+                    var record = ((DzienPracyZdalnejRecord)rec);
+                    return new object[] { record.Pracownik, record.RejLokalPrZdalna, record.Anulowany, row.ID };
                 }
                 public SubTable<DzienPracyZdalnej> this[Pracownik pracownik] { get { return new SubTable<DzienPracyZdalnej>(this, pracownik); } }
                 public SubTable<DzienPracyZdalnej> this[Pracownik pracownik, RejLokalPrZdalna rejlokalprzdalna] { get { return new SubTable<DzienPracyZdalnej>(this, pracownik, rejlokalprzdalna); } }
@@ -225,8 +225,8 @@ namespace dorbenor.timetracking.pracazdalna.Model
 
                 protected override object[] GetData(Row row, Record rec)
                 {
-                    var racord = ((DzienPracyZdalnejRecord)rec);
-                    return new object[] { racord.RejestracjaPracyZdalnej, racord.Data, row.ID };
+                    var record = ((DzienPracyZdalnejRecord)rec);
+                    return new object[] { record.RejestracjaPracyZdalnej, record.Data, row.ID };
                 }
                 public SubTable<DzienPracyZdalnej> this[RejestracjaPracyZdalnej rejestracjapracyzdalnej] { get { return new SubTable<DzienPracyZdalnej>(this, rejestracjapracyzdalnej); } }
                 public SubTable<DzienPracyZdalnej> this[RejestracjaPracyZdalnej rejestracjapracyzdalnej, Date data] { get { return new SubTable<DzienPracyZdalnej>(this, rejestracjapracyzdalnej, data); } }

@@ -515,7 +515,7 @@ namespace dorbenor.timetracking.pracazdalna.Model {
       /// Adres miejsca w którym wykonywana jest praca zdalna
       /// </summary>
       [global::Soneta.Types.Caption("Miejsce pracy zdalnej")]
-      [global::Soneta.Types.MaxLength(255)]
+      [global::Soneta.Types.MaxLength(MiejsceWFHLength)]
       public string MiejsceWFH {
         get {
           if (_record == null) base.GetRecord();

@@ -113,9 +113,9 @@ namespace dorbenor.timetracking.pracazdalna.Model
         [Browsable(false)]
         public TimeTrackingPracaZdalnaModule Module { get { return this.Table.Module; } }
         protected override TableInfo TableInfo { get { return RejLokalPrZdalneTableInfo; } }
-        public sealed override AccessRights GetObjectRight() { AccessRights d  = CalcObjectRight(); RejLokalPrZdalnaSchema.OnCalcObjectRight?.Invoke(this, ref d); return d; }
-        protected sealed override AccessRights GetParentsObjectRight() { AccessRights d  = CalcParentsObjectRight(); RejLokalPrZdalnaSchema.OnCalcParentsObjectRight?.Invoke(this, ref d); return d; }
-        protected override bool CalcReadOnly() { bool d = false; RejLokalPrZdalnaSchema.OnCalcReadOnly?.Invoke(this, ref d); return d; }
+        public sealed override AccessRights GetObjectRight() { AccessRights rights  = CalcObjectRight(); RejLokalPrZdalnaSchema.OnCalcObjectRight?.Invoke(this, ref rights); return rights; }
+        protected sealed override AccessRights GetParentsObjectRight() { AccessRights rights  = CalcParentsObjectRight(); RejLokalPrZdalnaSchema.OnCalcParentsObjectRight?.Invoke(this, ref rights); return rights; }
+        protected override bool CalcReadOnly() { bool isReadOnly = false; RejLokalPrZdalnaSchema.OnCalcReadOnly?.Invoke(this, ref isReadOnly); return isReadOnly; }
         protected override AccessRights CalcParentsObjectRight() { return RejestracjaPracyZdalnej?.GetObjectRight() ?? AccessRights.Granted; }
 
         protected override void OnAdded() {

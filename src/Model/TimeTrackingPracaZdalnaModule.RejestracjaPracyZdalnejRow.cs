@@ -186,7 +186,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
             #region SubTables
 
             [ChildTable("RejLokalPrZdalna", "dorbenor.timetracking.pracazdalna.Model.RejLokalPrZdalna", "RejestracjaPracyZdalnej")]
-            public SubTable<RejLokalPrZdalna> RejLokalPrZdalna { get { return (SubTable<RejLokalPrZdalna>)((Key)Table.Module.RejLokalPrZdalne.WgRejestracjaPracyZdalnej).CreateSubTable(this); } }
+            public SubTable<RejLokalPrZdalna> RejLokalPrZdalna { get { return (SubTable<RejLokalPrZdalna>)Table.Module.RejLokalPrZdalne.WgRejestracjaPracyZdalnej.CreateSubTable(this); } }
 
             #endregion SubTables
 
@@ -202,16 +202,16 @@ namespace dorbenor.timetracking.pracazdalna.Model
 
             public sealed override AccessRights GetObjectRight()
             {
-                AccessRights acc = CalcObjectRight();
-                RejestracjaPracyZdalnejSchema.OnCalcObjectRight?.Invoke(this, ref acc);
-                return acc;
+                AccessRights rights = CalcObjectRight();
+                RejestracjaPracyZdalnejSchema.OnCalcObjectRight?.Invoke(this, ref rights);
+                return rights;
             }
 
             protected sealed override AccessRights GetParentsObjectRight()
             {
-                AccessRights acc = CalcParentsObjectRight();
-                RejestracjaPracyZdalnejSchema.OnCalcParentsObjectRight?.Invoke(this, ref acc);
-                return acc;
+                AccessRights rights = CalcParentsObjectRight();
+                RejestracjaPracyZdalnejSchema.OnCalcParentsObjectRight?.Invoke(this, ref rights);
+                return rights;
             }
             #endregion Rights
 
@@ -219,9 +219,9 @@ namespace dorbenor.timetracking.pracazdalna.Model
 
             protected override bool CalcReadOnly()
             {
-                var ret = false;
-                RejestracjaPracyZdalnejSchema.OnCalcReadOnly?.Invoke(this, ref ret);
-                return ret;
+                var isReadOnly = false;
+                RejestracjaPracyZdalnejSchema.OnCalcReadOnly?.Invoke(this, ref isReadOnly);
+                return isReadOnly;
             }
 
             protected override void OnAdded()
@@ -288,7 +288,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
 
             #endregion Events
 
-            #region KeyAccess (for Views)
+            #region IRowInvoker
 
             void IRowInvoker.Invoke(Action<RowBase> invoker)
             {
@@ -300,7 +300,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
 
         public sealed class RejestracjaPracyZdalnejRecord : GuidedRecord
         {
-            [MaxLength(10)]
+            [MaxLength(RejestracjaPracyZdalnejRow.SymbolLength)]
             public String Symbol = "";
             [Required()]
             public Date Data;

@@ -173,7 +173,7 @@ public partial class TimeTrackingPracaZdalnaModule : Soneta.Business.Module
         protected override void AssignRecord(Soneta.Business.Record rec)
         {
             this.record = (RejestracjaPracyZdalnejRecord)rec;
-            ((Soneta.Core.CoreModule.NumerDokumentuRow)Numer).AssignRecord((Soneta.Business.Record)record?.Numer);
+            Numer.AssignRecord(record?.Numer);
         }
 
         public const int SymbolLength = 10;
@@ -184,7 +184,7 @@ public partial class TimeTrackingPracaZdalnaModule : Soneta.Business.Module
         public Soneta.Core.NumerDokumentu Numer { get; } = new Soneta.Core.NumerDokumentu();
         private void initializer()
         {
-            ((Soneta.Business.SubRow)Numer).AssignParent(this, "Numer");
+            Numer.AssignParent(this, "Numer");
         }
         protected RejestracjaPracyZdalnejRow(Soneta.Business.RowCreator creator) : base(false)
         {
@@ -203,7 +203,7 @@ public partial class TimeTrackingPracaZdalnaModule : Soneta.Business.Module
 
         protected override Row PrimaryRow => null;
 
-        [MaxLengthAttribute(10)]
+        [MaxLengthAttribute(SymbolLength)]
         public string Symbol
         {
             get

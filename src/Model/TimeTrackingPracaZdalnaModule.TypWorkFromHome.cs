@@ -77,7 +77,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
       
       [global::System.ComponentModel.Category("Ogólne")]
       [global::Soneta.Types.CaptionAttribute("Nazwa")]
-      [global::Soneta.Types.MaxLengthAttribute(255)]
+      [global::Soneta.Types.MaxLengthAttribute(NazwaLength)]
       [global::Soneta.Business.RequiredAttribute()]
       public string Nazwa
       {
@@ -89,7 +89,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
         }
         set
         {
-          TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.NazwaBeforeEdit?.Invoke(((TimeTrackingPracaZdalnaModule.TypWorkFromHomeRow)(this)), ref value);
+          TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.NazwaBeforeEdit?.Invoke(this, ref value);
           if ((value != null))
             value = value.TrimEnd();
           if (string.IsNullOrEmpty(value))
@@ -100,7 +100,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
           this.record.Nazwa = value;
           if ((this.State != RowState.Detached))
             base.ResyncSet(TimeTrackingPracaZdalnaModule.keyInfoTypWorkFromHomeWgNazwa);
-          TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.NazwaAfterEdit?.Invoke(((TimeTrackingPracaZdalnaModule.TypWorkFromHomeRow)(this)));
+          TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.NazwaAfterEdit?.Invoke(this);
         }
       }
       
@@ -112,52 +112,52 @@ namespace dorbenor.timetracking.pracazdalna.Model
       protected override Soneta.Business.App.TableInfo TableInfo { get { return TimeTrackingPracaZdalnaModule.TypyWorkFromHomeTableInfo; } }
       public override sealed Soneta.Business.AccessRights GetObjectRight()
       {
-        Soneta.Business.AccessRights t1 = base.CalcObjectRight(); 
-        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnCalcObjectRight?.Invoke(((TimeTrackingPracaZdalnaModule.TypWorkFromHomeRow)(this)), ref t1);
-        return t1;
+        Soneta.Business.AccessRights rights = base.CalcObjectRight(); 
+        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnCalcObjectRight?.Invoke(this, ref rights);
+        return rights;
       }
       protected sealed override Soneta.Business.AccessRights GetParentsObjectRight()
       {
-        Soneta.Business.AccessRights t2 = base.CalcParentsObjectRight(); 
-        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnCalcParentsObjectRight?.Invoke(((TimeTrackingPracaZdalnaModule.TypWorkFromHomeRow)(this)), ref t2);
-        return t2;
+        Soneta.Business.AccessRights rights = base.CalcParentsObjectRight(); 
+        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnCalcParentsObjectRight?.Invoke(this, ref rights);
+        return rights;
       }
       protected override bool CalcReadOnly()
       {
-        bool t3 = false; 
-        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnCalcReadOnly?.Invoke(((TimeTrackingPracaZdalnaModule.TypWorkFromHomeRow)(this)), ref t3);
-        return t3;
+        bool isReadOnly = false; 
+        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnCalcReadOnly?.Invoke(this, ref isReadOnly);
+        return isReadOnly;
       }
       protected override void OnAdded()
       {
         base.OnAdded();
         base.Session.Verifiers.Add(new NazwaRequiredVerifier(this));
-        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnAdded?.Invoke(((TimeTrackingPracaZdalnaModule.TypWorkFromHomeRow)(this)));
+        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnAdded?.Invoke(this);
       }
       protected override void OnLoaded()
       {
         base.OnLoaded();
-        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnLoaded?.Invoke(((TimeTrackingPracaZdalnaModule.TypWorkFromHomeRow)(this)));
+        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnLoaded?.Invoke(this);
       }
       protected override void OnEditing()
       {
         base.OnEditing();
-        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnEditing?.Invoke(((TimeTrackingPracaZdalnaModule.TypWorkFromHomeRow)(this)));
+        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnEditing?.Invoke(this);
       }
       protected override void OnDeleting()
       {
         base.OnDeleting();
-        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnDeleting?.Invoke(((TimeTrackingPracaZdalnaModule.TypWorkFromHomeRow)(this)));
+        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnDeleting?.Invoke(this);
       }
       protected override void OnDeleted()
       {
         base.OnDeleted();
-        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnDeleted?.Invoke(((TimeTrackingPracaZdalnaModule.TypWorkFromHomeRow)(this)));
+        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnDeleted?.Invoke(this);
       }
       protected override void OnRepacked()
       {
         base.OnRepacked();
-        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnRepacked?.Invoke(((TimeTrackingPracaZdalnaModule.TypWorkFromHomeRow)(this)));
+        TimeTrackingPracaZdalnaModule.TypWorkFromHomeSchema.OnRepacked?.Invoke(this);
       }
       
       
@@ -181,7 +181,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
         this.Nazwa = creator.Read_string();
       }
       [global::Soneta.Business.RequiredAttribute()]
-      [global::Soneta.Types.MaxLengthAttribute(255)]
+      [global::Soneta.Types.MaxLengthAttribute(TypWorkFromHomeRow.NazwaLength)]
       public string Nazwa = "";
     }
     

@@ -269,7 +269,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 }
             }
             
-            [MaxLength(10)]
+            [MaxLength(SymbolLength)]
             public String Symbol
             {
                 get
@@ -611,7 +611,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
                     TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OkresAfterEdit?.Invoke(this as Model.WorkFromAbroad);
                 }
             }
-            [Caption("Kraj pracy zdalnej"), MaxLength(255)]
+            [Caption("Kraj pracy zdalnej"), MaxLength(KrajLength)]
             public String Kraj
             {
                 get

@@ -37,18 +37,18 @@ namespace dorbenor.timetracking.pracazdalna.Model
 
             public sealed override Soneta.Business.AccessRights GetObjectRight() {
                 Soneta.Business.AccessRights result = this.CalcObjectRight();
-                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnCalcObjectRight?.Invoke((WorkFromAbroadRow)this, ref result);
+                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnCalcObjectRight?.Invoke(this, ref result);
                 return result;
             }
             protected sealed override Soneta.Business.AccessRights GetParentsObjectRight() {
                 Soneta.Business.AccessRights result = this.CalcParentsObjectRight();
-                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnCalcParentsObjectRight?.Invoke((WorkFromAbroadRow)this, ref result);
+                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnCalcParentsObjectRight?.Invoke(this, ref result);
                 return result;
             }
 
             protected override bool CalcReadOnly() {
                 bool result = false;
-                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnCalcReadOnly?.Invoke((WorkFromAbroadRow)this, ref result);
+                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnCalcReadOnly?.Invoke(this, ref result);
                 return result;
             }
 
@@ -56,27 +56,27 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 base.OnAdded();
                 base.Session.Verifiers.Add(new DataRequiredVerifier(this));
                 base.Session.Verifiers.Add(new WFWorkflowRequiredVerifier(this));
-                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnAdded?.Invoke((WorkFromAbroadRow)this);
+                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnAdded?.Invoke(this);
             }
             protected override void OnLoaded() {
                 base.OnLoaded();
-                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnLoaded?.Invoke((WorkFromAbroadRow)this);
+                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnLoaded?.Invoke(this);
             }
             protected override void OnEditing() {
                 base.OnEditing();
-                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnEditing?.Invoke((WorkFromAbroadRow)this);
+                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnEditing?.Invoke(this);
             }
             protected override void OnDeleting() {
                 base.OnDeleting();
-                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnDeleting?.Invoke((WorkFromAbroadRow)this);
+                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnDeleting?.Invoke(this);
             }
             protected override void OnDeleted() {
                 base.OnDeleted();
-                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnDeleted?.Invoke((WorkFromAbroadRow)this);
+                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnDeleted?.Invoke(this);
             }
             protected override void OnRepacked() {
                 base.OnRepacked();
-                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnRepacked?.Invoke((WorkFromAbroadRow)this);
+                TimeTrackingPracaZdalnaModule.WorkFromAbroadSchema.OnRepacked?.Invoke(this);
             }
 
             private class DataRequiredVerifier : Soneta.Business.RequiredVerifier {
@@ -157,7 +157,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
                 if (this.TrescOswiadczenia != null) {
                     workFromAbroadRecord.TrescOswiadczenia = this.TrescOswiadczenia.Clone();
                 }
-                return (Record) workFromAbroadRecord;
+                return workFromAbroadRecord;
             }
 
             public override void Load(RecordReader creator) {
@@ -183,10 +183,10 @@ namespace dorbenor.timetracking.pracazdalna.Model
 
             public Soneta.Core.CoreModule.NumerDokumentuRecord Numer = new Soneta.Core.CoreModule.NumerDokumentuRecord();
 
-            [MaxLength(10)]
+            [MaxLength(WorkFromAbroadRow.SymbolLength)]
             public string Symbol = "";
 
-            [MaxLength(255)]
+            [MaxLength(WorkFromAbroadRow.KrajLength)]
             public string Kraj = "";
         }
 
@@ -236,7 +236,7 @@ namespace dorbenor.timetracking.pracazdalna.Model
             internal static Soneta.Business.RowAccessRightsDelegate<WorkFromAbroadRow> OnCalcParentsObjectRight;
             internal static Soneta.Business.RowReadOnlyDelegate<WorkFromAbroadRow> OnCalcReadOnly;
 
-            #region "Rules"
+            #region Static functions for add event handlers
             public static void AddSymbolBeforeEdit(Soneta.Business.RowDelegate<WorkFromAbroadRow, string> value) {
                 SymbolBeforeEdit = (Soneta.Business.RowDelegate<WorkFromAbroadRow, string>) Delegate.Combine((Delegate) SymbolBeforeEdit, (Delegate) value);
             }
