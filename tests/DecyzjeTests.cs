@@ -19,7 +19,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
     {
         private readonly Firma f = new Firma();
 
-        // J6: a request made through a workflow (of the definition's type), with a task on it, moved by the workflow's actions.
+        // A request made through a workflow (of the definition's type), with a task on it, moved by the workflow's actions.
         private T Wniosek<T>(WFDefinition def, Date od, params AkcjeWniosku[] akcje) where T : IRow
         {
             var wf = new WFWorkflow(def);
@@ -45,7 +45,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         private RejestracjaPracyZdalnej Wniosek(int tydzien, params AkcjeWniosku[] akcje) =>
             Wniosek<RejestracjaPracyZdalnej>(f.DefWfPZ, Firma.Poniedzialek.AddDays(7 * tydzien), akcje);
 
-        // J7: the accepted request chosen on a cancellation workflow, moved by its actions.
+        // The accepted request chosen on a cancellation workflow, moved by its actions.
         private WFWorkflow Anulowanie(RejestracjaPracyZdalnej w, params AkcjeWniosku[] akcje)
         {
             var wf = new WFWorkflow(f.DefWfPZ);
@@ -67,7 +67,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         private Task Zadanie(WFWorkflow wf) => BusinessModule.GetInstance(f.Session).Tasks.WgWFWorkflow[wf].Single();
 
         [Fact]
-        public void J8_PodejmijDecyzje_ZaakceptujIOdrzuc_ZamykaObieg()
+        public void PodejmijDecyzje_ZaakceptujIOdrzuc_ZamykaObieg()
         {
             var rpz = Wniosek(0, AkcjeWniosku.DoAkceptacji);
             Decyzja(rpz, TypDecyzji.Zaakceptuj);
@@ -82,7 +82,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J8_PodejmijDecyzje_OdrzucHRAnulujIDecyzjeAnulowania()
+        public void PodejmijDecyzje_OdrzucHRAnulujIDecyzjeAnulowania()
         {
             var hr = Wniosek(0, AkcjeWniosku.AkcjaDoAkceptacjiHR);
             Decyzja(hr, TypDecyzji.Odrzuc);
@@ -115,7 +115,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         [InlineData(TypDecyzji.AnulujAkceptacje, "Dla decyzji anuluj status wniosku musi być: Zaakceptowany")]
         [InlineData(TypDecyzji.ZaakceptujAnulowanie, "Dla decyzji Zaakceptuj anulowanie status wniosku musi być: Do akceptacji anulowanie")]
         [InlineData(TypDecyzji.OdrzucAnulowanie, "Dla decyzji Odrzucenie anulowania status wniosku musi być: Do akceptacji anulowanie lub Do dodatkowej akceptacji anulowanie")]
-        public void J8_PodejmijDecyzje_InnyStatus_Odmowa(TypDecyzji decyzja, string komunikat)
+        public void PodejmijDecyzje_InnyStatus_Odmowa(TypDecyzji decyzja, string komunikat)
         {
             var w = Wniosek(0);
             var ex = Assert.Throws<System.Exception>(() => Decyzja(w, decyzja));
@@ -128,7 +128,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             (MessageBoxInformation)f.Uruchom("Zaakceptuj prace zdalną", zadania[0], null, new object[] { zadania });
 
         [Fact]
-        public void J9_ZaakceptujPraceZdalna_PytaIUstawiaDecyzje()
+        public void ZaakceptujPraceZdalna_PytaIUstawiaDecyzje()
         {
             var z1 = Zadanie(Wniosek(0, AkcjeWniosku.DoAkceptacji).WFWorkflow);
             var z2 = Zadanie(Wniosek(1, AkcjeWniosku.DoAkceptacji, AkcjeWniosku.Zaakceptuj).WFWorkflow);
@@ -147,7 +147,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J9_ZaakceptujPraceZdalna_PomijaZadanieBezWalidacji()
+        public void ZaakceptujPraceZdalna_PomijaZadanieBezWalidacji()
         {
             var zamkniety = Wniosek<RejestracjaPracyZdalnej>(f.DefWfPZ, Date.Today.AddMonths(-2).FirstDayMonth(), AkcjeWniosku.DoAkceptacji, AkcjeWniosku.Zaakceptuj);
             var z1 = Zadanie(zamkniety.WFWorkflow);
@@ -186,7 +186,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J10_Powiadomienia_CanCreateICreateContent()
+        public void Powiadomienia_CanCreateICreateContent()
         {
             var w = Wniosek(0, AkcjeWniosku.DoAkceptacji, AkcjeWniosku.Zaakceptuj);
             var (wf, z, zaakc) = (w.WFWorkflow, Zadanie(w.WFWorkflow), KrokiWorkflow.Zaakceptowany);

@@ -123,7 +123,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             return Host.Run(worker, akcja, Kontekst(new[] { obiekt }.Concat(inne).ToArray()), wypelnij);
         }
 
-        // J1: a hand-made request for the employee.
+        // A hand-made request for the employee.
         public RejestracjaPracyZdalnej NowyWniosek() =>
             (RejestracjaPracyZdalnej)Uruchom("Dodaj rejestracje pracy zdalnej", Pracownik.Last,
                 p => ((dorbenor.timetracking.pracazdalna.Workers.DodajWniosekWorkerParams)p).DefPracaZdalna = DefPZ);

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace dorbenor.timetracking.pracazdalna.Tests
 {
-    // J13 work from home, J14 the location dictionary, J16 presence on a remote day, J17 the lists.
+    // Work from home, the location dictionary, presence on a remote day and the lists.
     public class ListyILokalizacjeTests
     {
         private static readonly Date D = Firma.Poniedzialek;
@@ -61,7 +61,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J13_WorkFromHome_OkresyDopasowaneDoSasiednich_OkresWDniu_Listy()
+        public void WorkFromHome_OkresyDopasowaneDoSasiednich_OkresWDniu_Listy()
         {
             var f = new Firma();
             WorkFromHome a, b, c, e, g, h, i;
@@ -97,7 +97,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J13_OkresyNachodzace_Odrzucone_ProcentW0Do100()
+        public void OkresyNachodzace_Odrzucone_ProcentW0Do100()
         {
             var f = new Firma();
             using var t = f.Session.Logout(true);
@@ -117,7 +117,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J14_Lokalizacje_JednaDomyslna_ZablokowanaNieDomyslna_AdresReadOnly_Lista()
+        public void Lokalizacje_JednaDomyslna_ZablokowanaNieDomyslna_AdresReadOnly_Lista()
         {
             var f = new Firma();
             var wniosek = f.NowyWniosek();
@@ -153,7 +153,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         [InlineData("", "PL", Wojewodztwa.Mazowieckie, false)]
         [InlineData("1", "PL", Wojewodztwa.Brak, false)]
         [InlineData("1", "DE", Wojewodztwa.Brak, true)]
-        public void J14_ZapisLokalizacji_NiepelnyAdresOdrzucony(string nrDomu, string kraj, Wojewodztwa woj, bool zapisany)
+        public void ZapisLokalizacji_NiepelnyAdresOdrzucony(string nrDomu, string kraj, Wojewodztwa woj, bool zapisany)
         {
             var f = new Firma();
             var wniosek = f.NowyWniosek();
@@ -164,7 +164,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J16_Obecnosc_DzienPrzepracowany_NieobecnoscCalodzienna()
+        public void Obecnosc_DzienPrzepracowany_NieobecnoscCalodzienna()
         {
             var f = new Firma();
             var wniosek = f.NowyWniosek();
@@ -196,7 +196,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J17_Listy_KartaPracownika_WniosekIPortal()
+        public void Listy_KartaPracownika_WniosekIPortal()
         {
             var f = new Firma();
             var w = f.NowyWniosek();

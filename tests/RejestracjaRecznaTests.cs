@@ -16,7 +16,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
     public class RejestracjaRecznaTests
     {
         [Fact]
-        public void J1_DodajRejestracje_TworzyWniosekNaDefinicjiRPZ()
+        public void DodajRejestracje_TworzyWniosekNaDefinicjiRPZ()
         {
             var f = new Firma();
             var wniosek = f.NowyWniosek();
@@ -49,7 +49,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             return lokal;
         }
 
-        // J2 then J3: a hand-made request with a location and the days of the period.
+        // A hand-made request with a location and the days of the period.
         private static RejestracjaPracyZdalnej Wniosek(Firma f, FromTo okres)
         {
             var w = f.NowyWniosek();
@@ -75,7 +75,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         private static readonly FromTo Tydzien = new FromTo(Pn, Pn.AddDays(6));
 
         [Fact]
-        public void J2_DodajLokalizacje_KopiujeAdresIFlagiZeSlownika()
+        public void DodajLokalizacje_KopiujeAdresIFlagiZeSlownika()
         {
             var f = new Firma();
             var w = f.NowyWniosek();
@@ -101,7 +101,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J3_DodajDni_TylkoDniPracyZWybranaLokalizacja()
+        public void DodajDni_TylkoDniPracyZWybranaLokalizacja()
         {
             var f = new Firma();
             var w = Wniosek(f, Tydzien);
@@ -112,7 +112,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J3_DodajDni_DzienInnegoWnioskuIWolnyZKalendarzaPominieteDniWolneGdyDefinicjaPozwala()
+        public void DodajDni_DzienInnegoWnioskuIWolnyZKalendarzaPominieteDniWolneGdyDefinicjaPozwala()
         {
             var f = new Firma();
             var inny = Wniosek(f, new FromTo(Pn.AddDays(2), Pn.AddDays(2)));
@@ -128,7 +128,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J4_UsunDni_UsuwaWybraneDni()
+        public void UsunDni_UsuwaWybraneDni()
         {
             var f = new Firma();
             var w = Wniosek(f, Tydzien);
@@ -140,7 +140,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J5_Zapis_AkceptujeIOznaczaDniWKalendarzu()
+        public void Zapis_AkceptujeIOznaczaDniWKalendarzu()
         {
             var f = new Firma();
             var w = Wniosek(f, Tydzien);
@@ -161,7 +161,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J5_Zapis_BezDniLubPonadLimitTygodniowy_Odrzucony()
+        public void Zapis_BezDniLubPonadLimitTygodniowy_Odrzucony()
         {
             var f = new Firma();
             var bezDni = Wniosek(f, new FromTo(Pn.AddDays(5), Pn.AddDays(6)));

@@ -15,7 +15,7 @@ using A = dorbenor.timetracking.Core.AkcjeWniosku;
 
 namespace dorbenor.timetracking.pracazdalna.Tests
 {
-    // J11-J12: remote work from abroad (by hand and through a workflow), its balance and the employee's own limits.
+    // Remote work from abroad (by hand and through a workflow), its balance and the employee's own limits.
     public class WorkFromAbroadTests
     {
         private static void Okres(Firma f, WorkFromAbroad w, Date od, int dni) => f.W(() => w.Okres = new FromTo(od, od.AddDays(dni - 1)));
@@ -57,7 +57,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J11_WniosekZObiegu_WalidacjaIAkceptacja()
+        public void WniosekZObiegu_WalidacjaIAkceptacja()
         {
             var f = new Firma();
             f.W(() => f.WFA.TrescOswiadczenia.Add(" ({Kraj})"));
@@ -74,7 +74,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J11_RecznyWniosek_ZapisFormularza_ZamknietyObiegRWIAkceptacja()
+        public void RecznyWniosek_ZapisFormularza_ZamknietyObiegRWIAkceptacja()
         {
             var f = new Firma();
             var w = (WorkFromAbroad)f.Uruchom("Dodaj wniosek praca zdalna z zagranicy", f.Pracownik.Last);
@@ -102,7 +102,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J12_BilansDni_PrzekraczaLimitMiesieczny_LimitWlasnyPracownika()
+        public void BilansDni_PrzekraczaLimitMiesieczny_LimitWlasnyPracownika()
         {
             var f = new Firma();
             var rozszerzenie = Ext<BilanWorkAbroadViewExtender>(f, f.Pracownik.Last);
@@ -121,7 +121,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J11_WalidacjaOswiadczenia_Oswiadczenie_Kraj_Okres()
+        public void WalidacjaOswiadczenia_Oswiadczenie_Kraj_Okres()
         {
             var f = new Firma();
             var p = Firma.Poniedzialek;
@@ -151,7 +151,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J11_WalidacjaOswiadczenia_PracownikHRPowyzej5Dni_LimityZBilansemILimitemWlasnym()
+        public void WalidacjaOswiadczenia_PracownikHRPowyzej5Dni_LimityZBilansemILimitemWlasnym()
         {
             var f = new Firma();
             var p = Firma.Poniedzialek;
@@ -182,7 +182,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J11_Akcje_HR_Odrzucenie_ZamknietyOkres()
+        public void Akcje_HR_Odrzucenie_ZamknietyOkres()
         {
             var f = new Firma();
             var w = ZObiegu(f, Firma.Poniedzialek);
@@ -209,7 +209,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J11_Anulowanie_ListaWyborIAkceptacja()
+        public void Anulowanie_ListaWyborIAkceptacja()
         {
             var f = new Firma();
             var a = Zaakceptowany(f, Firma.Poniedzialek);

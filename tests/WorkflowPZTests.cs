@@ -64,7 +64,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             string.Format(Strings.Ver_DniZamknietyOkres, string.Join(", ", f.PZ.DniPracyZdalnej.WgRejestracjaPracyZdalnej[w].Select(d => d.Data)));
 
         [Fact]
-        public void J6_WniosekZObiegu_Zaakceptowany_DniWKalendarzu()
+        public void WniosekZObiegu_Zaakceptowany_DniWKalendarzu()
         {
             var f = new Firma();
             var w = Wniosek(f, Obieg(f));
@@ -82,7 +82,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J7_AnulowanieZaakceptowanego_DniAnulowane()
+        public void AnulowanieZaakceptowanego_DniAnulowane()
         {
             var f = new Firma();
             var w = Zaakceptowany(f);
@@ -98,7 +98,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J6_GenerujWniosekPZ_JedenNaObieg_OperatorZKontekstu_BezDefinicji()
+        public void GenerujWniosekPZ_JedenNaObieg_OperatorZKontekstu_BezDefinicji()
         {
             var f = new Firma();
             var wf = Obieg(f);
@@ -117,7 +117,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J6_InicjujLokalizacje_ZeSlownikaAlboZAdresu()
+        public void InicjujLokalizacje_ZeSlownikaAlboZAdresu()
         {
             var f = new Firma();
             LokalPrZdalna wolny = null;
@@ -145,7 +145,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J6_Walidacje_OdrzucajaBrakiIZamknietyOkres()
+        public void Walidacje_OdrzucajaBrakiIZamknietyOkres()
         {
             var f = new Firma();
             var wf = Obieg(f);
@@ -169,7 +169,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J6_UsunOdrzuc_UsuwaWniosekZDniamiILokalizacjami()
+        public void UsunOdrzuc_UsuwaWniosekZDniamiILokalizacjami()
         {
             var f = new Firma();
             var w = Wniosek(f, Obieg(f));
@@ -190,7 +190,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J6_HRIPotwierdz_NowaLokalizacjaDomyslnaWSlowniku()
+        public void HRIPotwierdz_NowaLokalizacjaDomyslnaWSlowniku()
         {
             var f = new Firma();
             var w = Wniosek(f, Obieg(f));
@@ -219,7 +219,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J6_IsEnablePZ_TaskUsersPZ_NiewidoczneDni()
+        public void IsEnablePZ_TaskUsersPZ_NiewidoczneDni()
         {
             var f = new Firma();
             var w = Wniosek(f, Obieg(f));
@@ -242,7 +242,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J7_Lista_Wybor_ZamknietyOkres_Odrzucenie_HR()
+        public void Lista_Wybor_ZamknietyOkres_Odrzucenie_HR()
         {
             var f = new Firma();
             var w = Zaakceptowany(f);

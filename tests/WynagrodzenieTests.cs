@@ -11,13 +11,13 @@ using Xunit;
 
 namespace dorbenor.timetracking.pracazdalna.Tests
 {
-    // J15: the payroll allowance of remote days; the employee works half time, the allowance's base is 100 (50 a day).
+    // The payroll allowance of remote days; the employee works half time, the allowance's base is 100 (50 a day).
     public class WynagrodzenieTests
     {
         private static readonly Date Pn = Firma.Poniedzialek;
 
         [Fact]
-        public void J15_TrzyDniMiesiaca_DodajaDniIPodstawe()
+        public void TrzyDniMiesiaca_DodajaDniIPodstawe()
         {
             var f = Firma_();
             var zKierownikiem = Def(f, RodzajAkceptacji.PracownikZAkceptacjaKierownika, true);
@@ -34,7 +34,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J15_DniSpozaOkresuNieliczoneLubNiezaakceptowane_NieZmieniajaSkladnika()
+        public void DniSpozaOkresuNieliczoneLubNiezaakceptowane_NieZmieniajaSkladnika()
         {
             var f = Firma_();
             Wniosek(f, f.DefPZ, StatusWniosku.DoAkceptacji, Pn);
@@ -54,7 +54,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
         }
 
         [Fact]
-        public void J15_NieobecnoscStrefyIDzienWolny_PomijajaDzien()
+        public void NieobecnoscStrefyIDzienWolny_PomijajaDzien()
         {
             var f = Firma_();
             f.DefPZ.CzyWDniWolne = true;
@@ -101,7 +101,7 @@ namespace dorbenor.timetracking.pracazdalna.Tests
             return def;
         }
 
-        // J1 makes the request; its days are added and its status set as the later jobs leave them.
+        // The request is made by hand; its days are added and its status set as the later actions leave them.
         private static void Wniosek(Firma f, DefPracaZdalna def, StatusWniosku status, params Date[] dni)
         {
             var w = (RejestracjaPracyZdalnej)f.Uruchom("Dodaj rejestracje pracy zdalnej", f.Pracownik.Last,
