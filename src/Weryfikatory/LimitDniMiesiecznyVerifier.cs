@@ -32,7 +32,7 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
         protected override bool IsValid()
         {
             TimeTrackingPracaZdalnaModule module = TimeTrackingPracaZdalnaModule.GetInstance(Session);
-            RowCondition rowCondition =
+            RowCondition statusCond =
                      new FieldCondition.Equal("StatusWniosku", StatusWniosku.Zatwierdzony) |
                      new FieldCondition.Equal("StatusWniosku", StatusWniosku.Zakonczony) |
                      new FieldCondition.Equal("StatusWniosku", StatusWniosku.Anulowany) |
@@ -43,12 +43,12 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
 
             // Podział na miesiące
             var okres = Row.Okres.ToPeriods().BreakByMonth();
-            foreach (FromTo time in okres)
+            foreach (FromTo czesc in okres)
             {
-                FromTo month = new FromTo(time.From.FirstDayMonth(), time.From.LastDayMonth());
-                var rowCond = RowCondition.IsIntersected("Okres", month);
+                FromTo month = new FromTo(czesc.From.FirstDayMonth(), czesc.From.LastDayMonth());
+                var okresCond = RowCondition.IsIntersected("Okres", month);
 
-                List<WorkFromAbroad> listItems = module.WorksFromAbroad.WgPracownik[Row.Pracownik][rowCondition][rowCond].Where(x => x != Row).ToList();
+                List<WorkFromAbroad> listItems = module.WorksFromAbroad.WgPracownik[Row.Pracownik][statusCond][okresCond].Where(x => x != Row).ToList();
 
                 int dni = 0;
 
@@ -63,7 +63,7 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
 
                 // Uwzględnić bilans
                 var condB = new FieldCondition.Equal("Okres.Month", month.From.Month);
-                condB &= new FieldCondition.Equal("Okres.Year", time.From.Year);
+                condB &= new FieldCondition.Equal("Okres.Year", czesc.From.Year);
                 var dniZBilansu = module.BilanWorksAbroad.WgPracownik[Row.Pracownik][condB].Sum(x => x.Dni);
                 dni += dniZBilansu;
 

@@ -29,7 +29,7 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
         protected override bool IsValid()
         {
             TimeTrackingPracaZdalnaModule module = TimeTrackingPracaZdalnaModule.GetInstance(Session);
-            RowCondition rowCondition =
+            RowCondition statusCond =
                      new FieldCondition.Equal("StatusWniosku", StatusWniosku.Zatwierdzony) |
                      new FieldCondition.Equal("StatusWniosku", StatusWniosku.Zakonczony) |
                      new FieldCondition.Equal("StatusWniosku", StatusWniosku.Anulowany) |
@@ -40,12 +40,12 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
 
             // Podział na lata
             var okres = Row.Okres.ToPeriods().BreakByYear();
-            foreach (FromTo time in okres)
+            foreach (FromTo czesc in okres)
             {
-                FromTo year = new FromTo(time.From.FirstDayYear(), time.From.LastDayYear());
-                var rowCond = RowCondition.IsIntersected("Okres", year);
+                FromTo year = new FromTo(czesc.From.FirstDayYear(), czesc.From.LastDayYear());
+                var okresCond = RowCondition.IsIntersected("Okres", year);
 
-                List<WorkFromAbroad> listItems = module.WorksFromAbroad.WgPracownik[Row.Pracownik][rowCondition][rowCond].Where(x => x != Row).ToList();
+                List<WorkFromAbroad> listItems = module.WorksFromAbroad.WgPracownik[Row.Pracownik][statusCond][okresCond].Where(x => x != Row).ToList();
 
                 int dni = 0;
 
@@ -59,7 +59,7 @@ namespace dorbenor.timetracking.pracazdalna.Weryfikatory
                 dni += DniPracyZdalnejOkres(intersectionDzienPracy);
 
                 // Uwzględnić bilans
-                var condB = new FieldCondition.Equal("Okres.Year", time.From.Year);
+                var condB = new FieldCondition.Equal("Okres.Year", czesc.From.Year);
                 var dniZBilansu = module.BilanWorksAbroad.WgPracownik[Row.Pracownik][condB].Sum(x => x.Dni);
                 dni += dniZBilansu;
 
